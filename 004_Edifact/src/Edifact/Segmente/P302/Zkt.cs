@@ -1,0 +1,31 @@
+using System;
+
+namespace Pin.Pelnelix.Edifact.Segmente.P302
+{
+    public class PelnelixSegmentZkt : PelnelixSegmentBase
+    {
+        public PelnelixSegmentZkt()
+        {
+            SegmentKennung = "ZKT";
+            AnzahlElemente = 7;
+        }
+
+        [PelnelixElement(Position = 2, MaxLaenge = 9)]
+        public String Betriebsstaettennummer { get; set; }
+
+        [PelnelixElement(Position = 3, MaxLaenge = 9)]
+        public String LebenslangeArztnummer { get; set; }
+
+        [PelnelixElement(Position = 4)]
+        public int ZuzahlungsKennzeichen { get; set; }
+
+        [PelnelixElement(Position = 5, FormatString = "yyyyMMdd")]
+        public DateTime VerordnungsDatum { get; set; }
+
+        [PelnelixElement(Position = 6, KannFeld = true)]
+        public int UnfallKennzeichen { get; set; }
+
+        [PelnelixElement(Position = 7, KannFeld = true)]
+        public int BvgKennzeichen { get; set; }
+    }
+}

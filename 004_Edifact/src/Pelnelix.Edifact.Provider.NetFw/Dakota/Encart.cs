@@ -1,0 +1,8 @@
+namespace Pin.Pelnelix.Edifact.Dakota
+{
+    public enum Encart
+    {
+        Pkcs,
+        Pem
+    }
+}

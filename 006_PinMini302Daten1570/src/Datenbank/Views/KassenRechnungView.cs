@@ -1,0 +1,48 @@
+using System;
+using System.Data.Entity;
+using System.Linq;
+using Pin.Mini302.Datenbank.Daten;
+
+namespace Pin.Mini302.Datenbank.Views
+{
+    public class KassenRechnungView
+    {
+        public int KopfId { get; set; }
+
+        public string RechnungNr { get; set; }
+
+        public DateTime? Datum { get; set; }
+
+        public int IkKasse { get; set; }
+
+        public string Kasse { get; set; }
+
+        public string VersandDatei { get; set; }
+        public DateTime? VersandDatum { get; set; }
+
+        /// <summary>
+        /// Hier merken wir uns, ob wir die VersandDaten schon ermittelt haben.
+        /// Diese brauchen wir bei der Rechnungsliste nicht und sollen nur bei
+        /// <see cref="LoadVersandDaten"/> ermittelt werden.
+        /// </summary>
+        public bool VersandDatenGeladen { get; set; }
+
+        public bool IsDeleted { get; set; }
+
+        public static void LoadVersandDaten(Mini302Context con, KassenRechnungView view)
+        {
+            if (view.VersandDatenGeladen) return;
+
+            var versand = con.PelnelixDateiReferenzen.AsNoTracking().Where(r => r.KopfId == view.KopfId)
+                .OrderByDescending(r => r.DatumVersand)
+                .FirstOrDefault();
+            if (versand != null)
+            {
+                view.VersandDatei = versand.DateiNameUebertragung;
+                view.VersandDatum = versand.DatumVersand;
+            }
+
+            view.VersandDatenGeladen = true;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Pin.Tools.Security
+{
+    public interface IPinPermission
+    {
+        PermissionType Recht
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,413 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Pin.Tools.Database.EF;
+using Pin.Tools.Resources;
+
+namespace Pin.Tools.Security.UI
+{
+  public class PinBenutzerTreeView :
+    TreeView
+  {
+    private System.ComponentModel.IContainer components;
+    public bool ReadOnly { get; set; }
+    private List<PinUser> _benutzer = new List<PinUser>();
+    private ContextMenuStrip _menuUser = new ContextMenuStrip();
+    private ContextMenuStrip _menuGroup = new ContextMenuStrip();
+
+    public PinBenutzerTreeView()
+    {
+      InitializeComponent();
+      this.NodeMouseDoubleClick +=
+        new TreeNodeMouseClickEventHandler(this.UserTree_NodeMouseDoubleClick);
+      this.NodeMouseClick +=
+        new TreeNodeMouseClickEventHandler(this.UserTree_NodeMouseClick);
+      this.ItemDrag +=
+        new ItemDragEventHandler(this.PinBenutzerTreeView_ItemDrag);
+      this.DragEnter +=
+        new DragEventHandler(this.PinBenutzerTreeView_DragEnter);
+      this.DragDrop +=
+        new DragEventHandler(this.PinBenutzerTreeView_DragDrop);
+      this.AllowDrop = true;
+      ImageList = new ImageList();
+      ImageList.Images.AddRange(
+        new Image[]
+      {
+        PinStandardIcons.Group,
+        PinStandardIcons.User,
+        PinStandardIcons.UserAdmin
+      });
+
+      CreateMenues();
+    }
+
+    private void PinBenutzerTreeView_DragEnter(
+      object sender,
+      DragEventArgs e)
+    {
+      e.Effect = DragDropEffects.Move;
+    }
+
+    private void PinBenutzerTreeView_ItemDrag(
+      object sender,
+      ItemDragEventArgs e)
+    {
+      if (e.Item == null ||
+          this.ReadOnly)
+        return;
+      this.DoDragDrop(e.Item, DragDropEffects.Move);
+    }
+
+    private void PinBenutzerTreeView_DragDrop(
+      object sender,
+      DragEventArgs e)
+    {
+      // Check that there is a TreeNode being dragged.
+      if (!e.Data.GetDataPresent(
+            "System.Windows.Forms.TreeNode"))
+        return;
+      // The mouse locations are relative to the screen, so they
+      // must be converted to client coordinates.
+      Point point =
+        this.PointToClient(new Point(e.X, e.Y));
+      // Get the node at the current mouse pointer location.
+      PinUser node1 = null;
+      PinUser node2 = null;
+      try
+      {
+        node1 =
+          this.GetNodeAt(point)
+            .Tag as PinUser;
+      }
+      catch
+      {
+      }
+
+      if (node1 == null)
+        return;
+      if (!node1.IstGruppe)
+        return;
+
+      try
+      {
+        node2 =
+          ((TreeNode) e.Data.GetData("System.Windows.Forms.TreeNode")).Tag as PinUser;
+      }
+      catch
+      {
+      }
+
+      if (node2 == null || node2 == node1)
+        return;
+
+      if (node2.Parent != null)
+        node2.Parent.Children.Remove(node2);
+      node1.Children.Add(node2);
+      node2.Parent = node1;
+      node2.ParentId = node1.BenutzerId;
+      this.PopulateTree();
+    }
+
+    private void UserTree_NodeMouseClick(
+      object sender,
+      TreeNodeMouseClickEventArgs e)
+    {
+      if (e.Button !=
+          System.Windows.Forms.MouseButtons.Right) return;
+      this.SelectedNode = this.GetNodeAt(e.X, e.Y);
+    }
+
+    private void UserTree_NodeMouseDoubleClick(
+      object sender,
+      TreeNodeMouseClickEventArgs e)
+    {
+      if (e.Node == null | this.ReadOnly)
+        return;
+      this.SelectedNode = e.Node;
+      this.EditUserOrGroup(false);
+    }
+
+    private void CreateMenues()
+    {
+      this._menuUser.Items.AddRange(
+        new ToolStripItem[5]
+      {
+        new ToolStripMenuItem("Benutzer hinzufügen",
+                              (Image) PinStandardIcons.User,
+                              new EventHandler(this.ContextMenu_Click),
+                              "UsrAdd"),
+        new ToolStripMenuItem("Benutzer bearbeiten",
+                              (Image) PinStandardIcons.open_edit,
+                              new EventHandler(this.ContextMenu_Click),
+                              "UsrEdt"),
+        new ToolStripMenuItem("Kennwort zurücksetzen",
+                              (Image) PinStandardIcons.arrow_refresh,
+                              new EventHandler(this.ContextMenu_Click),
+                              "UsrPass"),
+        new ToolStripSeparator(),
+        new ToolStripMenuItem("Benutzer löschen",
+                              (Image) PinStandardIcons.cross,
+                              new EventHandler(this.ContextMenu_Click),
+                              "UsrDel")
+      });
+      this._menuGroup.Items.AddRange(
+        new ToolStripItem[6]
+      {
+        new ToolStripMenuItem("Benutzer zur Gruppe hinzufügen",
+                              (Image) PinStandardIcons.User,
+                              new EventHandler(this.ContextMenu_Click),
+                              "UsrAdd"),
+        new ToolStripMenuItem("Gruppe hinzufügen (selbe Ebene)",
+                              (Image) PinStandardIcons.Group,
+                              new EventHandler(this.ContextMenu_Click),
+                              "GrpAdd"),
+        new ToolStripMenuItem("Gruppe hinzufügen (Ebene darunter)",
+                              (Image) PinStandardIcons.Group,
+                              new EventHandler(this.ContextMenu_Click),
+                              "GrpAddBelow"),
+        new ToolStripMenuItem("Gruppe bearbeiten",
+                              (Image) PinStandardIcons.open_edit,
+                              new EventHandler(this.ContextMenu_Click),
+                              "GrpEdt"),
+        new ToolStripSeparator(),
+        new ToolStripMenuItem("Gruppe löschen",
+                              (Image) PinStandardIcons.cross,
+                              new EventHandler(this.ContextMenu_Click),
+                              "GrpDel")
+      });
+    }
+
+    public List<PinUser> BenutzerUndGruppen
+    {
+      get { return _benutzer; }
+      set
+      {
+        _benutzer = value;
+        PopulateTree();
+      }
+    }
+
+    protected void PopulateTree()
+    {
+      Nodes.Clear();
+
+      this.AddNodes(
+        null,
+        this._benutzer.Where<PinUser>(
+          (
+            System.Func<PinUser, bool>)
+          (b => b.Parent == null & !b.IsDeleted()))
+          .ToList<PinUser>());
+      this.ExpandAll();
+    }
+
+    private void AddNodes(TreeNode parentNode, List<PinUser> children)
+    {
+      foreach (PinUser child in children)
+      {
+        TreeNode node;
+        if (parentNode != null)
+          node = parentNode.Nodes.Add(child.Name);
+        else
+          node = Nodes.Add(child.Name);
+        PopulateNode(node, child);
+        if (child.Children.Count <= 0)
+          continue;
+        if (
+          child.Children.Where<PinUser>(
+            (System.Func<PinUser, bool>)
+            (c => !c.IsDeleted()))
+            .Count<PinUser>() <= 0)
+          continue;
+        AddNodes(
+          node,
+          child.Children.Where<PinUser>(
+            (System.Func<PinUser, bool>)
+            (c =>
+          !c.IsDeleted())).ToList<PinUser>());
+      }
+    }
+
+    private void PopulateNode(
+      TreeNode node,
+      PinUser user)
+    {
+      node.ImageIndex = user.IstGruppe ? 0 : 1;
+      if (user.IstAdmin)
+        node.ImageIndex = 2;
+      node.SelectedImageIndex =
+        node.ImageIndex;
+      if (!ReadOnly)
+        node.ContextMenuStrip = user.IstGruppe ? _menuGroup : _menuUser;
+      node.Tag = user;
+      if (user.IstGruppe)
+        node.Text = user.LoginName;
+      else
+        node.Text =
+          string.Format("{0} ({1})",
+            user.Name,
+            user.LoginName);
+    }
+
+    private void ContextMenu_Click(object sender, EventArgs e)
+    {
+      switch ((sender as ToolStripMenuItem).Name)
+      {
+        case "UsrAdd":
+          AddUser();
+          break;
+        case "GrpAdd":
+          AddGroup(false);
+          break;
+        case "GrpAddBelow":
+          AddGroup(true);
+          break;
+        case "UsrEdt":
+          EditUserOrGroup(false);
+          break;
+        case "UsrPass":
+          EditUserOrGroup(true);
+          break;
+        case "GrpEdt":
+          EditUserOrGroup(false);
+          break;
+        case "UsrDel":
+          DeleteUserOrGroup();
+          break;
+        case "GrpDel":
+          DeleteUserOrGroup();
+          break;
+      }
+    }
+
+    public void DeleteUserOrGroup()
+    {
+      if (this.SelectedNode == null || this.ReadOnly)
+        return;
+      PinUser tag = this.SelectedNode.Tag as PinUser;
+      if (tag == null)
+        return;
+      if (
+        tag.Children.Where<PinUser>(
+          (
+            System.Func<PinUser, bool>)
+          (c => !c.MarkDeleted)).Count<PinUser>() >
+          0)
+      {
+        MessageBox.Show(
+          "Die Gruppe kann nicht gelöscht werden, weil noch untergeordnete Elemente vorhanden sind",
+          Application.ProductName, MessageBoxButtons.OK,
+          MessageBoxIcon.Hand);
+      }
+      else if (
+        MessageBox.Show(
+          string.Format("Soll {0} \"{1}\" wirklich gelöscht werden?",
+            tag.IstGruppe ? "die Gruppe" : "der Benutzer",
+            tag.IstGruppe ? tag.LoginName : tag.Name),
+          Application.ProductName,
+          MessageBoxButtons.YesNo,
+          MessageBoxIcon.Question) != DialogResult.No)
+      {
+        tag.MarkDeleted = true;
+        PopulateTree();
+      }
+    }
+
+    private void EditUserOrGroup(bool resetPasswordOnly)
+    {
+      if (this.SelectedNode == null || this.ReadOnly)
+        return;
+      PinUser tag = this.SelectedNode.Tag as PinUser;
+      if (tag == null)
+        return;
+
+      using (PinBenutzerEditDlg userEditDlg =
+        new PinBenutzerEditDlg(tag))
+      {
+        if (userEditDlg.ShowDialog() == DialogResult.OK)
+          this.PopulateTree();
+      }
+    }
+
+    public void AddUser()
+    {
+      PinUser tag = (PinUser) null;
+      if (this.SelectedNode != null)
+      {
+        tag = this.SelectedNode.Tag as PinUser;
+        if (tag == null)
+          return;
+      }
+
+      PinUser user = new PinUser();
+
+      using (PinBenutzerEditDlg userEditDlg =
+        new PinBenutzerEditDlg(user))
+      {
+        if (userEditDlg.ShowDialog() != DialogResult.OK)
+          return;
+      }
+
+      if (tag == null)
+        this._benutzer.Add(user);
+      else if (tag.IstGruppe)
+        tag.Children.Add(user);
+      else if (tag.Parent != null)
+        tag.Parent.Children.Add(user);
+      else
+        this._benutzer.Add(user);
+      this.PopulateTree();
+    }
+
+    public void AddGroup(bool asSubGroup)
+    {
+      PinUser selectedUserOrGroup = (PinUser) null;
+      if (this.SelectedNode != null)
+      {
+        selectedUserOrGroup = this.SelectedNode.Tag as PinUser;
+        if (selectedUserOrGroup == null)
+          return;
+      }
+
+      PinUser pinBenutzergruppe =
+        new PinUser();
+      pinBenutzergruppe.IstGruppe = true;
+
+      using (PinBenutzerEditDlg userEditDlg =
+        new PinBenutzerEditDlg(pinBenutzergruppe))
+      {
+        if (userEditDlg.ShowDialog() != DialogResult.OK)
+          return;
+      }
+
+      if (selectedUserOrGroup == null)
+        this._benutzer.Add(pinBenutzergruppe);
+      else
+      {
+        if (!selectedUserOrGroup.IstGruppe & selectedUserOrGroup.Parent != null)
+          pinBenutzergruppe = selectedUserOrGroup.Parent.Children.AddNew();
+        else if (asSubGroup)
+          pinBenutzergruppe = selectedUserOrGroup.Children.AddNew();
+        else if (selectedUserOrGroup.Parent != null)
+          pinBenutzergruppe = selectedUserOrGroup.Parent.Children.AddNew();
+        this._benutzer.Add(pinBenutzergruppe);
+      }
+
+      this.PopulateTree();
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing && components != null)
+        components.Dispose();
+      base.Dispose(disposing);
+    }
+
+    private void InitializeComponent()
+    {
+      this.components = new System.ComponentModel.Container();
+    }
+  }
+}

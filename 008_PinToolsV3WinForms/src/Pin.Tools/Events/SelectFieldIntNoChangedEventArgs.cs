@@ -1,0 +1,5 @@
+namespace Pin.Tools.PinEvents
+{
+    public delegate void SelectFieldIntNoChangedHandler(object sender, SelectFieldIntNoChangedEventArgs e);
+
+}

@@ -1,0 +1,10 @@
+namespace Pin.Tools.PinPrinting
+{
+    public enum PinPrintOptions
+    {
+        PrintDirect,
+        Preview,
+        ChoosePrinter,
+        PrintPdf
+    }
+}
