@@ -15,6 +15,13 @@ namespace Pin.Tools
         Global = 0,
         User   = 1,
         Machine = 2,
-        Mandant = 3
+        Mandant = 3,
+        Common = Global,
+        Standard = Global,
+        Application = Machine,
+        Device = Machine,
+        UserDependent = User,
+        UsersGlobal = User,
+        MandantenGlobal = Mandant
     }
 }

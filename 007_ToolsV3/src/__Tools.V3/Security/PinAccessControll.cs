@@ -13,6 +13,9 @@ namespace Pin.Tools.Security
         Forbidden = 1,
         Read = 2,
         Edit = 3,
-        Delete = 4
+        Delete = 4,
+        Save = Edit,
+        Create = Delete,
+        Full = 5
     }
 }
