@@ -3,6 +3,7 @@ namespace Pin.IPServer
     using System;
     using System.Collections.Generic;
     using System.ServiceModel;
+    using LockServerProxies;
 
     public class LockServerMonitoringProxy : ClientBase<IIpServerMonitoring>
     {

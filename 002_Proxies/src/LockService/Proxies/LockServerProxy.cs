@@ -2,6 +2,7 @@ namespace Pin.IPServer
 {
     using System;
     using System.ServiceModel;
+    using LockServerContracts;
 
     public class LockServerProxy : ClientBase<IIpServer>
     {

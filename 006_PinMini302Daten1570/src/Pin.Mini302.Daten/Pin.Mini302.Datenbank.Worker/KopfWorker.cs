@@ -149,7 +149,7 @@ namespace Pin.Mini302.Datenbank.Worker
         {
             InitializeKopf(rechnung);
             rechnung.Typ = (int)KopfTyp.Rechnung;
-            rechnung.SubTyp = (int)RechnungTyp.Kasse;
+            rechnung.SubTyp = (int)KopfSubTyp.Kasse;
         }
 
         #endregion
@@ -164,7 +164,7 @@ namespace Pin.Mini302.Datenbank.Worker
         {
             InitializeKopf(rechnung);
             rechnung.Typ = (int)KopfTyp.Rechnung;
-            rechnung.SubTyp = (int)RechnungTyp.Privat;
+            rechnung.SubTyp = (int)KopfSubTyp.PrivatRechnung;
 
         }
 
@@ -286,7 +286,7 @@ namespace Pin.Mini302.Datenbank.Worker
         {
             Position pos = AddPosition(rezept, mwstStandardId);
             
-            pos.Artikeldaten.HilfsmittelTyp = (int)HilfsmittelTyp.Inland; // KV-Hilfsmittel als Standard
+            pos.Artikeldaten.HilfsmittelTyp = (int)HimiTyp.Hilfsmittel; // KV-Hilfsmittel als Standard
             pos.Artikeldaten.HilfsmittelKennzeichen = "00"; // -- Gleiche Versorgung sagen wir mal als Standard.
 
             if (GlobaleEinstellungen.ZuzahlungManuellVorgeben)
@@ -594,14 +594,14 @@ namespace Pin.Mini302.Datenbank.Worker
                     continue;
                 rechPos.VorgaengerPositionId = null;
                 // evtl. war die Rechnung mehrfach enthalten, deshalb hier nur den Eintrag entfernen, wenn es die betreffende Abrechnung war.
-                if (rechnung.SubTyp == (int)RechnungTyp.Privat && rezPos.PrivatRechPositionId == rechPos.PositionId)
+                if (rechnung.SubTyp == (int)KopfSubTyp.PrivatRechnung && rezPos.PrivatRechPositionId == rechPos.PositionId)
                     rezPos.PrivatRechPositionId = null;
                 if (!changedKopfIds.Contains(rezPos.KopfId))
                     changedKopfIds.Add(rezPos.KopfId);
             } // for
 
             // Abrechnungsdatum
-            if (rechnung.SubTyp == (int)RechnungTyp.Kasse)
+            if (rechnung.SubTyp == (int)KopfSubTyp.Kasse)
             {
                 foreach (int kopfId in changedKopfIds)
                 {

@@ -29,7 +29,7 @@ namespace Pin.Pelnelix.Edifact
             {
                 string s = tr.ReadToEnd();
                 System.Environment.NewLine.ToCharArray();
-                _dateiInhalt = s.Split(System.Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                _dateiInhalt = s.Split("\r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
             }
             _segmentZeiger = 0;
             FillSegmentArray();

@@ -19,7 +19,7 @@ namespace Pin.Pelnelix.Edifact
         public string AbrechnungsDateiErstellen(
             int ikAbsender, string leistungsBereich, int ikDaMit, int dateiNummer, bool testBetrieb,
             DateTime? uebertragungsDat,
-            List<AbrechnungKopf> abrechnungen, int taVersion)
+            List<AbrechnungKopf> abrechnungen, int taVersion = 0)
         {
             var uebertragungsDatum = uebertragungsDat ?? DateTime.Now;
             taVersion = taVersion == 0 ? GetTaVersionFromDatum(uebertragungsDatum) : taVersion;

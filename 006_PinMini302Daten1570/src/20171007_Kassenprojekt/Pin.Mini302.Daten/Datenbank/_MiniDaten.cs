@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Pin.Pelnelix.Basis;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Enums;
 

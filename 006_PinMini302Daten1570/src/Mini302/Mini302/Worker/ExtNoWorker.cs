@@ -2,7 +2,7 @@ using System.Linq;
 
 namespace Pin.Mini302.Datenbank.Worker {
 	public static class ExtNoWorker {
-		public static string NewExtNo(int mandantId, Daten.Mini302Context con, string tabelle, int typ, string picture, int startExtNo) {
+		public static string NewExtNo(int mandantId, Datenbank.Mini302Context con, string tabelle, int typ, string picture, int startExtNo) {
 			tabelle = tabelle.ToUpper();
 			var v = RaiseOrCreateLastExtNo(mandantId, con, tabelle, typ, startExtNo);
 			if (string.IsNullOrWhiteSpace(picture))
@@ -12,7 +12,7 @@ namespace Pin.Mini302.Datenbank.Worker {
 		}
 
 		public static void SetNewExtNo(int mandantId, string tabelle, int typ, int neueExtNo) {
-			using (Daten.Mini302Context c = new Daten.Mini302Context(false)) {
+			using (Datenbank.Mini302Context c = new Datenbank.Mini302Context(false)) {
 				RaiseOrCreateLastExtNo(mandantId, c, tabelle, typ, neueExtNo);
 			    var ext = c.LastExtNos.Local.FirstOrDefault((e) => e.Tabelle == tabelle && e.Typ == typ && e.MandantId == mandantId);
 			    ext.LetzteNummer = neueExtNo;
@@ -20,7 +20,7 @@ namespace Pin.Mini302.Datenbank.Worker {
 			}
 		}
 
-		private static int RaiseOrCreateLastExtNo(int mandantId, Daten.Mini302Context con, string tabelle, int typ, int startExtNo) {
+		private static int RaiseOrCreateLastExtNo(int mandantId, Datenbank.Mini302Context con, string tabelle, int typ, int startExtNo) {
 			var ext = con.LastExtNos.FirstOrDefault((e) => e.Tabelle == tabelle && e.Typ == typ && e.MandantId == mandantId);
 			if (ext == null) {
 				ext = new Datenbank.Daten.LastExtNo() {
@@ -37,7 +37,7 @@ namespace Pin.Mini302.Datenbank.Worker {
 		}
 
         public static int GetCurrentExtNo(int mandantId, string tabelle, int typ, int defaultExtNo) {
-            using (Daten.Mini302Context c = new Daten.Mini302Context(false)) {
+            using (Datenbank.Mini302Context c = new Datenbank.Mini302Context(false)) {
                 var ext = c.LastExtNos.FirstOrDefault((e) => e.Tabelle == tabelle && e.Typ == typ && e.MandantId == mandantId);
 			    if (ext == null)
 				    return defaultExtNo;
@@ -45,7 +45,7 @@ namespace Pin.Mini302.Datenbank.Worker {
             }
         }
         public static void SetCurrentExtNo(int mandantId, string tabelle, int typ, int neueNummer) {
-            using (Daten.Mini302Context c = new Daten.Mini302Context(false)) {
+            using (Datenbank.Mini302Context c = new Datenbank.Mini302Context(false)) {
                 var ext = c.LastExtNos.FirstOrDefault((e) => e.Tabelle == tabelle && e.Typ == typ && e.MandantId == mandantId);
 			    if (ext == null) {
 				    ext = new Datenbank.Daten.LastExtNo() {

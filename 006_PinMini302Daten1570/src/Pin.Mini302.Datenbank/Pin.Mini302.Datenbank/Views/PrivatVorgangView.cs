@@ -20,7 +20,7 @@ namespace Pin.Mini302.Datenbank.Views
         {
             var q = from vorgang in con.Koepfe
                 where (vorgang.DlDat == null || showDeletedData) &&
-                      vorgang.Typ == (int)kopfTyp && vorgang.SubTyp == (int)SubTypKopf.Privatrechnung &&
+                      vorgang.Typ == (int)kopfTyp && vorgang.SubTyp == (int)KopfSubTyp.PrivatRechnung &&
                       vorgang.MandantId == GlobaleEinstellungen.CurrentMandantId
                 select new PrivatVorgangView
                 {

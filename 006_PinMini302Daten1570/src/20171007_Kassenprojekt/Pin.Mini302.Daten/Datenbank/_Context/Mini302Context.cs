@@ -8,7 +8,6 @@ using System.Data;
 using System.Data.Entity.ModelConfiguration.Configuration;
 using System.Data.Entity.Validation;
 using System.Globalization;
-using Pin.Pelnelix.Basis;
 using Pin.Mini302.Datenbank.Config;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Einstellungen;

@@ -1,0 +1,18 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Pin.Mini302.Datenbank.Daten
+{
+    public class Kontakt : RecordAudit
+    {
+        public int KontaktId { get; set; }
+
+        public int PersonId { get; set; }
+        public virtual Person Person { get; set; }
+
+        [MaxLength(250)]
+        public string BriefAnrede { get; set; }
+
+        [MaxLength(250)]
+        public string Email { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for DevExpress.Utils.SuperToolTip (DevExpress WinForms is not available here)
+namespace DevExpress.Utils
+{
+    public class SuperToolTip
+    {
+    }
+}

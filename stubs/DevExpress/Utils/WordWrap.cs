@@ -1,0 +1,5 @@
+// Stand-in for DevExpress.Utils.WordWrap (DevExpress WinForms is not available here)
+namespace DevExpress.Utils
+{
+    public enum WordWrap { Default, NoWrap, Wrap }
+}

@@ -1,0 +1,21 @@
+// Stand-in for DevExpress.XtraEditors.Controls.ComboBoxItemCollection (DevExpress WinForms is not available here)
+using System;
+using System.Collections;
+using System.Collections.ObjectModel;
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public class ComboBoxItemCollection : Collection<object>
+    {
+        internal event EventHandler Changed;
+
+        public void AddRange(ICollection items)
+        {
+            foreach (var i in items) Add(i);
+        }
+
+        protected override void InsertItem(int index, object item) { base.InsertItem(index, item); Changed?.Invoke(this, EventArgs.Empty); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); Changed?.Invoke(this, EventArgs.Empty); }
+        protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(this, EventArgs.Empty); }
+    }
+}

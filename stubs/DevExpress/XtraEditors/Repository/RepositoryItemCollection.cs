@@ -1,0 +1,13 @@
+// Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemCollection (DevExpress WinForms is not available here)
+using System.Collections.ObjectModel;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemCollection : Collection<RepositoryItem>
+    {
+        public void AddRange(RepositoryItem[] items)
+        {
+            foreach (var i in items) Add(i);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for DevExpress.XtraGrid.Columns.GridColumnSortInfo (DevExpress WinForms is not available here)
+using DevExpress.Data;
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public class GridColumnSortInfo
+    {
+        public GridColumnSortInfo(GridColumn column, ColumnSortOrder sortOrder) { Column = column; SortOrder = sortOrder; }
+
+        public GridColumn Column { get; }
+        public ColumnSortOrder SortOrder { get; }
+    }
+}

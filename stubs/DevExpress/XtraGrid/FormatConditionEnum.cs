@@ -1,0 +1,5 @@
+// Stand-in for DevExpress.XtraGrid.FormatConditionEnum (DevExpress WinForms is not available here)
+namespace DevExpress.XtraGrid
+{
+    public enum FormatConditionEnum { None, Expression }
+}

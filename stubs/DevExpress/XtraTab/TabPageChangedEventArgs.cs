@@ -1,0 +1,17 @@
+// Stand-in for DevExpress.XtraTab.TabPageChangedEventArgs (DevExpress WinForms is not available here)
+using System;
+
+namespace DevExpress.XtraTab
+{
+    public class TabPageChangedEventArgs : EventArgs
+    {
+        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
+        {
+            PrevPage = prevPage;
+            Page = page;
+        }
+
+        public XtraTabPage PrevPage { get; }
+        public XtraTabPage Page { get; }
+    }
+}
