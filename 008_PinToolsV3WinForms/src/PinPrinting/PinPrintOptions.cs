@@ -5,6 +5,7 @@ namespace Pin.Tools.PinPrinting
         PrintDirect,
         Preview,
         ChoosePrinter,
-        PrintPdf
+        PrintPdf,
+        PrintToPrinter = PrintDirect
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraEditors.EditorToolTips (DevExpress WinForms is not available here)
+// Helper of the DevExpress stand-in (DevExpress WinForms is not available here): shows the ToolTip texts of the controls
 namespace DevExpress.XtraEditors
 {
     // The one WinForms tool tip that shows the ToolTip texts of the stand-in controls

@@ -20,6 +20,7 @@ namespace DevExpress.XtraEditors
         {
             base.ApplyProperties();
             ReadOnly = true;
+            if (!Properties.ReadOnly) BackColor = System.Drawing.SystemColors.Window;
         }
 
         protected override void OnClickButton(EditorButton button)

@@ -14,7 +14,6 @@ namespace DevExpress.XtraEditors
         private readonly RepositoryItemTextEdit properties;
         private object editValue;
         private bool showingValue;
-        private string toolTip;
 
         public TextEdit()
         {
@@ -42,8 +41,6 @@ namespace DevExpress.XtraEditors
 
         public bool IsLoading => properties.IsLoading;
         public bool IsDesignMode => DesignMode;
-
-        public string ToolTip { get => toolTip; set { toolTip = value; EditorToolTips.Set(this, value); } }
 
         // Checks the value as leaving the editor would (and so writes it to its binding)
         public bool DoValidate()

@@ -5,13 +5,8 @@ namespace DevExpress.XtraTab
 {
     public class TabPageChangingEventArgs : CancelEventArgs
     {
-        public TabPageChangingEventArgs(XtraTabPage prevPage, XtraTabPage page)
-        {
-            PrevPage = prevPage;
-            Page = page;
-        }
+        public TabPageChangingEventArgs(XtraTabPage page) { Page = page; }
 
-        public XtraTabPage PrevPage { get; }
         public XtraTabPage Page { get; }
     }
 }

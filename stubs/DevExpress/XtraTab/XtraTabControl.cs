@@ -88,7 +88,7 @@ namespace DevExpress.XtraTab
 
         protected override void OnSelecting(TabControlCancelEventArgs e)
         {
-            var args = new TabPageChangingEventArgs(shownPage, e.TabPage as XtraTabPage);
+            var args = new TabPageChangingEventArgs(e.TabPage as XtraTabPage);
             if (e.TabPage != null && e.TabPage != shownPage) SelectedPageChanging?.Invoke(this, args);
             e.Cancel = args.Cancel;
             base.OnSelecting(e);

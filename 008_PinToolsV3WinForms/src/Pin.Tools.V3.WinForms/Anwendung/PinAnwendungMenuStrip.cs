@@ -98,7 +98,7 @@ namespace Pin.Tools.Anwendung
 					parentMenu.DropDownItems.Add(mnu);
 					if (anw.MenueID > 0 && anw.MaskeErzeugen)
 					{
-						if (TordaLia.AccessController.GetPermission(anw.MenueID) < TordaLia.Components.AppAccessController.AccessPermission.Use)
+						if (TordaLia.AccessController.GetPermission(anw.MenueID) < Security.PermissionType.Read)
 						{
 							mnu.Enabled = false;
 							mnu.Image = PinStandardIcons.slash_small;

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraEditors.Popup.PopupList (DevExpress WinForms is not available here)
+// Helper of the DevExpress stand-in (DevExpress WinForms is not available here): the drop-down list of the combo and lookup editors
 using System;
 using System.Collections.Generic;
 using System.Drawing;

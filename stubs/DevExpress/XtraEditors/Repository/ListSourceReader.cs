@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraEditors.Repository.ListSourceReader (DevExpress WinForms is not available here)
+// Helper of the DevExpress stand-in (DevExpress WinForms is not available here): reads a lookup DataSource by member name
 using System;
 using System.Collections;
 using System.Collections.Generic;

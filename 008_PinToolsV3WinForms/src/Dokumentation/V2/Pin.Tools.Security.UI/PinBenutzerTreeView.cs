@@ -387,11 +387,11 @@ namespace Pin.Tools.Security.UI
       else
       {
         if (!selectedUserOrGroup.IstGruppe & selectedUserOrGroup.Parent != null)
-          pinBenutzergruppe = selectedUserOrGroup.Parent.Children.AddNew();
+          selectedUserOrGroup.Parent.Children.Add(pinBenutzergruppe);
         else if (asSubGroup)
-          pinBenutzergruppe = selectedUserOrGroup.Children.AddNew();
+          selectedUserOrGroup.Children.Add(pinBenutzergruppe);
         else if (selectedUserOrGroup.Parent != null)
-          pinBenutzergruppe = selectedUserOrGroup.Parent.Children.AddNew();
+          selectedUserOrGroup.Parent.Children.Add(pinBenutzergruppe);
         this._benutzer.Add(pinBenutzergruppe);
       }
 

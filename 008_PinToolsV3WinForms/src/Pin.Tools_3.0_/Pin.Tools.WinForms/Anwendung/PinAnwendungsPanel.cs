@@ -9,7 +9,7 @@ using DevExpress.Utils;
 
 namespace Pin.Tools.Anwendung
 {
-    public class PinAnwendungsPanel : FlowLayoutPanel, Pin.Tools.IPinWinCreate
+    public class PinAnwendungsPanel : FlowLayoutPanel, IPinWinCreate
     {
         private Size iButtonSize;
         private System.ComponentModel.IContainer components;

@@ -1,0 +1,91 @@
+// Part of the DevExpress stand-in (DevExpress XtraPrinting is not available here): prints laid-out report pages
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+
+namespace DevExpress.XtraPrinting.Native
+{
+    // The same pages as the PDF, drawn with GDI+ for a printer or the print preview
+    internal sealed class ReportPrintDocument : PrintDocument
+    {
+        private readonly List<ReportPage> seiten;
+        private int naechste;
+
+        public ReportPrintDocument(string name, List<ReportPage> seiten, bool landscape)
+        {
+            this.seiten = seiten;
+            DocumentName = name ?? "";
+            DefaultPageSettings.Landscape = landscape;
+        }
+
+        protected override void OnBeginPrint(PrintEventArgs e)
+        {
+            base.OnBeginPrint(e);
+            naechste = 0;
+        }
+
+        protected override void OnPrintPage(PrintPageEventArgs e)
+        {
+            base.OnPrintPage(e);
+            var g = e.Graphics;
+            g.PageUnit = GraphicsUnit.Point;
+            var seite = seiten[naechste];
+            foreach (var i in seite.Items) Zeichne(g, i);
+            var w = seite.Watermark;
+            if (w != null && !string.IsNullOrEmpty(w.Text))
+            {
+                var zustand = g.Save();
+                g.TranslateTransform(seite.Width / 2, seite.Height / 2);
+                g.RotateTransform((float)ReportPdfWriter.WatermarkAngle(w.TextDirection, seite.Width, seite.Height));
+                using (var pinsel = new SolidBrush(Color.FromArgb(255 - Math.Max(0, Math.Min(255, w.TextTransparency)), w.ForeColor)))
+                using (var mitte = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+                    g.DrawString(w.Text, w.Font, pinsel, 0, 0, mitte);
+                g.Restore(zustand);
+            }
+            e.HasMorePages = ++naechste < seiten.Count;
+        }
+
+        private static void Zeichne(Graphics g, PageItem i)
+        {
+            var r = i.Bounds;
+            switch (i.Kind)
+            {
+                case PageItemKind.Line:
+                    using (var stift = new Pen(i.ForeColor, i.LineWidth)) g.DrawLine(stift, r.Left, r.Top, r.Right, r.Bottom);
+                    break;
+                case PageItemKind.Frame:
+                    if (i.BackColor.A > 0) using (var pinsel = new SolidBrush(i.BackColor)) g.FillRectangle(pinsel, r);
+                    using (var stift = new Pen(i.ForeColor, i.LineWidth))
+                    {
+                        if ((i.Borders & BorderSide.Left) != 0) g.DrawLine(stift, r.Left, r.Top, r.Left, r.Bottom);
+                        if ((i.Borders & BorderSide.Top) != 0) g.DrawLine(stift, r.Left, r.Top, r.Right, r.Top);
+                        if ((i.Borders & BorderSide.Right) != 0) g.DrawLine(stift, r.Right, r.Top, r.Right, r.Bottom);
+                        if ((i.Borders & BorderSide.Bottom) != 0) g.DrawLine(stift, r.Left, r.Bottom, r.Right, r.Bottom);
+                    }
+                    break;
+                case PageItemKind.Picture:
+                    g.DrawImage(i.Image, r);
+                    break;
+                default:
+                    int a = (int)i.Alignment;
+                    var ausrichtung = (a & (2 | 32 | 512)) != 0 ? StringAlignment.Center : (a & (4 | 64 | 1024)) != 0 ? StringAlignment.Far : StringAlignment.Near;
+                    using (var font = new Font(i.FontFamily, i.FontSize, i.FontStyle))
+                    using (var pinsel = new SolidBrush(i.ForeColor))
+                    using (var format = new StringFormat { Alignment = ausrichtung, FormatFlags = StringFormatFlags.NoWrap })
+                    {
+                        var zustand = g.Save();
+                        g.SetClip(r);
+                        float y = ReportPdfWriter.TextTop(i);
+                        foreach (var zeile in i.Lines)
+                        {
+                            g.DrawString(zeile, font, pinsel, new RectangleF(r.X + 1, y, Math.Max(1, r.Width - 2), i.LineHeight), format);
+                            y += i.LineHeight;
+                        }
+                        g.Restore(zustand);
+                    }
+                    break;
+            }
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Pin.Pelnelix.Edifact;
+using Pin.Pelnelix.Edifact.Abrechnung;
+using Xunit;
+using DakotaProgramm = Pin.Pelnelix.Edifact.Dakota.Dakota;
+
+namespace Mini302.Tests.Edifact
+{
+    public class DakotaTests
+    {
+        [Fact]
+        public void UebergebeneAbrechnungWirdVersandtUndImProtokollGefunden()
+        {
+            DakotaPlatzhalter.Einrichten(330123456);
+            var edifact = new EdifactDateiRechnung302();
+            var daten = edifact.AbrechnungsDateiErstellen(330123456, "", 109905003, 7, true, DateTime.Now,
+                new List<AbrechnungKopf> { AbrechnungsDateiTests.KleineRechnung() });
+            var auftrag = new AuftragsDatei(302, 330123456, 109905003, 109905099, 7, edifact.LogischerDateiname, DateTime.Now, daten.Length, true);
+
+            var datei = DakotaProgramm.WriteAbrechnungsDatei(109905099, auftrag.GetUebertragungsDateiName(), auftrag.GetAuftragsDatei(), daten);
+
+            Assert.Equal(0, DakotaProgramm.SetzeZertifikat(330123456));
+            Assert.Equal(0, DakotaProgramm.StartDakotaVersand());
+            var eintrag = DakotaProgramm.GetProtocolInfo("TSOL0007", 109905099);
+            Assert.False(eintrag.KeinEintrag, eintrag.Info);
+            Assert.True(eintrag.GeprueftOk && eintrag.VerschluesseltOk && eintrag.UebertragenOk);
+            Assert.False(File.Exists(datei));
+            Assert.Equal(daten, File.ReadAllText(Path.Combine(DakotaProgramm.GetVersandDir(), "109905099", "TSOL0007"), System.Text.Encoding.GetEncoding(1252)));
+            Assert.True(DakotaProgramm.GetProtocolInfo("TSOL0999", 109905099).KeinEintrag);
+        }
+    }
+}
