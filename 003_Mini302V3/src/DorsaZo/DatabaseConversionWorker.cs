@@ -4,7 +4,7 @@ using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Einstellungen;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.UI_SplashWait;
-using Pin.Tools.TordaLia;
+using static Pin.Tools.TordaLia;
 using System;
 using System.Data.Entity;
 using System.Data.Entity.Core;

@@ -17,7 +17,7 @@ using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.Helper;
 using Pin.Mini302.Resources;
-using Pin.Tools.TordaLia;
+using static Pin.Tools.TordaLia;
 
 namespace Pin.Mini302.Worker
 {

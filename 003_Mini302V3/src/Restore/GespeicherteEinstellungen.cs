@@ -6,7 +6,7 @@ using Pin.Mini302.Datenbank.Einstellungen;
 using Pin.Mini302.Helper;
 using Pin.Mini302.Resources;
 using Pin.Tools;
-using Pin.Tools.TordaLia;
+using static Pin.Tools.TordaLia;
 
 namespace Pin.Mini302.Einstellungen
 {
@@ -548,7 +548,7 @@ namespace Pin.Mini302.Einstellungen
 
         public static int AbrechnungsVersandziel
         {
-            get => Ini.GetIniValue(IniType.Global, Einstellung.Abrechnung, "Versandziel", ProductOptions.Dakota ? (int)AbrechnungsVersand.Dakota : (int)AbrechnungsVersand.Kasse);
+            get => Ini.GetIniValue(IniType.Global, Einstellung.Abrechnung, "Versandziel", ProductOptions.Dakota ? (int)Datenbank.Enums.VersandZiel.KasseDakota : (int)Datenbank.Enums.VersandZiel.AsBremenMail);
             set => Ini.SetIniValue(IniType.Global, Einstellung.Abrechnung, "Versandziel", value);
         }
 

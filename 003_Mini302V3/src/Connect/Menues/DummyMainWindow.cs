@@ -1,10 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Pin.Mini302.Connect.Menue;
-using Pin.Mini302.Connect.Multimedia;
-using Pin.Mini302.Connect.Security;
-using Pin.Mini302.Connect.Updating;
 using Pin.Mini302.Datenbank.Einstellungen;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.Helper;
@@ -12,9 +8,7 @@ using Pin.Mini302.Menue;
 using Pin.Mini302.Worker;
 using Pin.Tools;
 using Pin.Tools.Anwendung;
-using Pin.Tools.Connect;
 using Pin.Tools.Security;
-using Pin.Tools.V3;
 
 namespace Pin.Mini302.UI_Forms
 {

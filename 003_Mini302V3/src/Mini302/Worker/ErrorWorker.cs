@@ -13,7 +13,7 @@ namespace Pin.Mini302.Worker
 {
     public static class ErrorWorker
     {
-        public static void ShowAndLogError(string message, string ursache, string abhilfe, string logMessage, Exception exception)
+        public static void ShowAndLogError(string message, string ursache, string abhilfe, string logMessage = "", Exception exception = null)
         {
             TordaLia.Logger.Error(String.IsNullOrWhiteSpace(logMessage) ? message : logMessage, exception);
             var builder = new StringBuilder();

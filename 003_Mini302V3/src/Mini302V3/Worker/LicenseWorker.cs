@@ -6,7 +6,7 @@ using Pin.Mini302.Connect.KundenInfo;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.Reports;
 using Pin.Mini302.UI_SplashWait;
-using Pin.Tools.TordaLia;
+using static Pin.Tools.TordaLia;
 
 using DevExpress.XtraSplashScreen;
 

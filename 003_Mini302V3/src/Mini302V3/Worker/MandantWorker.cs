@@ -6,7 +6,7 @@ using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Einstellungen;
 using Pin.Mini302.Einstellungen;
-using Pin.Tools.TordaLia;
+using static Pin.Tools.TordaLia;
 
 namespace Pin.Mini302.Worker
 {

@@ -87,7 +87,7 @@ namespace Pin.Mini302.Worker
             var param = string.Format("/mode:{0} /file:\"{1}\" /caller:\"{2}\" /targetdir:\"{3}\" /auto:\"{4}\" /retain:\"{5}\"",
                 mode, GetDatabaseFileName(), callerpath, zielPfad, auto, keineIniVerwenden ? 1 : GespeicherteEinstellungen.AutoSaveNumberOfSaves);
             
-            var prc = new ProcessStartInfo("MiniSicherung.Exe", param);
+            var prc = new ProcessStartInfo("MiniSicherung.exe", param);
             Process.Start(prc);
 
             Environment.Exit(0);

@@ -28,7 +28,19 @@ namespace Pin.Mini302.Datenbank.Enums
         BeratungsBogen =9,
         Mehrkostenerklaerung=10,
         KassenrechnungKleinunternehmer=11,
-        RezeptTaxierung=12
+        RezeptTaxierung=12,
+        KassenRechnungMitEek=13,
+        // Namen, unter denen Druck, Formularverwaltung und Einstellungen dieselben Formulare führen
+        KostenVoranschlag=Kostenvoranschlag, Krankenkasse=Kostenvoranschlag, FormularKv=Kostenvoranschlag, Krankenversichertenkarte=Kostenvoranschlag,
+        ZzQuittung=Zuzahlungsquittung, Zuzahlung=Zuzahlungsquittung, FormularZzRe=Zuzahlungsquittung,
+        PrRechnung=Privatrechnung, Privat=Privatrechnung, FormularBelegR=Privatrechnung, PrivatQuittung=Privatrechnung,
+        KassenRechnung=Kassenrechnung, FormularAbrechnungKk=Kassenrechnung, Rechnung=Kassenrechnung,
+        KassenRechnungPseudonym=KassenrechnungAnonym, FormularAbrechnungKkLsEinzel=KassenrechnungAnonym, RechnungPrivatAnwendung=KassenrechnungAnonym,
+        KassenRechnungSammelErmaechtigung=KassenrechnungSammel, FormularAbrechnungKkLsSammel=KassenrechnungSammel, RechnungPrivatAnwendungGross=KassenrechnungSammel,
+        KostenUebernahmeAntrag=Vdek,
+        MehrkostenBeratung=Mehrkostenerklaerung, Mengenangabe=Mehrkostenerklaerung, FormularBruecheMeldung=Mehrkostenerklaerung, Materialetikett=Mehrkostenerklaerung,
+        KasseRechnungKleinunternehmer=KassenrechnungKleinunternehmer,
+        KvAnhang=RezeptTaxierung
     }
     public enum HimiTyp
     {
@@ -65,6 +77,9 @@ namespace Pin.Mini302.Datenbank.Enums
         Rechnung=12,
         Gutschrift=14,
         Rezept=18,
-        Ekv=30
+        Ekv=30,
+        // Namen der Aufrufer für dieselben Vorgangsarten
+        ANGEBOT=Angebot, AUFTRAG=Auftrag, LIEFERSCHEIN=Lieferschein, REZEPT=Rezept,
+        Auftrag_Privat=Auftrag, Rechnung_Privat=Rechnung, PrivatRechnung=Rechnung, Abrechnung=Rechnung, Ausgabe=Rezept
     }
 }

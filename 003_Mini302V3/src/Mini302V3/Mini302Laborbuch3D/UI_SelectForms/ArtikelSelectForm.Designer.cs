@@ -60,7 +60,7 @@ namespace Pin.Mini302.UI_SelectForms
         {
             if (bsArtikel.Current is Artikel artikel)
             {
-                WindowCreator.CreateWindow((int) EnumForms.EnumForms.ARTIKEL_ANZEIGE, artikel.ArtikelId, this);
+                WindowCreator.CreateWindow((int) Menue.M302Menue.Artikel_Edit, artikel.ArtikelId, this);
                 if (GlobaleEinstellungen.DialogModus) Pop();
             }
         }

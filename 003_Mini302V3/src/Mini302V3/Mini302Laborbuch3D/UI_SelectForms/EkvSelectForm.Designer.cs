@@ -71,7 +71,7 @@ namespace Pin.Mini302.UI_SelectForms
         {
             if (bsEkv.Current is Ekv ekv)
             {
-                WindowCreator.CreateWindow((int) EnumForms.EnumForms.EKV_ANZEIGE, ekv.EkvId, this);
+                WindowCreator.CreateWindow((int) Menue.M302Menue.Ekv_Edit, ekv.EkvId, this);
                 if (GlobaleEinstellungen.DialogModus) Pop();
             }
         }

@@ -333,7 +333,7 @@ namespace Pin.Mini302.Worker
             List<int> rezKopfIdList = new List<int>(1000);
             using (Datenbank.Mini302Context context = new Datenbank.Mini302Context(false))
             {
-                rezKopfIdList = context.Koepfe.Where(k => k.Typ == (int) RezeptTyp.Ops301VerordnungV2).Select(k => k.KopfId).ToList();
+                rezKopfIdList = context.Koepfe.Where(k => k.Typ == (int) Datenbank.Enums.KopfTyp.Rezept).Select(k => k.KopfId).ToList();
             }
             TordaLia.Logger.InfoFormat("DBUpdate V8: aktualisiere Diagnose in {0} Rezepten", rezKopfIdList.Count);
             

@@ -23,7 +23,7 @@ using Pin.Mini302.Resources;
 using Pin.Mini302.UI_Dialogs;
 using Pin.Mini302.UI_Elements;
 using Pin.Mini302.Worker;
-using Pin.Tools.TordaLia;
+using static Pin.Tools.TordaLia;
 using Pin.Tools.Resources;
 
 namespace Pin.Mini302.UI_Forms
@@ -266,11 +266,11 @@ namespace Pin.Mini302.UI_Forms
                     if (antwort == DialogResult.Cancel) return false;
                     if (antwort == DialogResult.No) return base.MaskeBeforeDelete();
 
-                    ekv.NaechsteAktion = (int) EkvAktion.Stornierung;
+                    ekv.NaechsteAktion = (int) Pin.EKV.EgekoKvOps.STORNO;
                     ekv.HatFehler = false;
                     workCon.SaveChanges();
                     var result = new EkvWorker().VersandStarten();
-                    if (result != ErgebnisCode.Fehlerfrei && MessageBox.Show("Der eKV konnte nicht storniert werden.\nWollen Sie das Rezept trotzdem löschen?",
+                    if (result != EkvWorkerResult.Success && MessageBox.Show("Der eKV konnte nicht storniert werden.\nWollen Sie das Rezept trotzdem löschen?",
                                                                              Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return false;
                 }
             }

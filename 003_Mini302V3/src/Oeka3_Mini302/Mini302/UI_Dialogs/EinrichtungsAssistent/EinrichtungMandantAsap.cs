@@ -11,7 +11,6 @@ using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Helper;
 using Pin.Mini302.UI_Elements;
 using Pin.Mini302.Worker;
-using Pin.Tools.V3.WinForms;
 
 namespace Pin.Mini302.UI_Dialogs.EinrichtungsAssistent
 {

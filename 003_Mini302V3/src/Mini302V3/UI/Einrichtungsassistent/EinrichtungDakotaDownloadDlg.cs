@@ -1,0 +1,35 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using Pin.Mini302.Connect.Licensing;
+using Pin.Mini302.Helper;
+using Pin.Mini302.UI_Elements;
+using Pin.Mini302.Worker;
+
+namespace Pin.Mini302.UI_Dialogs.EinrichtungsAssistent
+{
+    /// <summary>
+    /// Einrichtungsassistent: Hinweis vor dem Herunterladen des dakota-Setups.
+    /// </summary>
+    public partial class EinrichtungDakotaDownloadDlg : XtraForm
+    {
+        private TopTitleBarMini302 _topTitelBarMini302;
+
+        public EinrichtungDakotaDownloadDlg()
+        {
+            InitializeComponent();
+            _topTitelBarMini302 = new TopTitleBarMini302 { Parent = this, Text = "dakota herunterladen" };
+            Text = String.Format("Mini302{0} - Erster Start", ProductOptions.ProductType == ProductType.Demo ? "-Demo" : "");
+            Icon = ProductOptionsHelper.GetIconForProductBrand();
+
+            pbWeiter.Click += PbWeiterOnClick;
+            AcceptButton = pbWeiter;
+        }
+
+        private void PbWeiterOnClick(object sender, EventArgs eventArgs)
+        {
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+    }
+}
