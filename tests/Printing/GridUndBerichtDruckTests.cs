@@ -47,13 +47,16 @@ namespace Mini302.Tests.Printing
             new DirectoryInfo(Path.GetTempPath()).GetFiles(muster).Where(f => f.LastWriteTime >= seit)
                 .OrderByDescending(f => f.LastWriteTime).Select(f => f.FullName).FirstOrDefault();
 
+        // The PDF's text as pdftotext (poppler-utils) reads it; the file is removed
         private static string PdfText(string pdf)
         {
+            Assert.NotNull(pdf);
             var start = new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false };
             using (var p = Process.Start(start))
             {
                 var text = p.StandardOutput.ReadToEnd();
                 p.WaitForExit();
+                File.Delete(pdf);
                 return text;
             }
         }
@@ -73,6 +76,7 @@ namespace Mini302.Tests.Printing
                 Assert.Equal("Gehstock", blatt.GetRow(2).GetCell(0).StringCellValue);
                 Assert.Equal(49.9, blatt.GetRow(1).GetCell(1).NumericCellValue, 3);
             }
+            File.Delete(datei);
         }
 
         [Fact]

@@ -126,9 +126,9 @@ namespace Pin.Mini302.UI_Forms
 			UpdateWorker.CheckDownloadKundenInfoNecessary( false );
 		}
 
-		protected override void OnFirstLoad()
+		public override void OnFirstActivatePanel()
 		{
-			base.OnFirstLoad();
+			base.OnFirstActivatePanel();
 
 			CreateMainToolBar();
 			OcrWorker.OcrResultReady += OcrWorkerOnOcrResultReady;

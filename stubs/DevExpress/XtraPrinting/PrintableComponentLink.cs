@@ -1,9 +1,9 @@
 // Stand-in for DevExpress DevExpress.XtraPrinting.PrintableComponentLink (DevExpress XtraPrinting is not available here)
 using System.ComponentModel;
 using System.Drawing.Printing;
-using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Export;
+using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraReports.UI;
 
@@ -27,10 +27,8 @@ namespace DevExpress.XtraPrinting
 
         public void ShowPreview()
         {
-            var dokument = Dokument();
-            var vorschau = new PrintPreviewDialog { Document = dokument, Width = 900, Height = 700 };
-            vorschau.FormClosed += (s, e) => { dokument.Dispose(); vorschau.Dispose(); };
-            vorschau.Show();
+            CreateDocument();
+            new PreviewForm((Component as Control)?.Name ?? "", GridControlLink.Pages(PrintingSystem.Document), Print).Show();
         }
 
         // Prints on the default printer; where there is none, writes the PDF into the temp folder

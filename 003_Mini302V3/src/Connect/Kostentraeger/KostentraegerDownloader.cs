@@ -6,11 +6,11 @@ using System.Xml.Serialization;
 namespace Pin.Mini302.Connect.Kostentraeger
 {
     /// <summary>
-    /// Lädt die Kostenträgerdateien vom Server: erst das Inhaltsverzeichnis kostentraeger.xml, dann jede darin genannte Datei.
+    /// Lädt die Kostenträgerdateien vom Server: erst das Inhaltsverzeichnis info.xml, dann jede darin genannte Datei.
     /// </summary>
     public class KostentraegerDownloader
     {
-        private const string InfoDatei = "kostentraeger.xml";
+        private const string InfoDatei = "info.xml";
 
         public KostentraegerInfo DownloadToDirectory(string verzeichnis, string url)
         {

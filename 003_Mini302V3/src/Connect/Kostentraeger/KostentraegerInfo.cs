@@ -5,10 +5,10 @@ using System.Xml.Serialization;
 namespace Pin.Mini302.Connect.Kostentraeger
 {
     /// <summary>
-    /// Inhaltsverzeichnis des Kostenträger-Downloads (kostentraeger.xml auf dem Server): Version, Datum des Uploads
+    /// Inhaltsverzeichnis des Kostenträger-Downloads (info.xml im Verzeichnis der Kostenträgerdateien auf dem Server): Version, Datum des Uploads
     /// und die Namen der Kostenträgerdateien.
     /// </summary>
-    [XmlRoot("Kostentraeger")]
+    [XmlRoot("Info")]
     public class KostentraegerInfo
     {
         [XmlAttribute]

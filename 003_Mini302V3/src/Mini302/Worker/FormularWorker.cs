@@ -78,7 +78,7 @@ namespace Pin.Mini302.Worker
         {
             var list = new List<Formular>();
 
-            foreach (FormularTyp formularTyp in Enum.GetValues(typeof(FormularTyp)))
+            foreach (FormularTyp formularTyp in Enum.GetValues(typeof(FormularTyp)).Cast<FormularTyp>().Distinct())
             {
                 list.AddRange(GetAlleFormulare(formularTyp));
             }
@@ -192,6 +192,35 @@ namespace Pin.Mini302.Worker
                 TordaLia.Ini.SetIniValue(IniType.Standard, $"StandardFormular", "Id" + formularTyp.ToString(), formular.FormularId);
             else
                 TordaLia.Ini.SetIniValue(IniType.Standard, $"StandardFormular", "Name" + formularTyp.ToString(), formular.Name);
+        }
+
+        /// <summary>
+        /// Öffnet den Formular-Designer für das Formular; im Designer gespeicherte Änderungen gehen in das Layout des Formulars.
+        /// </summary>
+        /// <returns>true, wenn im Designer gespeichert wurde</returns>
+        public static bool RunFormDesigner(Formular formular)
+        {
+            var report = GetReportFromFormularTyp((FormularTyp)formular.Typ);
+            if (formular.Layout != null && formular.Layout.Length > 0)
+            {
+                using (var stream = new MemoryStream(formular.Layout))
+                {
+                    report.LoadLayout(stream);
+                }
+            }
+
+            using (var designer = new ReportDesignTool(report))
+            {
+                if (designer.ShowDesignerDialog() != DialogResult.OK)
+                    return false;
+            }
+
+            using (var stream = new MemoryStream())
+            {
+                report.SaveLayoutToXml(stream);
+                formular.Layout = stream.ToArray();
+            }
+            return true;
         }
 
         public static Formular GetStandardFormular(FormularTyp formularTyp)

@@ -455,7 +455,7 @@ namespace Pin.Mini302.Worker
                 if (person != null)
                 {
                     rezept.PersonId = person.PersonId;
-                    meldungen.Add($"Der Versicherte wurde dem Kunden {person.ExtPersonNo} zugeordnet.");
+                    meldungen.Add($"Der Versicherte wurde dem Kunden {person} zugeordnet.");
                 }
                 else
                 {

@@ -2,6 +2,8 @@ using System;
 using System.Data.Entity;
 using System.Linq;
 using Pin.Mini302.Datenbank.Daten;
+using Pin.Mini302.Datenbank.Einstellungen;
+using Pin.Mini302.Datenbank.Enums;
 
 namespace Pin.Mini302.Datenbank.Views
 {
@@ -28,6 +30,26 @@ namespace Pin.Mini302.Datenbank.Views
         public bool VersandDatenGeladen { get; set; }
 
         public bool IsDeleted { get; set; }
+
+        /// <summary>
+        /// Die Kassenrechnungen des aktuellen Mandanten (ohne Versanddaten, siehe <see cref="LoadVersandDaten"/>).
+        /// </summary>
+        public static IQueryable<KassenRechnungView> GetView(Mini302Context con, bool showDeletedData)
+        {
+            return from rechnung in con.Koepfe
+                where (rechnung.DlDat == null || showDeletedData) &&
+                      rechnung.Typ == (int)KopfTyp.Rechnung && rechnung.SubTyp == (int)KopfSubTyp.Kasse &&
+                      rechnung.MandantId == GlobaleEinstellungen.CurrentMandantId
+                select new KassenRechnungView
+                {
+                    KopfId = rechnung.KopfId,
+                    RechnungNr = rechnung.ExtKopfNo,
+                    Datum = rechnung.Datum,
+                    IkKasse = rechnung.IkEmpfaenger,
+                    Kasse = con.Kostentraeger.Where(k => k.IkNummer == rechnung.IkEmpfaenger).Select(k => k.Bezeichnung).FirstOrDefault(),
+                    IsDeleted = rechnung.DlDat != null,
+                };
+        }
 
         public static void LoadVersandDaten(Mini302Context con, KassenRechnungView view)
         {

@@ -34,9 +34,10 @@ namespace Pin.Tools.Database.EF
                 {
                     wert = Find(ctx, iniTyp, entry, section);
                 }
-                if (wert != null && IsCached(iniTyp))
+                if (IsCached(iniTyp))
                 {
-                    _cache[Key(iniTyp, entry, section)] = wert;
+                    // auch fehlende Werte merken: ein leerer Eintrag liefert den Standardwert
+                    _cache[Key(iniTyp, entry, section)] = wert ?? (wert = new PinIniEntry { IniFile = IniFile(iniTyp), ObjName = ObjName(iniTyp), IniSection = entry, IniEntry = section });
                 }
             }
             return wert == null ? standard : Lesen(wert, standard);

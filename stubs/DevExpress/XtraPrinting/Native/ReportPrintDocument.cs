@@ -17,6 +17,13 @@ namespace DevExpress.XtraPrinting.Native
             this.seiten = seiten;
             DocumentName = name ?? "";
             DefaultPageSettings.Landscape = landscape;
+            // paper in hundredths of an inch, upright
+            if (seiten.Count > 0)
+            {
+                float b = seiten[0].Width, h = seiten[0].Height;
+                if (landscape) { var t = b; b = h; h = t; }
+                DefaultPageSettings.PaperSize = new PaperSize("Bericht", (int)Math.Round(b * 100 / 72), (int)Math.Round(h * 100 / 72));
+            }
         }
 
         protected override void OnBeginPrint(PrintEventArgs e)
@@ -28,22 +35,27 @@ namespace DevExpress.XtraPrinting.Native
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             base.OnPrintPage(e);
-            var g = e.Graphics;
-            g.PageUnit = GraphicsUnit.Point;
-            var seite = seiten[naechste];
+            DrawPage(e.Graphics, seiten[naechste]);
+            e.HasMorePages = ++naechste < seiten.Count;
+        }
+
+        // Also used for the preview's page images
+        internal static void DrawPage(Graphics g, ReportPage seite)
+        {
+            // points as world units (Mono places texts wrongly with PageUnit = Point); fonts then go in "pixels" = points
+            g.PageUnit = GraphicsUnit.Pixel;
+            g.ScaleTransform(g.DpiX / 72f, g.DpiY / 72f);
             foreach (var i in seite.Items) Zeichne(g, i);
             var w = seite.Watermark;
-            if (w != null && !string.IsNullOrEmpty(w.Text))
-            {
-                var zustand = g.Save();
-                g.TranslateTransform(seite.Width / 2, seite.Height / 2);
-                g.RotateTransform((float)ReportPdfWriter.WatermarkAngle(w.TextDirection, seite.Width, seite.Height));
-                using (var pinsel = new SolidBrush(Color.FromArgb(255 - Math.Max(0, Math.Min(255, w.TextTransparency)), w.ForeColor)))
-                using (var mitte = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
-                    g.DrawString(w.Text, w.Font, pinsel, 0, 0, mitte);
-                g.Restore(zustand);
-            }
-            e.HasMorePages = ++naechste < seiten.Count;
+            if (w == null || string.IsNullOrEmpty(w.Text)) return;
+            var zustand = g.Save();
+            g.TranslateTransform(seite.Width / 2, seite.Height / 2);
+            g.RotateTransform((float)ReportPdfWriter.WatermarkAngle(w.TextDirection, seite.Width, seite.Height));
+            using (var pinsel = new SolidBrush(Color.FromArgb(255 - Math.Max(0, Math.Min(255, w.TextTransparency)), w.ForeColor)))
+            using (var font = new Font(w.Font.FontFamily, w.Font.SizeInPoints, w.Font.Style, GraphicsUnit.Pixel))
+            using (var mitte = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+                g.DrawString(w.Text, font, pinsel, 0, 0, mitte);
+            g.Restore(zustand);
         }
 
         private static void Zeichne(Graphics g, PageItem i)
@@ -70,19 +82,17 @@ namespace DevExpress.XtraPrinting.Native
                 default:
                     int a = (int)i.Alignment;
                     var ausrichtung = (a & (2 | 32 | 512)) != 0 ? StringAlignment.Center : (a & (4 | 64 | 1024)) != 0 ? StringAlignment.Far : StringAlignment.Near;
-                    using (var font = new Font(i.FontFamily, i.FontSize, i.FontStyle))
+                    using (var font = new Font(i.FontFamily, i.FontSize, i.FontStyle, GraphicsUnit.Pixel))
                     using (var pinsel = new SolidBrush(i.ForeColor))
                     using (var format = new StringFormat { Alignment = ausrichtung, FormatFlags = StringFormatFlags.NoWrap })
                     {
-                        var zustand = g.Save();
-                        g.SetClip(r);
                         float y = ReportPdfWriter.TextTop(i);
+                        float x = ausrichtung == StringAlignment.Near ? r.X + 1 : ausrichtung == StringAlignment.Center ? r.X + r.Width / 2 : r.Right - 1;
                         foreach (var zeile in i.Lines)
                         {
-                            g.DrawString(zeile, font, pinsel, new RectangleF(r.X + 1, y, Math.Max(1, r.Width - 2), i.LineHeight), format);
+                            g.DrawString(zeile, font, pinsel, new PointF(x, y), format);
                             y += i.LineHeight;
                         }
-                        g.Restore(zustand);
                     }
                     break;
             }

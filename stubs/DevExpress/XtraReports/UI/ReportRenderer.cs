@@ -233,7 +233,7 @@ namespace DevExpress.XtraReports.UI
             float zeilenhoehe = TextMeasurer.LineHeight(pdfFont);
             var info = (c as XRPageInfo)?.PageInfo ?? PageInfo.None;
             var zeilen = info != PageInfo.None ? new[] { "" } : TextMeasurer.Wrap(c.Text, pdfFont, rahmen.Width - 2, c.WordWrap);
-            float mehr = c.CanGrow ? Math.Max(0, zeilen.Length * zeilenhoehe + 2 - rahmen.Height) : 0;
+            float mehr = c.CanGrow && !string.IsNullOrEmpty(c.Text) ? Math.Max(0, zeilen.Length * zeilenhoehe + 2 - rahmen.Height) : 0;
             var r = new RectangleF(rahmen.X, rahmen.Y, rahmen.Width, rahmen.Height + mehr);
             Rahmen(c, r, elemente);
             elemente.Add(new PageItem

@@ -98,17 +98,14 @@ namespace DevExpress.XtraReports.UI
 
         public void ShowPreview()
         {
-            var dokument = CreatePrintDocument();
-            var vorschau = new PrintPreviewDialog { Document = dokument, Width = 900, Height = 800, Text = Titel };
-            vorschau.FormClosed += (s, e) => { dokument.Dispose(); vorschau.Dispose(); };
-            vorschau.Show();
+            CreateDocument();
+            new PreviewForm(Titel, seiten, Print).Show();
         }
 
         public DialogResult ShowPreviewDialog()
         {
-            using (var dokument = CreatePrintDocument())
-            using (var vorschau = new PrintPreviewDialog { Document = dokument, Width = 900, Height = 800, Text = Titel })
-                return vorschau.ShowDialog();
+            CreateDocument();
+            using (var vorschau = new PreviewForm(Titel, seiten, Print)) return vorschau.ShowDialog();
         }
 
         // Replaces page settings, watermark, bands and controls; the data source stays

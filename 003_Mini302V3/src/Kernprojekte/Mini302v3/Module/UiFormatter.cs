@@ -12,7 +12,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace Pin.Mini302.Helper
 {
-    public class UiFormatter
+    public static class UiFormatter
     {
         public static void SetDisplayFormatCurrency(params TextEdit[] felder)
         {
@@ -45,7 +45,7 @@ namespace Pin.Mini302.Helper
             gv.OptionsBehavior.Editable = editable;
         }
 
-        public static void AddShortCutTooltip(ToolStrip panelToolStrip, string itemName, string shortCutkey)
+        public static void AddShortCutTooltip(this ToolStrip panelToolStrip, string itemName, string shortCutkey)
         {
             panelToolStrip.Items[itemName].ToolTipText = (string.IsNullOrWhiteSpace(panelToolStrip.Items[itemName].ToolTipText)
                                                              ? panelToolStrip.Items[itemName].Text

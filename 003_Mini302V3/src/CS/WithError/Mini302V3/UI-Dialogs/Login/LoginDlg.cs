@@ -11,7 +11,6 @@ using Pin.Mini302.Helper;
 using Pin.Mini302.Worker;
 using Pin.Tools;
 using Pin.Tools.Security;
-using Pin.Tools.WinForms;
 
 namespace Pin.Mini302.UI_Dialogs.Login
 {
