@@ -16,7 +16,6 @@ namespace Pin.Mini302.UI_Dialogs
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.bsAnnahmestelle = new System.Windows.Forms.BindingSource(this.components);
             this.bsKt = new System.Windows.Forms.BindingSource(this.components);
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
@@ -33,7 +32,6 @@ namespace Pin.Mini302.UI_Dialogs
             this.colOrt = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colKassenart = new DevExpress.XtraGrid.Columns.GridColumn();
             this.pbClose = new DevExpress.XtraEditors.SimpleButton();
-            ((System.ComponentModel.ISupportInitialize)(this.bsAnnahmestelle)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsKt)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dfIkNummer.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dfKassenart.Properties)).BeginInit();
@@ -42,10 +40,6 @@ namespace Pin.Mini302.UI_Dialogs
             ((System.ComponentModel.ISupportInitialize)(this.gcKt)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvKt)).BeginInit();
             this.SuspendLayout();
-            // 
-            // bsAnnahmestelle
-            // 
-            this.bsAnnahmestelle.DataSource = typeof(Pin.Mini302.Datenbank.Daten.Kostentraeger);
             // 
             // bsKt
             // 
@@ -85,7 +79,6 @@ namespace Pin.Mini302.UI_Dialogs
             // 
             // dfIkNummer
             // 
-            this.dfIkNummer.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bsAnnahmestelle, "IkNummer", true));
             this.dfIkNummer.Location = new System.Drawing.Point(100, 60);
             this.dfIkNummer.Name = "dfIkNummer";
             this.dfIkNummer.Properties.ReadOnly = true;
@@ -94,7 +87,6 @@ namespace Pin.Mini302.UI_Dialogs
             // 
             // dfKassenart
             // 
-            this.dfKassenart.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bsAnnahmestelle, "Kassenart", true));
             this.dfKassenart.Location = new System.Drawing.Point(290, 60);
             this.dfKassenart.Name = "dfKassenart";
             this.dfKassenart.Properties.ReadOnly = true;
@@ -105,7 +97,6 @@ namespace Pin.Mini302.UI_Dialogs
             // 
             this.dfAnschrift.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.dfAnschrift.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bsAnnahmestelle, "PostAnschrift", true));
             this.dfAnschrift.Location = new System.Drawing.Point(100, 86);
             this.dfAnschrift.Name = "dfAnschrift";
             this.dfAnschrift.Properties.ReadOnly = true;
@@ -116,7 +107,6 @@ namespace Pin.Mini302.UI_Dialogs
             // 
             this.dfEmail.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.dfEmail.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.bsAnnahmestelle, "EmailAnnahme", true));
             this.dfEmail.Location = new System.Drawing.Point(100, 160);
             this.dfEmail.Name = "dfEmail";
             this.dfEmail.Properties.ReadOnly = true;
@@ -213,7 +203,6 @@ namespace Pin.Mini302.UI_Dialogs
             this.Name = "DisplayDatenAnnahmestelleDlg";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "DisplayDatenAnnahmestelleDlg";
-            ((System.ComponentModel.ISupportInitialize)(this.bsAnnahmestelle)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsKt)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dfIkNummer.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dfKassenart.Properties)).EndInit();
@@ -225,7 +214,6 @@ namespace Pin.Mini302.UI_Dialogs
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.BindingSource bsAnnahmestelle;
         private System.Windows.Forms.BindingSource bsKt;
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private DevExpress.XtraEditors.LabelControl labelControl2;

@@ -22,7 +22,11 @@ namespace Pin.Mini302.UI_Dialogs
             Icon = Icon.FromHandle(new Bitmap(Icons.mail__arrow).GetHicon());
             CancelButton = pbClose;
 
-            bsAnnahmestelle.DataSource = KostentraegerWorker.LoadFromIk(ikNummer, kassenart);
+            var annahmestelle = KostentraegerWorker.LoadFromIk(ikNummer, kassenart);
+            dfIkNummer.Text = annahmestelle.IkNummer.ToString();
+            dfKassenart.Text = annahmestelle.Kassenart;
+            dfAnschrift.Text = annahmestelle.PostAnschrift;
+            dfEmail.Text = annahmestelle.EmailAnnahme;
             bsKt.DataSource = KostentraegerWorker.GetAngeschlosseneKostentraeger(ikNummer)
                 .Where(k => string.IsNullOrEmpty(kassenart) || k.Kassenart == kassenart)
                 .OrderBy(k => k.IkNummer).ToList();
