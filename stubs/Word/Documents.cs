@@ -25,6 +25,14 @@ namespace Microsoft.Office.Interop.Word
             return Hinzufuegen(new Document(_application, Path.GetFileName(datei), File.ReadAllBytes(datei)));
         }
 
+        /// <summary>
+        /// Legt ein neues, leeres Dokument an
+        /// </summary>
+        public Document Add()
+        {
+            return Hinzufuegen(new Document(_application, "Dokument" + (Offene.Count + 1), DocxInhalt.Leer()));
+        }
+
         internal Document Hinzufuegen(Document doc)
         {
             Offene.Add(doc);

@@ -46,6 +46,31 @@ namespace Microsoft.Office.Interop.Word
                 string.Concat(p.Descendants().Select(e => e.Name == W + "t" ? e.Value : e.Name == W + "tab" ? "\t" : e.Name == W + "br" ? "\n" : ""))).ToList();
         }
 
+        /// <summary>
+        /// Ein leeres Dokument: ein leerer Absatz
+        /// </summary>
+        public static byte[] Leer()
+        {
+            var ergebnis = new MemoryStream();
+            using (var zip = new ZipArchive(ergebnis, ZipArchiveMode.Create, true))
+            {
+                void Teil(string name, XDocument xml)
+                {
+                    using (var stream = zip.CreateEntry(name).Open())
+                        xml.Save(stream);
+                }
+                XNamespace ct = "http://schemas.openxmlformats.org/package/2006/content-types", rel = "http://schemas.openxmlformats.org/package/2006/relationships";
+                Teil("[Content_Types].xml", new XDocument(new XElement(ct + "Types",
+                    new XElement(ct + "Default", new XAttribute("Extension", "rels"), new XAttribute("ContentType", "application/vnd.openxmlformats-package.relationships+xml")),
+                    new XElement(ct + "Default", new XAttribute("Extension", "xml"), new XAttribute("ContentType", "application/xml")),
+                    new XElement(ct + "Override", new XAttribute("PartName", "/" + Hauptteil), new XAttribute("ContentType", "application/vnd.openxmlformats-officedocument.wordprocessingml.document.main+xml")))));
+                Teil("_rels/.rels", new XDocument(new XElement(rel + "Relationships", new XElement(rel + "Relationship", new XAttribute("Id", "rId1"),
+                    new XAttribute("Type", "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument"), new XAttribute("Target", Hauptteil)))));
+                Teil(Hauptteil, new XDocument(new XElement(W + "document", new XAttribute(XNamespace.Xmlns + "w", W.NamespaceName), new XElement(W + "body", new XElement(W + "p")))));
+            }
+            return ergebnis.ToArray();
+        }
+
         private static void Einfuegen(XElement body, XElement sectPr, XElement element)
         {
             if (sectPr != null) sectPr.AddBeforeSelf(element);

@@ -14,6 +14,7 @@ namespace Mini302.Tests.WinForms
         {
             public Maske() : base(110) { }
             public ToolStripButton Knopf(string but) => AddStandardToolbarButton((PinMaskeButtons)Enum.Parse(typeof(PinMaskeButtons), but));
+            public void Klick(string name) => PanelToolStripClicked(new ToolStripItemClickedEventArgs(PanelToolStrip.Items[name]));
         }
 
         private static Maske MaskeMitRecht(PermissionType recht)
@@ -44,6 +45,33 @@ namespace Mini302.Tests.WinForms
                 Assert.True(loeschen.Knopf("New").Enabled);
                 Assert.True(loeschen.Knopf("Delete").Enabled);
                 Assert.Equal("Speichern", loeschen.Knopf("Save").Text);
+            }
+        }
+
+        [Fact]
+        public void DeutscheKnopfNamenHabenTextUndRechtIhresGrundknopfs()
+        {
+            using (Maske lesen = MaskeMitRecht(PermissionType.Read))
+            {
+                var speichern = lesen.Knopf("Speichern");
+                Assert.Equal("Speichern", speichern.Name);
+                Assert.False(speichern.Enabled);
+                Assert.Equal("Speichern und schließen", lesen.Knopf("OK").Text);
+                Assert.True(lesen.Knopf("Abbrechen").Enabled);
+            }
+        }
+
+        [Fact]
+        public void SchliessenKnopfSchliesstDieMaskeOkNicht()
+        {
+            using (Maske maske = MaskeMitRecht(PermissionType.Full))
+            {
+                maske.Knopf("OK");
+                maske.Knopf("Schliessen");
+                maske.Klick("OK");
+                Assert.False(maske.IsDisposed);
+                maske.Klick("Schliessen");
+                Assert.True(maske.IsDisposed);
             }
         }
     }

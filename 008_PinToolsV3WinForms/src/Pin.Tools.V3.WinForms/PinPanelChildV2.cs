@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 
@@ -431,6 +432,8 @@ namespace Pin.Tools
 
             ToolStripButton tsBut = null;
             PermissionType permission = PermissionType.Edit;
+            string butName = but.ToString();
+            but = _basisButtons.TryGetValue(but, out var basis) ? basis : but;
 
             if (_designMode)
             {
@@ -493,6 +496,7 @@ namespace Pin.Tools
 
             if (tsBut != null)
             {
+                tsBut.Name = butName;
                 _toolStrip.Items.Add(tsBut);
             }
 
@@ -538,7 +542,7 @@ namespace Pin.Tools
 
         protected virtual void PanelToolStripClicked(ToolStripItemClickedEventArgs e)
         {
-            if (e.ClickedItem.Name == PinMaskeButtons.Cancel.ToString())
+            if (e.ClickedItem.Name == PinMaskeButtons.Cancel.ToString() || _basisButtons.Any(b => b.Value == PinMaskeButtons.Cancel && b.Key.ToString() == e.ClickedItem.Name))
             {
                 Close();
             }
@@ -714,8 +718,34 @@ namespace Pin.Tools
             Refresh,
             Trennstrich,
             New,
-            Edit
+            Edit,
+            Speichern,
+            Abbrechen,
+            Neu,
+            Seperator,
+            Close,
+            Schliessen,
+            Back,
+            OK,
+            Synonym00
         }
+
+        /// <summary>
+        /// Die weiteren Namen der Buttons und der Button, dessen Text, Symbol und Berechtigung sie erhalten.
+        /// Der Name des Buttons in der Toolleiste bleibt der weitere Name.
+        /// </summary>
+        private static readonly Dictionary<PinMaskeButtons, PinMaskeButtons> _basisButtons = new Dictionary<PinMaskeButtons, PinMaskeButtons>
+        {
+            { PinMaskeButtons.Speichern, PinMaskeButtons.Save },
+            { PinMaskeButtons.Abbrechen, PinMaskeButtons.Cancel },
+            { PinMaskeButtons.Neu, PinMaskeButtons.New },
+            { PinMaskeButtons.Seperator, PinMaskeButtons.Trennstrich },
+            { PinMaskeButtons.Close, PinMaskeButtons.Cancel },
+            { PinMaskeButtons.Schliessen, PinMaskeButtons.Cancel },
+            { PinMaskeButtons.Back, PinMaskeButtons.Cancel },
+            { PinMaskeButtons.OK, PinMaskeButtons.SaveClose },
+            { PinMaskeButtons.Synonym00, PinMaskeButtons.SaveClose }
+        };
 
         /// <summary> 
         /// Required designer variable.

@@ -49,7 +49,7 @@ namespace DevExpress.XtraEditors
             if (e.KeyCode == Keys.F4 || (e.Alt && e.KeyCode == Keys.Down)) ShowPopup();
         }
 
-        private void ShowPopup()
+        public void ShowPopup()
         {
             if (Properties.ReadOnly || !Enabled) return;
             var e = new CancelEventArgs();

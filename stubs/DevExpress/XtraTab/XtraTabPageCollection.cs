@@ -14,7 +14,7 @@ namespace DevExpress.XtraTab
 
         public int Count => pages.Count;
 
-        internal XtraTabPage this[int index] => pages[index];
+        public XtraTabPage this[int index] => pages[index];
 
         public XtraTabPage Add(XtraTabPage page)
         {

@@ -86,42 +86,42 @@ namespace Pin.Mini302.UI_Dialogs
             // 
             // dfProdukt
             // 
-            this.dfProdukt.Location = new System.Drawing.Point(255, 63);
+            this.dfProdukt.Location = new System.Drawing.Point(270, 63);
             this.dfProdukt.Name = "dfProdukt";
             this.dfProdukt.Properties.ReadOnly = true;
-            this.dfProdukt.Size = new System.Drawing.Size(200, 20);
+            this.dfProdukt.Size = new System.Drawing.Size(185, 20);
             this.dfProdukt.TabIndex = 1;
             // 
             // dfVersion
             // 
-            this.dfVersion.Location = new System.Drawing.Point(255, 89);
+            this.dfVersion.Location = new System.Drawing.Point(270, 89);
             this.dfVersion.Name = "dfVersion";
             this.dfVersion.Properties.ReadOnly = true;
-            this.dfVersion.Size = new System.Drawing.Size(200, 20);
+            this.dfVersion.Size = new System.Drawing.Size(185, 20);
             this.dfVersion.TabIndex = 2;
             // 
             // dfLizenz
             // 
-            this.dfLizenz.Location = new System.Drawing.Point(255, 115);
+            this.dfLizenz.Location = new System.Drawing.Point(270, 115);
             this.dfLizenz.Name = "dfLizenz";
             this.dfLizenz.Properties.ReadOnly = true;
-            this.dfLizenz.Size = new System.Drawing.Size(200, 20);
+            this.dfLizenz.Size = new System.Drawing.Size(185, 20);
             this.dfLizenz.TabIndex = 3;
             // 
             // dfSerienNummer
             // 
-            this.dfSerienNummer.Location = new System.Drawing.Point(255, 141);
+            this.dfSerienNummer.Location = new System.Drawing.Point(270, 141);
             this.dfSerienNummer.Name = "dfSerienNummer";
             this.dfSerienNummer.Properties.ReadOnly = true;
-            this.dfSerienNummer.Size = new System.Drawing.Size(200, 20);
+            this.dfSerienNummer.Size = new System.Drawing.Size(185, 20);
             this.dfSerienNummer.TabIndex = 4;
             // 
             // dfMandanten
             // 
-            this.dfMandanten.Location = new System.Drawing.Point(255, 167);
+            this.dfMandanten.Location = new System.Drawing.Point(270, 167);
             this.dfMandanten.Name = "dfMandanten";
             this.dfMandanten.Properties.ReadOnly = true;
-            this.dfMandanten.Size = new System.Drawing.Size(200, 20);
+            this.dfMandanten.Size = new System.Drawing.Size(185, 20);
             this.dfMandanten.TabIndex = 5;
             // 
             // pbClose

@@ -43,7 +43,7 @@ namespace Pin.Mini302.UI_Dialogs
         /// <summary>
         /// Wahr, wenn der Benutzer den Hinweis ausgeblendet hat.
         /// </summary>
-        public bool IstAusgeblendet => TordaLia.Ini.GetIniValue(IniType.User, IniSection, _name, false);
+        private bool IstAusgeblendet => TordaLia.Ini.GetIniValue(IniType.User, IniSection, _name, false);
 
         public new DialogResult ShowDialog()
         {

@@ -142,7 +142,7 @@ namespace Pin.Mini302.UI_Dialogs
             // 
             // colIkNummer
             // 
-            this.colIkNummer.Caption = "IK angeschlossener Kostenträger";
+            this.colIkNummer.Caption = "IK";
             this.colIkNummer.FieldName = "IkNummer";
             this.colIkNummer.Name = "colIkNummer";
             this.colIkNummer.Visible = true;

@@ -15,7 +15,7 @@ namespace Pin.Mini302.UI_Dialogs
         /// <summary>
         /// Höchstzahl der Vorgänge (Rezepte, Aufträge, Rechnungen) in der Demo-Version
         /// </summary>
-        public const int MaxAnzahlVorgaenge = 50;
+        private const int MaxAnzahlVorgaenge = 50;
 
         private TopTitleBarMini302 _topTitelBarMini302;
 

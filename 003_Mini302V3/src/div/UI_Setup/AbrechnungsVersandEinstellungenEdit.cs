@@ -3,6 +3,7 @@
 using System;
 using System.Windows.Forms;
 using Pin.Mini302.Connect.Licensing;
+using Pin.Mini302.Datenbank.Enums;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.Helper;
 using Pin.Mini302.Resources;
@@ -46,7 +47,7 @@ namespace Pin.Mini302.UI_Setup
 
         private void LoadData()
         {
-            if (!ProductOptions.Dakota) rgVersandziel.Properties.Items.RemoveAt(1);
+            if (!ProductOptions.Dakota) rgVersandziel.Properties.Items.RemoveAt((int)VersandZiel.KasseDakota - 1);
             rgVersandziel.EditValue = GespeicherteEinstellungen.AbrechnungsVersandziel;
             dfServer.Text = GespeicherteEinstellungen.MailServerName;
             dfPort.Value = GespeicherteEinstellungen.MailServerPort;
@@ -64,7 +65,7 @@ namespace Pin.Mini302.UI_Setup
 
         private void SperreMailFelder()
         {
-            var mail = Equals(rgVersandziel.EditValue, 3);
+            var mail = Equals(rgVersandziel.EditValue, (int)VersandZiel.AsBremenMail);
             cbPinServer.Enabled = pbTest.Enabled = mail;
             dfServer.Enabled = dfPort.Enabled = cbSsl.Enabled = dfUser.Enabled = dfPass.Enabled = mail && !cbPinServer.Checked;
             dfAbsender.Enabled = mail;
@@ -78,7 +79,7 @@ namespace Pin.Mini302.UI_Setup
                                 GespeicherteEinstellungen.MailServerUseSsl != cbSsl.Checked || GespeicherteEinstellungen.MailUser != dfUser.Text.Trim() ||
                                 GespeicherteEinstellungen.MailPasswd != dfPass.Text || GespeicherteEinstellungen.MailServerUsePinServer != cbPinServer.Checked;
 
-            GespeicherteEinstellungen.AbrechnungsVersandziel = rgVersandziel.EditValue is int ziel ? ziel : 1;
+            GespeicherteEinstellungen.AbrechnungsVersandziel = rgVersandziel.EditValue is int ziel ? ziel : (int)VersandZiel.KeinVersand;
             GespeicherteEinstellungen.MailServerName = dfServer.Text.Trim();
             GespeicherteEinstellungen.MailServerPort = (int)dfPort.Value;
             GespeicherteEinstellungen.MailServerUseSsl = cbSsl.Checked;

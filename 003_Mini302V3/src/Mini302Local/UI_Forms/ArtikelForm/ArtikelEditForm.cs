@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Einstellungen;
 using Pin.Mini302.Datenbank.Worker;
+using Pin.Mini302.Einstellungen;
 using Pin.Mini302.Resources;
 using Pin.Mini302.UI_Dialogs;
 
@@ -38,7 +39,7 @@ namespace Pin.Mini302.UI_Forms
 
         protected override void RecordInitialize()
         {
-            _artikel.MwstSatzId = _con.MwstSaetze.Where(m => m.DlDat == null).OrderByDescending(m => m.MwstProzent).Select(m => (int?)m.MwstSatzId).FirstOrDefault();
+            if (GespeicherteEinstellungen.MwstStandardId > 0) _artikel.MwstSatzId = GespeicherteEinstellungen.MwstStandardId;
             _con.Artikel.Add(_artikel);
         }
 

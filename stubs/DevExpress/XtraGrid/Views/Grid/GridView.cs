@@ -46,6 +46,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private bool aktiv, aufbauLaeuft, abgleich;
         private DrawFocusRectStyle focusRectStyle;
         private int columnPanelRowHeight = -1;
+        private readonly FilterLeisten filterLeisten;
 
         public GridView()
         {
@@ -54,6 +55,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             EventHandler layout = (s, e) => LayoutChangedIntern(), daten = (s, e) => DatenGeaendert();
             OptionsBehavior.Changed += daten;
             OptionsView.Changed += daten;
+            OptionsFind.Changed += daten;
+            filterLeisten = new FilterLeisten(this);
             OptionsCustomization.Changed += layout;
             OptionsSelection.Changed += layout;
         }
@@ -65,6 +68,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
         public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
+        public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
@@ -183,6 +187,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 t.DataError += DatenFehler;
                 t.DoubleClick += TabelleDoppelklick;
                 t.KeyPress += TabelleTaste;
+                filterLeisten.Verbinden(t);
                 DatenGeaendert();
             }
             else
@@ -201,6 +206,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 t.DataError -= DatenFehler;
                 t.DoubleClick -= TabelleDoppelklick;
                 t.KeyPress -= TabelleTaste;
+                filterLeisten.Trennen();
                 t.RowCount = 0;
                 t.Columns.Clear();
             }
@@ -236,7 +242,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             // group columns first, then the sorted columns
             var gruppen = Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex).ToList();
             var sortierung = gruppen.Concat(Columns.Where(c => c.SortOrder != ColumnSortOrder.None && c.GroupIndex < 0).OrderBy(c => c.SortIndex)).ToList();
-            IEnumerable<int> reihenfolge = Enumerable.Range(0, liste.Count);
+            var gesucht = Columns.Where(c => c.Visible).ToList();
+            IEnumerable<int> reihenfolge = Enumerable.Range(0, liste.Count).Where(i => filterLeisten.Passt(gesucht, c => c.Anzeigetext(Wert(i, c))));
             if (sortierung.Count > 0)
             {
                 var cache = sortierung.Select(c => Enumerable.Range(0, liste.Count).Select(i => Wert(i, c)).ToArray()).ToList();
@@ -376,6 +383,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     dgvSpalte.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
                 t.Columns.Add(dgvSpalte);
             }
+            filterLeisten.Aufbauen(spalten);
             t.RowCount = spalten.Count > 0 ? zeilenAnzahl : 0;
             if (Appearance.HeaderPanel.Options.UseTextOptions && Appearance.HeaderPanel.TextOptions.WordWrap == WordWrap.Wrap)
                 t.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.True;
