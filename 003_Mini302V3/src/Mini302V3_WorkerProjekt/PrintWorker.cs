@@ -304,7 +304,7 @@ namespace Pin.Mini302.Worker
         {
             XtraReport report;
 
-            switch (formular.Typ)
+            switch ((FormularTyp)formular.Typ)
             {
                 case FormularTyp.Begleitschein:
                     Begleitschein(kopf);

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using DevExpress.XtraEditors;
 using Pin.Mini302.Datenbank.Enums;
 using Pin.Mini302.Resources;
@@ -23,7 +24,7 @@ namespace Pin.Mini302.UI_Dialogs
             AcceptButton = pbOk;
             CancelButton = pbCancel;
 
-            foreach (FormularTyp typ in Enum.GetValues(typeof(FormularTyp)))
+            foreach (var typ in Enum.GetValues(typeof(FormularTyp)).Cast<FormularTyp>().Distinct())
             {
                 cmbFormularTyp.Properties.Items.Add(typ);
             }

@@ -84,6 +84,9 @@ namespace Pin.Mini302.Datenbank.Daten
 
         public Adresse Hausadresse => AktiveAdressen.FirstOrDefault(a => a.AdressTyp == (int)AdressTyp.Haus) ?? AktiveAdressen.FirstOrDefault();
 
+        /// <summary>Name, Geburtsdatum und Versichertennummer, z.B. zum Vergleich ähnlicher Kunden</summary>
+        public string VersichertenInfo => $"{Bezeichnung}, geb. {GeburtsDatum:d}, Vers.-Nr. {KkMitgliedNr}";
+
         public Adresse RechnungsAdresse => AktiveAdressen.FirstOrDefault(a => a.AdressTyp == (int)AdressTyp.Rechnung) ?? Hausadresse;
 
         public Person()

@@ -237,7 +237,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (p.PropertyType == typeof(string) || !typeof(IEnumerable).IsAssignableFrom(p.PropertyType))
                         Columns.Add(new GridColumn { FieldName = p.Name, VisibleIndex = Columns.Count });
             foreach (var c in Columns)
-                c.Eigenschaft = c.UnboundType == UnboundColumnType.Bound ? eigenschaften.Find(c.FieldName, true) : null;
+                c.Eigenschaft = c.UnboundType == UnboundColumnType.Bound ? eigenschaften.Find(c.FieldName, true) ?? PfadEigenschaft.Finde(eigenschaften, c.FieldName) : null;
 
             // group columns first, then the sorted columns
             var gruppen = Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex).ToList();

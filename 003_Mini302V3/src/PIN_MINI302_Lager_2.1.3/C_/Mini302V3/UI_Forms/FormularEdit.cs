@@ -1,10 +1,8 @@
 using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using Pin.Ekv.Repositories;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Enums;
-using Pin.Mini302.ReportsWinForms;
 using Pin.Mini302.UI_Dialogs;
 using Pin.Mini302.Worker;
 using Pin.Tools;
