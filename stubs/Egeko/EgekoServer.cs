@@ -60,6 +60,11 @@ namespace EgekoStandIn
                 var summe = kv.Element("KvKopf").Element("Positionen")?.Elements()
                     .Sum(p => ((decimal?)p.Element("Menge") ?? 0) * ((decimal?)p.Element("EinzelPreisBrutto") ?? 0)) ?? 0;
                 kv.SetElementValue("KtGenehmigungsWertBrutto", status == "Genehmigt" ? summe : 0);
+                if (status == "Genehmigt" || status == "Teilgenehmigt") // Genehmigungskennzeichen und -datum der Kasse
+                {
+                    kv.Element("KvKopf").Element("Kasse")?.SetElementValue("GenehmigungsKennzeichen", "G" + egekoNo);
+                    kv.Element("KvKopf").Element("Kasse")?.SetElementValue("GenehimgungsDatum", XmlConvert.ToString(DateTime.Today, XmlDateTimeSerializationMode.Unspecified));
+                }
                 Melden(egekoNo, "Entscheidung des Kostentraegers");
             }
         }

@@ -8,6 +8,7 @@ using DakotaProgramm = Pin.Pelnelix.Edifact.Dakota.Dakota;
 
 namespace Mini302.Tests.Edifact
 {
+    [Collection("Datenbank")]
     public class DakotaTests
     {
         [Fact]

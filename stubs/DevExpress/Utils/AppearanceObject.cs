@@ -18,7 +18,7 @@ namespace DevExpress.Utils
         public Color BackColor { get => backColor; set { backColor = value; Options.UseBackColor = true; OnChanged(); } }
         public Color BackColor2 { get => backColor2; set { backColor2 = value; OnChanged(); } }
         public Color ForeColor { get => foreColor; set { foreColor = value; Options.UseForeColor = true; OnChanged(); } }
-        public Font Font { get => font; set { font = value; Options.UseFont = true; OnChanged(); } }
+        public Font Font { get => font ?? System.Windows.Forms.Control.DefaultFont; set { font = value; Options.UseFont = true; OnChanged(); } }
 
         internal event EventHandler Changed;
         private void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);

@@ -19,6 +19,13 @@ namespace DevExpress.XtraEditors
         {
             properties = CreateProperties();
             properties.Changed += (s, e) => ApplyProperties();
+            // Mono's Binding shows a null source value as DBNull in an object property (EditValue) and writes DBNull back,
+            // where .NET writes null to a reference or nullable property; an empty editor bound to a string would never validate
+            DataBindings.CollectionChanged += (s, e) =>
+            {
+                if (e.Element is Binding b && e.Action == CollectionChangeAction.Add)
+                    b.Parse += (o, a) => { if (a.Value is DBNull && a.DesiredType != typeof(object)) a.Value = null; };
+            };
         }
 
         protected virtual RepositoryItemTextEdit CreateProperties() => new RepositoryItemTextEdit();

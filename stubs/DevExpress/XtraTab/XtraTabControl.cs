@@ -86,6 +86,13 @@ namespace DevExpress.XtraTab
             base.OnControlAdded(e);
         }
 
+        // The page shown first counts as the previous page of the first change
+        protected override void OnDeselecting(TabControlCancelEventArgs e)
+        {
+            if (shownPage == null) shownPage = e.TabPage as XtraTabPage;
+            base.OnDeselecting(e);
+        }
+
         protected override void OnSelecting(TabControlCancelEventArgs e)
         {
             var args = new TabPageChangingEventArgs(e.TabPage as XtraTabPage);

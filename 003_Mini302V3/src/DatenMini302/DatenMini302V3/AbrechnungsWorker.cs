@@ -205,6 +205,7 @@ namespace Pin.Mini302.Worker
             SplashScreenManager.Default.SetWaitFormDescription("Erstelle Rechnung...");
             Kopf rechnung = new Kopf();
             KopfWorker.InitializePrivatRechnung(rechnung);
+            rechnung.Person = null; // kein neuer Kunde: Rechnungsempfänger ist die vorhandene Person
             rechnung.PersonId = personId;
             try
             {

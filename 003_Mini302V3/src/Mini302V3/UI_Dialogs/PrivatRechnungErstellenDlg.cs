@@ -84,6 +84,11 @@ namespace Pin.Mini302.UI_Dialogs
             foreach (var rechnung in rechnungen)
             {
                 AbrechnungsWorker.SaveRechnung(rechnung);
+                using (var con = new Mini302Context(false))
+                {
+                    Datenbank.Worker.KopfWorker.AddAbrechnungsInformation(con, rechnung);
+                    con.SaveChanges();
+                }
                 if (GespeicherteEinstellungen.PrivatRechnungSofortDrucken)
                 {
                     PrintWorker.PrintOrShowVorgang(rechnung.KopfId, FormularWorker.GetEingestelltesFormular(FormularTyp.PrRechnung));

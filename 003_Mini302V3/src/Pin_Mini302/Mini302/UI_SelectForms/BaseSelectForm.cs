@@ -81,6 +81,8 @@ namespace Pin.Mini302.UI_SelectForms
                 return;
             }
             view.OptionsView.ShowGroupPanel = GespeicherteEinstellungen.TabelleShowGroupPanel;
+            view.OptionsFind.AlwaysVisible = GespeicherteEinstellungen.TabelleShowFindPanel;
+            view.OptionsView.ShowAutoFilterRow = GespeicherteEinstellungen.TabelleShowAutoFilter;
         }
 
         public void Drucken()

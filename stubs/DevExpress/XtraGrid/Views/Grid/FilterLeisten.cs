@@ -63,7 +63,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         // One filter box over each shown column; the boxes keep their text while the columns are laid out again
         public void Aufbauen(List<GridColumn> sichtbar)
         {
-            spalten = sichtbar;
             suchLeiste.Visible = view.OptionsFind.AlwaysVisible;
             filterZeile.Visible = view.OptionsView.ShowAutoFilterRow;
             foreach (var c in sichtbar.Where(c => !filterFelder.ContainsKey(c)))
@@ -73,6 +72,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 filterFelder[c] = feld;
                 filterZeile.Controls.Add(feld);
             }
+            spalten = sichtbar; // only now: showing the bars above lays out the table, which aligns the boxes of these columns
             Ausrichten(null, EventArgs.Empty);
         }
 

@@ -153,7 +153,7 @@ namespace Pin.Mini302.Datenbank
                             e.State = (e.State == EntityState.Added ? EntityState.Detached : EntityState.Deleted);
                 }
 
-                if (e.State != EntityState.Deleted && e.State != EntityState.Added)
+                if (e.State != EntityState.Deleted && e.State != EntityState.Added && e.State != EntityState.Detached)
                 {
                     foreach (var p in e.CurrentValues.PropertyNames)
                     {
