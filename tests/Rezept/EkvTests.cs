@@ -131,6 +131,7 @@ namespace Mini302.Tests.Rezept
             Assert.Equal(59.5m, pos.EinzelPreisBrutto);
             Assert.Contains("Offen", neu.EkvImportMeldungen);
             Assert.Contains("zugeordnet", neu.EkvImportMeldungen); // Versichertennummer ist im Kundenstamm
+            Assert.Null(neu.Person); // kein neuer, leerer Kunde neben dem zugeordneten
             using (var con = new Mini302Context(false))
                 Assert.Equal("A123456789", con.Personen.Find(neu.PersonId).KkMitgliedNr);
 

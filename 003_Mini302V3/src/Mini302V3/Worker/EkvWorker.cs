@@ -422,7 +422,9 @@ namespace Pin.Mini302.Worker
 
             var meldungen = new List<string>();
             var kopf = kva.KvKopf;
-            var rezept = new Kopf();
+            Kopf rezept;
+            using (var con = new Mini302Context(false))
+                rezept = con.Koepfe.Create(); // wie die Rezeptkopie: die Maske lädt einen vorhandenen Kunden über PersonId nach
             KopfWorker.InitializeRezept(rezept, 0, GespeicherteEinstellungen.MwstStandardId);
             rezept.EkvImportEgekoNo = egekoNo;
             rezept.Datum = kopf.RezeptDatum == DateTime.MinValue ? (DateTime?)null : kopf.RezeptDatum;
@@ -455,6 +457,7 @@ namespace Pin.Mini302.Worker
                 if (person != null)
                 {
                     rezept.PersonId = person.PersonId;
+                    rezept.Person = null;
                     meldungen.Add($"Der Versicherte wurde dem Kunden {person} zugeordnet.");
                 }
                 else
