@@ -19,7 +19,7 @@ namespace Mini302.Tests.Systemfunktionen
     public class AktualisierungTests : IClassFixture<SystemFixture>, IDisposable
     {
         private readonly string _temp = Path.Combine(Path.GetTempPath(), "mini302upd_" + Guid.NewGuid().ToString("N"));
-        private readonly HttpOrdner _server = new HttpOrdner(Path.Combine(SystemFixture.Quellen(), "..", "..", "stubs", "UpdateServer", "Dateien"));
+        private readonly UpdateServer.DateiServer _server = new UpdateServer.DateiServer(0, Path.Combine(SystemFixture.Quellen(), "..", "..", "stubs", "UpdateServer", "Dateien"));
 
         public AktualisierungTests()
         {
@@ -83,7 +83,7 @@ namespace Mini302.Tests.Systemfunktionen
             Directory.CreateDirectory(Path.GetDirectoryName(GespeicherteEinstellungen.SystemHimiKatalogXmlPfad));
             File.WriteAllText(GespeicherteEinstellungen.SystemHimiKatalogXmlPfad, "bisher");
 
-            using (var server = new HttpOrdner(Path.Combine(_temp, "server")))
+            using (var server = new UpdateServer.DateiServer(0, Path.Combine(_temp, "server")))
             {
                 UpdateWorker.HimiKatalogUrl = server.Adresse + "hmv/";
                 Assert.ThrowsAny<InvalidOperationException>(() => UpdateWorker.LadeHilfsmittelKatalog());
@@ -109,11 +109,14 @@ namespace Mini302.Tests.Systemfunktionen
         [Fact]
         public void LizenzserverLehntAbNichtsWirdUebernommen()
         {
-            using (var lizenz = new HttpOrdner(null))
-            {
-                var ex = Assert.Throws<WebException>(() => new KundenInfoReader().GetKundenInfoFromProductKey("ABCD1234EFGH", lizenz.Adresse));
-                Assert.Equal(HttpStatusCode.Forbidden, ((HttpWebResponse)ex.Response).StatusCode);
-            }
+            var frei = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            frei.Start();
+            var port = ((IPEndPoint)frei.LocalEndpoint).Port;
+            frei.Stop();
+            new System.Threading.Thread(() => LicenseServer.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
+            System.Threading.Thread.Sleep(500);
+            var ex = Assert.Throws<WebException>(() => new KundenInfoReader().GetKundenInfoFromProductKey("ABCD1234EFGH", "http://127.0.0.1:" + port + "/"));
+            Assert.Equal(HttpStatusCode.Forbidden, ((HttpWebResponse)ex.Response).StatusCode);
             // ohne Produktschlüssel (freie Version) wird der Lizenzserver nicht gefragt
             GespeicherteEinstellungen.SystemProductKey = "";
             Assert.False(UpdateWorker.CheckDownloadKundenInfoNecessary(true));

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using System.Threading;
 using Mini302.Tests.Datenbank;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Einstellungen;
@@ -54,45 +51,5 @@ namespace Mini302.Tests.Systemfunktionen
 
         internal static T Feld<T>(object ziel, string name) =>
             (T)ziel.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ziel);
-    }
-
-    /// <summary>
-    /// Liefert die Dateien eines Ordners über HTTP auf 127.0.0.1 wie der Update-Server (stubs/UpdateServer), oder
-    /// beantwortet jede Anfrage mit 403 wie der Lizenzserver (stubs/LicenseServer), wenn kein Ordner angegeben ist.
-    /// </summary>
-    internal sealed class HttpOrdner : IDisposable
-    {
-        private readonly HttpListener _listener = new HttpListener();
-
-        public string Adresse { get; }
-
-        public HttpOrdner(string ordner)
-        {
-            var frei = new TcpListener(IPAddress.Loopback, 0);
-            frei.Start();
-            Adresse = "http://127.0.0.1:" + ((IPEndPoint)frei.LocalEndpoint).Port + "/";
-            frei.Stop();
-            _listener.Prefixes.Add(Adresse);
-            _listener.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    HttpListenerContext ctx;
-                    try { ctx = _listener.GetContext(); } catch (Exception) { return; }
-                    var pfad = ordner == null ? null : Path.Combine(ordner, ctx.Request.Url.AbsolutePath.TrimStart('/'));
-                    if (pfad != null && File.Exists(pfad))
-                    {
-                        var inhalt = File.ReadAllBytes(pfad);
-                        ctx.Response.OutputStream.Write(inhalt, 0, inhalt.Length);
-                    }
-                    else
-                        ctx.Response.StatusCode = ordner == null ? 403 : 404;
-                    ctx.Response.Close();
-                }
-            }) { IsBackground = true }.Start();
-        }
-
-        public void Dispose() => _listener.Close();
     }
 }
