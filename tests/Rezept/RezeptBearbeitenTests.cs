@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Mini302.Tests.Datenbank;
 using Pin.Mini302.Datenbank;
@@ -258,17 +256,12 @@ namespace Mini302.Tests.Rezept
             Assert.Null(KopfWorker.CreateRezeptFromScanResult(null, 0));
         }
 
-        /// <summary>Ordner der Kartenlesersoftware mit dem Platzhalter ReadEgk32.exe aus stubs/ReadEgk32 (hier gebaut)</summary>
-        private static string KartenleserOrdner([CallerFilePath] string quelle = "")
+        /// <summary>Ordner der Kartenlesersoftware mit dem Platzhalter ReadEgk32.exe aus stubs/ReadEgk32 (Projektverweis)</summary>
+        private static string KartenleserOrdner()
         {
             var ordner = Path.Combine(Path.GetTempPath(), "readegk_" + Guid.NewGuid().ToString("N"));
-            var projekt = Path.Combine(Path.GetDirectoryName(quelle), "..", "..", "stubs", "ReadEgk32", "ReadEgk32.csproj");
-            using (var p = Process.Start(new ProcessStartInfo("dotnet", $"build \"{projekt}\" -o \"{ordner}\" --artifacts-path \"{ordner}_art\" -v q") { UseShellExecute = false }))
-            {
-                p.WaitForExit();
-                Assert.Equal(0, p.ExitCode);
-            }
-            Directory.Delete(ordner + "_art", true);
+            Directory.CreateDirectory(ordner);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReadEgk32.exe"), Path.Combine(ordner, "ReadEgk32.exe"));
             return ordner;
         }
     }
