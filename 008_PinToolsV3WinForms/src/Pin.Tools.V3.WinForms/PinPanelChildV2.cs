@@ -31,6 +31,7 @@ namespace Pin.Tools
         protected DevExpress.XtraEditors.PanelControl _panel = new DevExpress.XtraEditors.PanelControl();
 
         System.Windows.Forms.ToolStrip _toolStrip = new System.Windows.Forms.ToolStrip();
+        ToolStripItem _ueberlaufKlick;
         bool _dirty;
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -95,9 +96,18 @@ namespace Pin.Tools
             _lbTitel.Parent = this;
 
             _toolStrip.ItemClicked += new ToolStripItemClickedEventHandler(this.PanelToolStrip_ItemClicked);
+            // Den Klick auf einen Knopf im Überlauf meldet Windows der Leiste und dem Überlauf, Mono nur dem Überlauf
+            _toolStrip.OverflowButton.DropDown.ItemClicked += (s, e) => { if (e.ClickedItem != _ueberlaufKlick) PanelToolStripClicked(e); _ueberlaufKlick = null; };
 
             _pbClose.Location = new Point(Width - _pbClose.Width, 1);
             _toolStrip.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
+            // Unter Mono bleiben Knöpfe, die eine frühere Anordnung bei 100 px Breite in den Überlauf gelegt hat, dort auch
+            // bei Flow (Windows zeigt bei Flow alle Knöpfe in der Leiste und keinen Überlaufknopf): neu einfügen
+            var knoepfe = new ToolStripItem[_toolStrip.Items.Count];
+            _toolStrip.Items.CopyTo(knoepfe, 0);
+            _toolStrip.Items.Clear();
+            _toolStrip.Items.AddRange(knoepfe);
+            _toolStrip.OverflowButton.Visible = false;
 
             SetStandardButtons();
             SortDockedElements();
@@ -505,6 +515,7 @@ namespace Pin.Tools
 
         protected void PanelToolStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
+            _ueberlaufKlick = e.ClickedItem.IsOnOverflow ? e.ClickedItem : null;
             PanelToolStripClicked(e);
         }
 
