@@ -31,7 +31,6 @@ namespace Pin.Tools
         protected DevExpress.XtraEditors.PanelControl _panel = new DevExpress.XtraEditors.PanelControl();
 
         System.Windows.Forms.ToolStrip _toolStrip = new System.Windows.Forms.ToolStrip();
-        ToolStripItem _ueberlaufKlick;
         bool _dirty;
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -96,8 +95,6 @@ namespace Pin.Tools
             _lbTitel.Parent = this;
 
             _toolStrip.ItemClicked += new ToolStripItemClickedEventHandler(this.PanelToolStrip_ItemClicked);
-            // Den Klick auf einen Knopf im Überlauf meldet Windows der Leiste und dem Überlauf, Mono nur dem Überlauf
-            _toolStrip.OverflowButton.DropDown.ItemClicked += (s, e) => { if (e.ClickedItem != _ueberlaufKlick) PanelToolStripClicked(e); _ueberlaufKlick = null; };
 
             _pbClose.Location = new Point(Width - _pbClose.Width, 1);
             _toolStrip.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
@@ -515,7 +512,6 @@ namespace Pin.Tools
 
         protected void PanelToolStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            _ueberlaufKlick = e.ClickedItem.IsOnOverflow ? e.ClickedItem : null;
             PanelToolStripClicked(e);
         }
 
