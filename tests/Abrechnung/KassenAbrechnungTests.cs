@@ -7,6 +7,7 @@ using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Views;
 using Pin.Mini302.Einstellungen;
+using Pin.Mini302.Reports;
 using Pin.Mini302.UI_Dialogs;
 using Pin.Mini302.Worker;
 using Pin.Pelnelix.Edifact.Utilities;
@@ -93,6 +94,48 @@ namespace Mini302.Tests.Abrechnung
                 Assert.EndsWith("+1'", segmente[0]); // Testbetrieb, bis die Kasse freigeschaltet ist (Job 29)
                 Assert.Contains("109905099", refs[0].AuftragsDatei);
             }
+        }
+
+        // 2 × 61,30, Kasse 55,00 und Eigenanteil 6,30 je Stück: Kassenrechnung und Taxierung tragen 2 × 55,00
+        private static Kopf RezeptMitEigenanteil()
+        {
+            var rezept = AbrechnungsFixture.NeuesRezept(61.30m);
+            using (var con = new Mini302Context(false))
+            {
+                var pos = con.Positionen.Find(rezept.Positionen[0].PositionId);
+                pos.KassenBetragBrutto = 55m;
+                pos.EigenAnteil = 6.30m;
+                con.SaveChanges();
+            }
+            return rezept;
+        }
+
+        [Fact]
+        public void Job25_AbrechnungsdateiZiehtDenEigenanteilJeStueckMalMengeAb()
+        {
+            var rechnung = AbrechnungsWorker.CreateKassenRechnung(AbrechnungsFixture.IkKasse, new List<int> { RezeptMitEigenanteil().KopfId });
+            AbrechnungsWorker.SaveRechnung(rechnung);
+            new PelnelixWorker().CreateAbrechnung(rechnung.KopfId);
+            using (var con = new Mini302Context(false))
+            {
+                var segmente = con.PelnelixDateiReferenzen.Single(r => r.KopfId == rechnung.KopfId).Daten.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+                Assert.Contains(segmente, s => s.StartsWith("EHI+15:00000+0899990001+2,00+55,00+"));
+            }
+        }
+
+        [Fact]
+        public void Job55_TaxierungVorUndNachDerAbrechnungMitMenge()
+        {
+            var rezept = RezeptMitEigenanteil();
+            var vorher = new TaxierungDatenquelle();
+            using (var con = new Mini302Context(false))
+                vorher.Init(con.Koepfe.Find(rezept.KopfId));
+            AbrechnungsWorker.SaveRechnung(AbrechnungsWorker.CreateKassenRechnung(AbrechnungsFixture.IkKasse, new List<int> { rezept.KopfId }));
+            var nachher = new TaxierungDatenquelle();
+            using (var con = new Mini302Context(false))
+                nachher.Init(con.Koepfe.Find(rezept.KopfId));
+            Assert.Equal(110m, vorher.GesamtBrutto);
+            Assert.Equal(110m, nachher.GesamtBrutto);
         }
 
         [Fact]

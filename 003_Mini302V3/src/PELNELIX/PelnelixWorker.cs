@@ -192,7 +192,7 @@ namespace Pin.Mini302.Worker
             {
                 BetriebsstaetteNummer = rezept.Rezept.BetriebsStaetteNummer,
                 DatumLeistungsErbringung = rechPos.AbgabeDatum ?? rezept.Datum.GetValueOrDefault(),
-                EigenanteilGesamt = rechPos.EigenAnteil,
+                EigenanteilGesamt = rechPos.Menge * rechPos.EigenAnteil,
                 GenehmigungsArt = rezept.KostenZusageArt,
                 GenehmigungsDatum = rezept.KostenZusageDatum,
                 GenehmigungsKennzeichen = rezept.KostenZusageKennzeichen,

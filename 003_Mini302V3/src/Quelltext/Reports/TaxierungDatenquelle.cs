@@ -49,7 +49,7 @@ namespace Pin.Mini302.Reports
                     TaxierungPosition tex = new TaxierungPosition(p);
                     Positionen.Add(tex);
                     Zuzahlung += p.ZuzahlungsBetrag;
-                    GesamtBrutto += p.KassenBetragBrutto;
+                    GesamtBrutto += p.Menge * p.KassenBetragBrutto;
                 }
             }
         }
