@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using Pin.Mini302.Connect.Licensing;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
@@ -81,6 +82,18 @@ namespace Mini302.Tests.Stammdaten
             var zz = Drucke(id, FormularTyp.ZzQuittung);
             Assert.Contains("Kvpatientin", zz);
             Assert.Contains(10m.ToString("n2"), zz);
+        }
+
+        [Fact]
+        public void KostenvoranschlagAufEigenemFormularMitSummen()
+        {
+            int id = Rezept("Eigenformular");
+            Dialoge.Formular = dlg => dlg.DialogResult = DialogResult.OK;       // im Designer speichern
+            var formular = new Formular { Typ = (int)FormularTyp.Kostenvoranschlag, Name = "eigener KV" };
+            Assert.True(FormularWorker.RunFormDesigner(formular));
+            var seit = DateTime.Now.AddSeconds(-1);
+            PrintWorker.PrintOrShowVorgang(id, formular);
+            Assert.Matches(@"Gesamtpreis \(brutto\) EUR: +" + 119m.ToString("n2"), Assert.Single(Druck.PdfTexte(seit)));
         }
 
         [Fact]

@@ -25,6 +25,21 @@ namespace Pin.Mini302.Reports
             return label;
         }
 
+        // Ein Betrag, den der Bericht erst beim Druck einsetzt (SetzeBetrag): über den Namen auch in einem geladenen Benutzerlayout zu finden
+        public static XRLabel Betragsfeld(string name, float x, float y, float breite, Font font = null)
+        {
+            var label = Beschriftung("", x, y, breite, font);
+            label.Name = name;
+            label.TextAlignment = TextAlignment.TopRight;
+            return label;
+        }
+
+        public static void SetzeBetrag(XtraReport bericht, string name, decimal betrag)
+        {
+            var label = bericht.FindControl(name, true);
+            if (label != null) label.Text = betrag.ToString("N2");
+        }
+
         public static XRLabel Feld(string feld, float x, float y, float breite, string format = null, Font font = null)
         {
             var label = Beschriftung("", x, y, breite, font);

@@ -39,6 +39,7 @@ namespace DevExpress.XtraReports.UI
 
         public static List<ReportPage> Render(XtraReport report)
         {
+            report.OnBeforePrint(new CancelEventArgs());   // the report's own handlers, e.g. filling controls of a loaded layout
             var r = new ReportRenderer(report);
             r.kontext.Add(new KeyValuePair<string, object>("", report.DataSource));
             r.NeueSeite();

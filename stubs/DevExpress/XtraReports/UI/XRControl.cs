@@ -57,6 +57,15 @@ namespace DevExpress.XtraReports.UI
 
         protected internal virtual void OnBeforePrint(CancelEventArgs e) => BeforePrint?.Invoke(this, e);
 
+        // The nested control of that name, searched through all levels (a report: its bands and their controls), or null
+        public XRControl FindControl(string name, bool ignoreCase)
+        {
+            foreach (var c in Children)
+                if (string.Equals(c.Name, name, ignoreCase ? System.StringComparison.OrdinalIgnoreCase : System.StringComparison.Ordinal)) return c;
+                else if (c.FindControl(name, ignoreCase) is XRControl gefunden) return gefunden;
+            return null;
+        }
+
         // The children as the layout and the renderer walk them (tables: rows, rows: cells, reports: bands)
         internal virtual IEnumerable<XRControl> Children => Controls;
 

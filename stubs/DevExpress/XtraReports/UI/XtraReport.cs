@@ -108,7 +108,7 @@ namespace DevExpress.XtraReports.UI
             using (var vorschau = new PreviewForm(Titel, seiten, Print)) return vorschau.ShowDialog();
         }
 
-        // Replaces page settings, watermark, bands and controls; the data source stays
+        // Replaces page settings, watermark, bands and controls; the data source and the report's own event handlers stay
         public void LoadLayout(Stream stream) => ReportLayoutXml.Load(this, stream);
 
         public void SaveLayoutToXml(string fileName)

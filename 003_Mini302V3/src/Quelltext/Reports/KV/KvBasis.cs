@@ -1,6 +1,5 @@
 using System.Drawing.Printing;
 using System.Linq;
-using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
@@ -30,9 +29,12 @@ namespace Pin.Mini302.Reports.KV
             DataSource = quelle;
 
             var positionen = kopf.AktiveRezeptPositionen;
-            lblGesamt.Text = positionen.Sum(p => p.GesamtPreisBrutto).ToString("N2");
-            lblKassenAnteil.Text = positionen.Sum(p => p.Menge * p.KassenBetragBrutto).ToString("N2");
-            lblEigenAnteil.Text = positionen.Sum(p => p.Menge * p.EigenAnteil).ToString("N2");
+            BeforePrint += (s, e) =>
+            {
+                SetzeBetrag(this, nameof(lblGesamt), positionen.Sum(p => p.GesamtPreisBrutto));
+                SetzeBetrag(this, nameof(lblKassenAnteil), positionen.Sum(p => p.Menge * p.KassenBetragBrutto));
+                SetzeBetrag(this, nameof(lblEigenAnteil), positionen.Sum(p => p.Menge * p.EigenAnteil));
+            };
         }
 
         private void InitializeComponent()
@@ -80,10 +82,9 @@ namespace Pin.Mini302.Reports.KV
             var positionen = new DetailReportBand { DataMember = "Rezept.AktiveRezeptPositionen", Level = 0 };
             positionen.Bands.AddRange(new Band[] { kopf, position });
 
-            lblGesamt = Beschriftung("", 540, 10, 110);
-            lblKassenAnteil = Beschriftung("", 540, 30, 110);
-            lblEigenAnteil = Beschriftung("", 540, 50, 110);
-            foreach (var l in new[] { lblGesamt, lblKassenAnteil, lblEigenAnteil }) l.TextAlignment = TextAlignment.TopRight;
+            lblGesamt = Betragsfeld(nameof(lblGesamt), 540, 10, 110);
+            lblKassenAnteil = Betragsfeld(nameof(lblKassenAnteil), 540, 30, 110);
+            lblEigenAnteil = Betragsfeld(nameof(lblEigenAnteil), 540, 50, 110);
             var fuss = new ReportFooterBand { HeightF = 140f };
             fuss.Controls.AddRange(new XRControl[]
             {

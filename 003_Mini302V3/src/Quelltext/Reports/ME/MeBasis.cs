@@ -1,6 +1,5 @@
 using System.Drawing.Printing;
 using System.Linq;
-using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
@@ -26,7 +25,7 @@ namespace Pin.Mini302.Reports.ME
             quelle.Init(kopf);
             quelle.CheckAdressUeberschreibung(con);
             DataSource = quelle;
-            lblMehrkosten.Text = kopf.AktiveRezeptPositionen.Sum(p => p.Menge * p.EigenAnteil).ToString("N2");
+            BeforePrint += (s, e) => SetzeBetrag(this, nameof(lblMehrkosten), kopf.AktiveRezeptPositionen.Sum(p => p.Menge * p.EigenAnteil));
         }
 
         private void InitializeComponent()
@@ -71,8 +70,7 @@ namespace Pin.Mini302.Reports.ME
             var positionen = new DetailReportBand { DataMember = "Rezept.AktiveRezeptPositionen", Level = 0 };
             positionen.Bands.AddRange(new Band[] { kopf, position });
 
-            lblMehrkosten = Beschriftung("", 540, 10, 110, Fett);
-            lblMehrkosten.TextAlignment = TextAlignment.TopRight;
+            lblMehrkosten = Betragsfeld(nameof(lblMehrkosten), 540, 10, 110, Fett);
             var fuss = new ReportFooterBand { HeightF = 150f };
             fuss.Controls.AddRange(new XRControl[]
             {

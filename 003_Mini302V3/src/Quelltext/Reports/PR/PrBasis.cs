@@ -1,6 +1,5 @@
 using System.Drawing.Printing;
 using System.Linq;
-using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using Pin.Mini302.Datenbank.Daten;
 using static Pin.Mini302.Reports.ReportElemente;
@@ -29,9 +28,12 @@ namespace Pin.Mini302.Reports.PR
 
             var positionen = kopf.AktivePositionen;
             decimal brutto = positionen.Sum(p => p.GesamtPreisBrutto), mwst = positionen.Sum(p => p.GesamtMwstBetrag);
-            lblNetto.Text = (brutto - mwst).ToString("N2");
-            lblMwst.Text = mwst.ToString("N2");
-            lblBrutto.Text = brutto.ToString("N2");
+            BeforePrint += (s, e) =>
+            {
+                SetzeBetrag(this, nameof(lblNetto), brutto - mwst);
+                SetzeBetrag(this, nameof(lblMwst), mwst);
+                SetzeBetrag(this, nameof(lblBrutto), brutto);
+            };
         }
 
         private void InitializeComponent()
@@ -71,10 +73,9 @@ namespace Pin.Mini302.Reports.PR
             var positionen = new DetailReportBand { DataMember = "Rechnung.AktivePositionen", Level = 0 };
             positionen.Bands.AddRange(new Band[] { kopf, position });
 
-            lblNetto = Beschriftung("", 545, 10, 105);
-            lblMwst = Beschriftung("", 545, 30, 105);
-            lblBrutto = Beschriftung("", 545, 50, 105, Fett);
-            foreach (var l in new[] { lblNetto, lblMwst, lblBrutto }) l.TextAlignment = TextAlignment.TopRight;
+            lblNetto = Betragsfeld(nameof(lblNetto), 545, 10, 105);
+            lblMwst = Betragsfeld(nameof(lblMwst), 545, 30, 105);
+            lblBrutto = Betragsfeld(nameof(lblBrutto), 545, 50, 105, Fett);
             var fuss = new ReportFooterBand { HeightF = 160f };
             fuss.Controls.AddRange(new XRControl[]
             {

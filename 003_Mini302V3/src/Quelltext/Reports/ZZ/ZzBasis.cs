@@ -1,6 +1,5 @@
 using System.Drawing.Printing;
 using System.Linq;
-using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using Pin.Mini302.Datenbank.Daten;
 using static Pin.Mini302.Reports.ReportElemente;
@@ -24,7 +23,7 @@ namespace Pin.Mini302.Reports.ZZ
             var quelle = new KvDatenquelle();
             quelle.Init(kopf);
             DataSource = quelle;
-            lblZuzahlung.Text = kopf.AktiveRezeptPositionen.Sum(p => p.ZuzahlungsBetrag).ToString("N2");
+            BeforePrint += (s, e) => SetzeBetrag(this, nameof(lblZuzahlung), kopf.AktiveRezeptPositionen.Sum(p => p.ZuzahlungsBetrag));
         }
 
         private void InitializeComponent()
@@ -63,8 +62,7 @@ namespace Pin.Mini302.Reports.ZZ
             var positionen = new DetailReportBand { DataMember = "Rezept.AktiveRezeptPositionen", Level = 0 };
             positionen.Bands.AddRange(new Band[] { kopf, position });
 
-            lblZuzahlung = Beschriftung("", 480, 10, 170, Fett);
-            lblZuzahlung.TextAlignment = TextAlignment.TopRight;
+            lblZuzahlung = Betragsfeld(nameof(lblZuzahlung), 480, 10, 170, Fett);
             var fuss = new ReportFooterBand { HeightF = 160f };
             fuss.Controls.AddRange(new XRControl[]
             {
