@@ -112,6 +112,8 @@ namespace Mini302.Tests.Stammdaten
             var seit = DateTime.Now.AddSeconds(-1);
             using (var form = Maske.Oeffnen(new PrivatRechnungEditForm(id, 230)))
             {
+                var tabelle = (DataGridView)Maske.Mitglied(Maske.Mitglied(form, "gridControl1"), "Tabelle");
+                Assert.Equal("Rollator", tabelle.Rows[0].Cells[0].FormattedValue);      // Spalte "Artikel"
                 ((Kopf)Maske.Mitglied(form, "_rechnung")).Textbaustein2 = "Geändert";
                 var druck = (ToolStripDropDownItem)((ToolStrip)Maske.Mitglied(form, "PanelToolStrip")).Items["PRINT"];
                 var formular = ((ToolStripMenuItem)druck.DropDownItems[0]).DropDownItems[0];

@@ -36,5 +36,10 @@ namespace Pin.Mini302.Datenbank.Daten
         public decimal StandardPreisBrutto { get; set; }
 
         public decimal StandardMwstProzent { get; set; }
+
+        /// <summary>
+        /// So erscheint der Artikel in Listen, deren Spalte an die Artikeldaten gebunden ist (z.B. Positionen der Privatrechnung)
+        /// </summary>
+        public override string ToString() => Bezeichnung;
     }
 }
