@@ -57,7 +57,7 @@ namespace Mini302.Tests.Systemfunktionen
         [Fact]
         public void KostentraegerPruefungNurWennFaelligErreichbarUndNeuer()
         {
-            GespeicherteEinstellungen.SystemVersionKostentraeger = 1;
+            GespeicherteEinstellungen.SystemVersionKostentraeger = 2;
             Assert.False(UpdateWorker.CheckDownloadKostentraegerNecessary(false));
             Assert.Equal(DateTime.Today, UpdateWorker.GetLetztesPruefDatum(UpdateWorker.Bereich.Kostentraeger).Date);
 
