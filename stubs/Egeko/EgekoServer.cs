@@ -60,10 +60,11 @@ namespace EgekoStandIn
                 var summe = kv.Element("KvKopf").Element("Positionen")?.Elements()
                     .Sum(p => ((decimal?)p.Element("Menge") ?? 0) * ((decimal?)p.Element("EinzelPreisBrutto") ?? 0)) ?? 0;
                 kv.SetElementValue("KtGenehmigungsWertBrutto", status == "Genehmigt" ? summe : 0);
-                if (status == "Genehmigt" || status == "Teilgenehmigt") // Genehmigungskennzeichen und -datum der Kasse
+                if (status == "Genehmigt" || status == "Teilgenehmigt") // Genehmigungskennzeichen (A1 bzw. A2), -nummer und -datum der Kasse
                 {
-                    kv.Element("KvKopf").Element("Kasse")?.SetElementValue("GenehmigungsKennzeichen", "G" + egekoNo);
+                    kv.Element("KvKopf").Element("Kasse")?.SetElementValue("GenehmigungsKennzeichen", status == "Genehmigt" ? "A1" : "A2");
                     kv.Element("KvKopf").Element("Kasse")?.SetElementValue("GenehimgungsDatum", XmlConvert.ToString(DateTime.Today, XmlDateTimeSerializationMode.Unspecified));
+                    kv.SetElementValue("KtIdentNummer", "G" + egekoNo);
                 }
                 Melden(egekoNo, "Entscheidung des Kostentraegers");
             }
@@ -134,7 +135,8 @@ namespace EgekoStandIn
                         if (kv == null) return NichtGefunden(egekoNo);
                         if (StatusVon(kv) == "Offen") return Fehler("state", "204", "EgekoNo", "KV " + egekoNo + " ist noch nicht entschieden");
                         var brief = "Antwortschreiben zum eKV " + egekoNo + "\r\nStatus: " + StatusVon(kv) + "\r\nBemerkung: " +
-                                    (string)kv.Element("BemerkungEntscheidung") + "\r\nGenehmigter Betrag: " + (string)kv.Element("KtGenehmigungsWertBrutto");
+                                    (string)kv.Element("BemerkungEntscheidung") + "\r\nGenehmigter Betrag: " + (string)kv.Element("KtGenehmigungsWertBrutto") +
+                                    "\r\nGenehmigungsnummer: " + (string)kv.Element("KtIdentNummer");
                         return new XElement("media", new XElement("document", new XAttribute("name", "Antwort_" + egekoNo + ".txt"),
                             Convert.ToBase64String(Encoding.UTF8.GetBytes(brief))));
                     case "getInboxMessages":

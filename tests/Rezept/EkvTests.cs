@@ -6,6 +6,7 @@ using Mini302.Tests.Datenbank;
 using Pin.EKV;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
+using Pin.Mini302.Datenbank.Validators;
 using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.UI_Elements;
@@ -136,6 +137,23 @@ namespace Mini302.Tests.Rezept
                 Assert.Equal("A123456789", con.Personen.Find(neu.PersonId).KkMitgliedNr);
 
             Assert.Null(new EkvWorker().ImportEkv("EG99999999"));
+        }
+
+        [Fact]
+        public void Job19_Job24_RezeptAusGenehmigtemEkvHatGueltigesGenehmigungskennzeichen()
+        {
+            var rezept = NeuesRezept("Genehmigter");
+            Speichern(rezept);
+            int ekvId = KopfWorker.CreateEkvForRezept(rezept);
+            new EkvWorker().VersandStarten();
+            var egekoNo = LadeEkv(ekvId).EgekoNummer;
+            _egeko.Entscheiden(egekoNo, "Genehmigt", "");
+
+            var neu = new EkvWorker().ImportEkv(egekoNo);
+            Assert.Equal(DateTime.Today, neu.KostenZusageDatum);
+            using (var con = new Mini302Context(false))
+                Assert.DoesNotContain(KopfValidator.RezeptWarnings(con, neu, false, false).ValidationErrors,
+                    e => e.PropertyName == nameof(Kopf.KostenZusageKennzeichen));
         }
 
         [Fact]
