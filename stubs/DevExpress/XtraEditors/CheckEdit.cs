@@ -13,6 +13,7 @@ namespace DevExpress.XtraEditors
         public CheckEdit()
         {
             Properties.Changed += (s, e) => ApplyProperties();
+            EditorBindings.Follow(this);
         }
 
         public RepositoryItemCheckEdit Properties { get; } = new RepositoryItemCheckEdit();

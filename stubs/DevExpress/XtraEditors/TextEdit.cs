@@ -26,6 +26,7 @@ namespace DevExpress.XtraEditors
                 if (e.Element is Binding b && e.Action == CollectionChangeAction.Add)
                     b.Parse += (o, a) => { if (a.Value is DBNull && a.DesiredType != typeof(object)) a.Value = null; };
             };
+            EditorBindings.Follow(this);
         }
 
         protected virtual RepositoryItemTextEdit CreateProperties() => new RepositoryItemTextEdit();
@@ -72,6 +73,13 @@ namespace DevExpress.XtraEditors
             showingValue = false;
         }
 
+        // Left, the editor shows its value formatted (typed "120" as "120,00 €")
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            ShowValue();
+        }
+
         protected override void OnTextChanged(EventArgs e)
         {
             if (!showingValue)
@@ -98,6 +106,9 @@ namespace DevExpress.XtraEditors
                 case MaskType.DateTimeAdvancingCaret:
                     return DateTime.TryParse(text, out var t) ? t : editValue;
             }
+            var code = Convert.GetTypeCode(editValue);
+            if (code >= TypeCode.SByte && code <= TypeCode.Decimal)   // a number, also as shown ("120,00 €")
+                return decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out var n) ? ChangeType(n) : editValue;
             return editValue == null || editValue is string ? text : ChangeType(text);
         }
 
