@@ -17,6 +17,11 @@ namespace Pin.Mini302.Datenbank.Daten
         private DateTime? _datum;
         private int? _personId;
         private string _diagnose;
+        private string _adrAnschrift;
+        private string _adrStrasse;
+        private string _adrPlz;
+        private string _adrOrt;
+        private string _adrLand;
         private bool _useManuelleRechnungsAdresse;
         private bool _useManuelleBegleitscheinAdresse;
 
@@ -67,15 +72,39 @@ namespace Pin.Mini302.Datenbank.Daten
         }
 
         [MaxLength(250)]
-        public string AdrAnschrift { get; set; }
+        public string AdrAnschrift
+        {
+            get => _adrAnschrift;
+            set => SetValue(ref _adrAnschrift, value);
+        }
+
         [MaxLength(250)]
-        public string AdrStrasse { get; set; }
+        public string AdrStrasse
+        {
+            get => _adrStrasse;
+            set => SetValue(ref _adrStrasse, value);
+        }
+
         [MaxLength(250)]
-        public string AdrPlz { get; set; }
+        public string AdrPlz
+        {
+            get => _adrPlz;
+            set => SetValue(ref _adrPlz, value);
+        }
+
         [MaxLength(250)]
-        public string AdrOrt { get; set; }
+        public string AdrOrt
+        {
+            get => _adrOrt;
+            set => SetValue(ref _adrOrt, value);
+        }
+
         [MaxLength(250)]
-        public string AdrLand { get; set; }
+        public string AdrLand
+        {
+            get => _adrLand;
+            set => SetValue(ref _adrLand, value);
+        }
 
         [MaxLength(500)]
         public string RechnungsAdresseManuell { get; set; }
