@@ -4,6 +4,7 @@ using System.Data.Entity;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using Mini302.Tests.Datenbank;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
@@ -11,8 +12,12 @@ using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.Kartenleser;
 using Pin.Mini302.UI_Dialogs;
+using Pin.Mini302.UI_Elements;
 using Pin.Mini302.UI_Forms;
+using Pin.Mini302.UI_SelectFields;
 using Pin.Mini302.Worker;
+using Pin.Tools;
+using Pin.Tools.Database.EF;
 using SellaRen;
 using Xunit;
 
@@ -39,6 +44,36 @@ namespace Mini302.Tests.Rezept
                 Assert.Equal(IkKasse, kopf.Rezept.IkKasse);
                 Assert.Equal("0899990001", kopf.Positionen.Single().Artikeldaten.HilfsmittelNummer);
                 Assert.Equal("12345", kopf.Person.Hausadresse.Plz);
+            }
+        }
+
+        [Fact]
+        public void PositionZeigtNachDemVerlassenDerFelderBetraegeUndKatalogtextUndSpeichertSie()
+        {
+            GespeicherteEinstellungen.KeineRezeptNummerBeimSpeichernZeigen = true;
+            GespeicherteEinstellungen.KeineRezeptWarnungZeigen = true;
+            GespeicherteEinstellungen.KundeImmerImKundenstammSpeichern = true;
+            TordaLia.Ini.SetIniValue(IniType.Global, "System", "HimiKatalogXmlPfad", Path.Combine(Systemfunktionen.SystemFixture.Quellen(), "..", "..", "stubs", "UpdateServer", "Dateien", "hmv", "hmv.xml"));
+            var form = NeueMaske(() => new RezeptEditForm(0, NeuesRezept("Rechner"), 110));
+            Control pos = form.Controls.Find("dfEinzelPreis", true).First();
+            while (!(pos is RezeptPosEdit)) pos = pos.Parent;
+            foreach (var (feld, text) in new[] { ("dfEinzelPreis", "120"), ("dfBetragKasse", "100") })
+            {
+                var edit = Feld<TextEdit>(pos, feld);
+                edit.Text = text;                                               // getippt
+                edit.DoValidate();                                              // Feld verlassen
+            }
+            Feld<HimiNummerDropDown>(pos, "himiNummerDropDown1").EditValue = "0899990001 - Kopieeinlage Leder";   // aus dem Katalog gewählt
+
+            Assert.Equal($"{240m:c}", Feld<TextEdit>(pos, "dfGesamtPreis").Text);          // 2 x 120
+            Assert.Equal($"{20m:c}", Feld<TextEdit>(pos, "dfBetragVersicherter").Text);    // 120 - 100
+            Assert.Equal("Kopieeinlage Leder", Feld<TextEdit>(pos, "textEdit2").Text);
+            Klick(form, "SaveClose");
+            using (var con = new Mini302Context(false))
+            {
+                var gespeichert = con.Koepfe.Include(k => k.Positionen).Single(k => k.Person.Nachname == "Rechner").Positionen.Single();
+                Assert.Equal(20m, gespeichert.EigenAnteil);
+                Assert.Equal("Kopieeinlage Leder", gespeichert.Artikeldaten.Bezeichnung);
             }
         }
 
