@@ -150,8 +150,8 @@ namespace Pin.Mini302.Worker
                     {
                         case EgekoKvOps.SENDEN:
                             versand.AddKvToSendQueue(kva);
-                            ekv.EkvPositionen.Clear();
-                            kva.KvKopf.Positionen.ForEach(p => ekv.EkvPositionen.Add(new EkvPosition { KvPositionsdaten = p }));
+                            con.EkvPositionen.RemoveRange(con.EkvPositionen.Where(p => p.EkvId == ekv.EkvId));
+                            kva.KvKopf.Positionen.ForEach(p => con.EkvPositionen.Add(new EkvPosition { EkvId = ekv.EkvId, KvPositionsdaten = p }));
                             break;
                         case EgekoKvOps.ERNEUT_SENDEN:
                             versand.AddKvToResendQueue(kva);
