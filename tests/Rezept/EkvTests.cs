@@ -1,15 +1,24 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraTab;
 using EgekoStandIn;
 using Mini302.Tests.Datenbank;
+using Mini302.Tests.Stammdaten;
 using Pin.EKV;
+using Pin.Mini302.Connect.Licensing;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
+using Pin.Mini302.Datenbank.Einstellungen;
 using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Einstellungen;
+using Pin.Mini302.Helper;
 using Pin.Mini302.UI_Elements;
 using Pin.Mini302.Worker;
+using Pin.Tools;
+using Pin.Tools.Security;
 using Xunit;
 
 namespace Mini302.Tests.Rezept
@@ -98,6 +107,12 @@ namespace Mini302.Tests.Rezept
             Assert.Equal(EkvWorkerResult.MissingCredentials, new EkvWorker().VersandStarten());
             GespeicherteEinstellungen.EgekoPwd = "geheim";
             Assert.Equal(EkvWorkerResult.Success, new EkvWorker().VersandStarten());
+            using (var con = new Mini302Context(false))
+            {
+                // die gesendeten Positionen gehören über EkvId zum eKV, der abgewiesene Versand (401) hinterlässt keine
+                Assert.Equal(rezept.Positionen.Count, con.EkvPositionen.Count(p => p.EkvId == ekvId));
+                Assert.Empty(con.EkvPositionen.Where(p => !con.Ekvs.Any(e => e.EkvId == p.EkvId)).ToList());
+            }
 
             // wie RezeptEditForm.MaskeBeforeDelete nach "Ja": Storno vormerken und senden
             using (var con = new Mini302Context(false))
@@ -136,6 +151,41 @@ namespace Mini302.Tests.Rezept
                 Assert.Equal("A123456789", con.Personen.Find(neu.PersonId).KkMitgliedNr);
 
             Assert.Null(new EkvWorker().ImportEkv("EG99999999"));
+        }
+
+        [Fact]
+        public void EkvAusDerEkvListeOeffnetDasRezeptMitGeladenemEkvStatus()
+        {
+            var rezept = NeuesRezept("Geoeffnet");
+            Speichern(rezept);
+            int ekvId = KopfWorker.CreateEkvForRezept(rezept);
+            var vorher = ProductOptions.ProductType;
+            ProductOptions.ProductType = ProductType.Vollversion;
+            string seite = null;
+            RezeptEkvEdit status = null;
+            try
+            {
+                // wie EkvSelectForm.OpenCurrentRecord (Job 22) im Dialogmodus: die Maske lädt, bevor das Fenster erscheint
+                GlobaleEinstellungen.DialogModus = true;
+                TordaLia.AccessController = new PinAccessControl(new List<IPinAnwendung>()) { RunAsAdmin = true };
+                using (new Meldungen { Formular = f => Zeigen(f) })
+                    WindowCreator.CreateWindow((int)Pin.Mini302.Menue.M302Menue.Ekv_Edit, ekvId, null);
+            }
+            finally
+            {
+                ProductOptions.ProductType = vorher;
+                GlobaleEinstellungen.DialogModus = false;
+            }
+            Assert.Equal("eKV-Status", seite);
+            Assert.NotNull(status);
+
+            void Zeigen(Form f)
+            {
+                var reiter = Feld<XtraTabControl>(f, "tabControl").SelectedTabPage;
+                seite = reiter.Text;
+                status = reiter.Controls.OfType<RezeptEkvEdit>().SingleOrDefault();
+                f.Close();
+            }
         }
 
         [Fact]

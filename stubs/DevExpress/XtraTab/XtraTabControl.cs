@@ -41,9 +41,22 @@ namespace DevExpress.XtraTab
             get => SelectedTab as XtraTabPage;
             set
             {
-                if (value != null && value.Parent == this) SelectedTab = value;
-                else wantedPage = value;
+                if (value == null || value.Parent != this) wantedPage = value;
+                else if (IsHandleCreated) SelectedTab = value;
+                else SelectWithoutHandle(value);
             }
+        }
+
+        // Without a handle WinForms selects silently; DevExpress raises the events for a page selected in code all the same
+        private void SelectWithoutHandle(XtraTabPage page)
+        {
+            var prev = SelectedTabPage;
+            if (page == prev) return;
+            var args = new TabPageChangingEventArgs(page);
+            SelectedPageChanging?.Invoke(this, args);
+            if (args.Cancel) return;
+            SelectedTab = shownPage = page;
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, page));
         }
 
         public int SelectedTabPageIndex
@@ -71,7 +84,7 @@ namespace DevExpress.XtraTab
                 if (p.Parent == this) index++;
             }
             base.TabPages.Insert(index, page);
-            if (page == wantedPage) { wantedPage = null; SelectedTab = page; }
+            if (page == wantedPage) { wantedPage = null; SelectedTabPage = page; }
         }
 
         internal void HidePage(XtraTabPage page)
