@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using EgekoStandIn;
 using Mini302.Tests.Datenbank;
@@ -14,8 +15,8 @@ using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Einstellungen;
 using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Einstellungen;
-using Pin.Mini302.Helper;
 using Pin.Mini302.UI_Elements;
+using Pin.Mini302.UI_SelectForms;
 using Pin.Mini302.Worker;
 using Pin.Tools;
 using Pin.Tools.Security;
@@ -154,37 +155,55 @@ namespace Mini302.Tests.Rezept
         }
 
         [Fact]
-        public void EkvAusDerEkvListeOeffnetDasRezeptMitGeladenemEkvStatus()
+        public void EkvAusDerEkvListeZeigtSeinenStatusUndDieListeUeberstehtSeinLoeschen()
         {
-            var rezept = NeuesRezept("Geoeffnet");
-            Speichern(rezept);
-            int ekvId = KopfWorker.CreateEkvForRezept(rezept);
+            foreach (var name in new[] { "Erster", "Zweiter" })
+            {
+                var rezept = NeuesRezept(name);
+                Speichern(rezept);
+                KopfWorker.CreateEkvForRezept(rezept);
+            }
             var vorher = ProductOptions.ProductType;
             ProductOptions.ProductType = ProductType.Vollversion;
+            GlobaleEinstellungen.DialogModus = true;
+            TordaLia.AccessController = new PinAccessControl(new List<IPinAnwendung>()) { RunAsAdmin = true };
             string seite = null;
             RezeptEkvEdit status = null;
             try
             {
-                // wie EkvSelectForm.OpenCurrentRecord (Job 22) im Dialogmodus: die Maske lädt, bevor das Fenster erscheint
-                GlobaleEinstellungen.DialogModus = true;
-                TordaLia.AccessController = new PinAccessControl(new List<IPinAnwendung>()) { RunAsAdmin = true };
-                using (new Meldungen { Formular = f => Zeigen(f) })
-                    WindowCreator.CreateWindow((int)Pin.Mini302.Menue.M302Menue.Ekv_Edit, ekvId, null);
+                using (var fenster = new Form())
+                using (var dialoge = new Meldungen(DialogResult.Yes))
+                {
+                    var tabelle = new EkvSelectForm { Dock = DockStyle.Fill };
+                    fenster.Controls.Add(tabelle);
+                    fenster.Show();
+                    tabelle.Pop();
+                    var liste = (BindingSource)Maske.Mitglied(tabelle, "bsEkv");
+                    int anzahl = liste.Count;
+                    liste.Position = anzahl - 1;
+                    // Doppelklick (Job 22): das Rezept lädt im Dialogmodus, bevor sein Fenster erscheint; dort "eKV löschen"
+                    dialoge.Formular = f =>
+                    {
+                        dialoge.Formular = null;
+                        var reiter = Feld<XtraTabControl>(f, "tabControl").SelectedTabPage;
+                        seite = reiter.Text;
+                        status = reiter.Controls.OfType<RezeptEkvEdit>().SingleOrDefault();
+                        f.BeginInvoke((Action)(() =>
+                        {
+                            status?.Controls.OfType<SimpleButton>().Single(k => k.Text == "eKV löschen").PerformClick();
+                            f.Close();
+                        }));
+                    };
+                    Maske.Aufruf(tabelle, "OpenCurrentRecord");
+                    Assert.Equal("eKV-Status", seite);
+                    Assert.NotNull(status);
+                    Assert.Equal(anzahl - 1, liste.Count);  // die Liste ist neu geladen, ohne den gelöschten eKV
+                }
             }
             finally
             {
                 ProductOptions.ProductType = vorher;
                 GlobaleEinstellungen.DialogModus = false;
-            }
-            Assert.Equal("eKV-Status", seite);
-            Assert.NotNull(status);
-
-            void Zeigen(Form f)
-            {
-                var reiter = Feld<XtraTabControl>(f, "tabControl").SelectedTabPage;
-                seite = reiter.Text;
-                status = reiter.Controls.OfType<RezeptEkvEdit>().SingleOrDefault();
-                f.Close();
             }
         }
 

@@ -604,6 +604,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (abgleich || manager == null) return;
             int h = FocusedRowHandle;
             if (h < 0 || h >= zeilen.Count || manager.Position == zeilen[h]) return;
+            // a list that lost rows is shown before its CurrencyManager moves back into it (it does on the Reset that follows)
+            if (manager.Position >= manager.Count) return;
             abgleich = true;
             try { manager.Position = zeilen[h]; }
             finally { abgleich = false; }
