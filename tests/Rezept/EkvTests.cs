@@ -1,16 +1,26 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using EgekoStandIn;
 using Mini302.Tests.Datenbank;
+using Mini302.Tests.Stammdaten;
 using Pin.EKV;
+using Pin.Mini302.Connect.Licensing;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
+using Pin.Mini302.Datenbank.Einstellungen;
 using Pin.Mini302.Datenbank.Validators;
 using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.UI_Elements;
+using Pin.Mini302.UI_SelectForms;
 using Pin.Mini302.Worker;
+using Pin.Tools;
+using Pin.Tools.Security;
 using Xunit;
 
 namespace Mini302.Tests.Rezept
@@ -99,6 +109,12 @@ namespace Mini302.Tests.Rezept
             Assert.Equal(EkvWorkerResult.MissingCredentials, new EkvWorker().VersandStarten());
             GespeicherteEinstellungen.EgekoPwd = "geheim";
             Assert.Equal(EkvWorkerResult.Success, new EkvWorker().VersandStarten());
+            using (var con = new Mini302Context(false))
+            {
+                // die gesendeten Positionen gehören über EkvId zum eKV, der abgewiesene Versand (401) hinterlässt keine
+                Assert.Equal(rezept.Positionen.Count, con.EkvPositionen.Count(p => p.EkvId == ekvId));
+                Assert.Empty(con.EkvPositionen.Where(p => !con.Ekvs.Any(e => e.EkvId == p.EkvId)).ToList());
+            }
 
             // wie RezeptEditForm.MaskeBeforeDelete nach "Ja": Storno vormerken und senden
             using (var con = new Mini302Context(false))
@@ -154,6 +170,59 @@ namespace Mini302.Tests.Rezept
             using (var con = new Mini302Context(false))
                 Assert.DoesNotContain(KopfValidator.RezeptWarnings(con, neu, false, false).ValidationErrors,
                     e => e.PropertyName == nameof(Kopf.KostenZusageKennzeichen));
+        }
+
+        [Fact]
+        public void EkvAusDerEkvListeZeigtSeinenStatusUndDieListeUeberstehtSeinLoeschen()
+        {
+            foreach (var name in new[] { "Erster", "Zweiter" })
+            {
+                var rezept = NeuesRezept(name);
+                Speichern(rezept);
+                KopfWorker.CreateEkvForRezept(rezept);
+            }
+            var vorher = ProductOptions.ProductType;
+            ProductOptions.ProductType = ProductType.Vollversion;
+            GlobaleEinstellungen.DialogModus = true;
+            TordaLia.AccessController = new PinAccessControl(new List<IPinAnwendung>()) { RunAsAdmin = true };
+            string seite = null;
+            RezeptEkvEdit status = null;
+            try
+            {
+                using (var fenster = new Form())
+                using (var dialoge = new Meldungen(DialogResult.Yes))
+                {
+                    var tabelle = new EkvSelectForm { Dock = DockStyle.Fill };
+                    fenster.Controls.Add(tabelle);
+                    fenster.Show();
+                    tabelle.Pop();
+                    var liste = (BindingSource)Maske.Mitglied(tabelle, "bsEkv");
+                    int anzahl = liste.Count;
+                    liste.Position = anzahl - 1;
+                    // Doppelklick (Job 22): das Rezept lädt im Dialogmodus, bevor sein Fenster erscheint; dort "eKV löschen"
+                    dialoge.Formular = f =>
+                    {
+                        dialoge.Formular = null;
+                        var reiter = Feld<XtraTabControl>(f, "tabControl").SelectedTabPage;
+                        seite = reiter.Text;
+                        status = reiter.Controls.OfType<RezeptEkvEdit>().SingleOrDefault();
+                        f.BeginInvoke((Action)(() =>
+                        {
+                            status?.Controls.OfType<SimpleButton>().Single(k => k.Text == "eKV löschen").PerformClick();
+                            f.Close();
+                        }));
+                    };
+                    Maske.Aufruf(tabelle, "OpenCurrentRecord");
+                    Assert.Equal("eKV-Status", seite);
+                    Assert.NotNull(status);
+                    Assert.Equal(anzahl - 1, liste.Count);  // die Liste ist neu geladen, ohne den gelöschten eKV
+                }
+            }
+            finally
+            {
+                ProductOptions.ProductType = vorher;
+                GlobaleEinstellungen.DialogModus = false;
+            }
         }
 
         [Fact]
