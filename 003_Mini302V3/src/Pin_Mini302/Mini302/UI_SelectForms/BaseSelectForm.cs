@@ -6,6 +6,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Einstellungen;
+using Pin.Mini302.Helper;
 using Pin.Tools;
 using Pin.Tools.Helpers.WinForms;
 
@@ -58,6 +59,8 @@ namespace Pin.Mini302.UI_SelectForms
             {
                 return;
             }
+            // nur zur Auswahl: ohne Zelleditor erreicht der Doppelklick die Tabelle
+            UiFormatter.SetSelectGridOptions(view, false);
             view.DoubleClick += (s, a) => OpenCurrentRecord();
             view.KeyPress += (s, a) =>
             {
