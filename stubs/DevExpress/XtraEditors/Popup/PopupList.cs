@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors.Popup
 {
@@ -54,8 +55,11 @@ namespace DevExpress.XtraEditors.Popup
             selected(e.Item.Value);
         }
 
-        public void ShowBelow(Control owner)
+        // Opens under its editor at the editor's value, as DevExpress does
+        public void ShowBelow(TextEdit owner)
         {
+            var aktuell = list.Items.Cast<Entry>().ToList().FindIndex(e => owner.EditValue != null && ListSourceReader.SameValue(e.Item.Value, owner.EditValue));
+            if (aktuell >= 0) list.SelectedIndex = aktuell;
             Show(owner, new Point(0, owner.Height));
             if (search.Parent != null) search.Focus(); else list.Focus();
         }

@@ -22,7 +22,9 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public static object FindRow(object dataSource, string valueMember, object value) =>
-            value == null || value is DBNull ? null : Rows(dataSource).FirstOrDefault(r => Equals(Value(r, valueMember), value) || Convert.ToString(Value(r, valueMember)) == Convert.ToString(value));
+            value == null || value is DBNull ? null : Rows(dataSource).FirstOrDefault(r => SameValue(Value(r, valueMember), value));
+
+        public static bool SameValue(object a, object b) => Equals(a, b) || Convert.ToString(a) == Convert.ToString(b);
 
         public static string GetDisplayText(object dataSource, string valueMember, string displayMember, object value)
         {
