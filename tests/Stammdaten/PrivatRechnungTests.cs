@@ -114,6 +114,7 @@ namespace Mini302.Tests.Stammdaten
             {
                 var tabelle = (DataGridView)Maske.Mitglied(Maske.Mitglied(form, "gridControl1"), "Tabelle");
                 Assert.Equal("Rollator", tabelle.Rows[0].Cells[0].FormattedValue);      // Spalte "Artikel"
+                Assert.Equal(kundeId.ToString(), ((Control)Maske.Mitglied(form, "dfSelectKunde")).Text);   // Kundenfeld: gezeigt, obwohl seine Liste nach dem Wert geladen wird (ohne DisplayMember die Nummer)
                 ((Kopf)Maske.Mitglied(form, "_rechnung")).Textbaustein2 = "Geändert";
                 var druck = (ToolStripDropDownItem)((ToolStrip)Maske.Mitglied(form, "PanelToolStrip")).Items["PRINT"];
                 var formular = ((ToolStripMenuItem)druck.DropDownItems[0]).DropDownItems[0];

@@ -14,6 +14,8 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemLookUpEdit Properties => (RepositoryItemLookUpEdit)base.Properties;
 
+        private System.ComponentModel.IBindingList rows;
+
         protected override object ParseText(string text) => EditValue;
 
         protected override void ApplyProperties()
@@ -21,7 +23,10 @@ namespace DevExpress.XtraEditors
             base.ApplyProperties();
             ReadOnly = true;
             if (!Properties.ReadOnly) BackColor = System.Drawing.SystemColors.Window;
+            rows = ListSourceReader.Follow(rows, Properties.DataSource, RowsChanged);
         }
+
+        private void RowsChanged(object sender, System.ComponentModel.ListChangedEventArgs e) => ShowValue();
 
         protected override void OnClickButton(EditorButton button)
         {

@@ -17,6 +17,8 @@ namespace DevExpress.XtraEditors
 
         public event CancelEventHandler QueryPopUp;
 
+        private IBindingList rows;
+
         protected override object ParseText(string text) => EditValue;
 
         protected override void ApplyProperties()
@@ -24,7 +26,10 @@ namespace DevExpress.XtraEditors
             base.ApplyProperties();
             ReadOnly = true;
             if (!Properties.ReadOnly) BackColor = System.Drawing.SystemColors.Window;
+            rows = ListSourceReader.Follow(rows, Properties.DataSource, RowsChanged);
         }
+
+        private void RowsChanged(object sender, ListChangedEventArgs e) => ShowValue();
 
         protected override void OnClickButton(EditorButton button)
         {

@@ -26,6 +26,16 @@ namespace DevExpress.XtraEditors.Repository
 
         public static bool SameValue(object a, object b) => Equals(a, b) || Convert.ToString(a) == Convert.ToString(b);
 
+        // An editor shows its value again when the rows of its DataSource change (DevExpress follows the list's ListChanged)
+        public static IBindingList Follow(IBindingList followed, object dataSource, ListChangedEventHandler changed)
+        {
+            var list = dataSource == null ? null : ListBindingHelper.GetList(dataSource) as IBindingList;
+            if (list == followed) return followed;
+            if (followed != null) followed.ListChanged -= changed;
+            if (list != null) list.ListChanged += changed;
+            return list;
+        }
+
         public static string GetDisplayText(object dataSource, string valueMember, string displayMember, object value)
         {
             var row = FindRow(dataSource, valueMember, value);
