@@ -226,6 +226,21 @@ namespace Mini302.Tests.Rezept
         }
 
         [Fact]
+        public void EkvStatusZeigtDenGenehmigtenBetragAlsWaehrung()
+        {
+            var rezept = NeuesRezept("Betrag");
+            Speichern(rezept);
+            int ekvId = KopfWorker.CreateEkvForRezept(rezept);
+            using (var con = new Mini302Context(false))
+            {
+                con.Ekvs.Find(ekvId).GenehmigungsWertBrutto = 119m;
+                con.SaveChanges();
+            }
+            using (var status = new RezeptEkvEdit(ekvId))
+                Assert.Contains(status.Controls.OfType<TextEdit>(), t => t.Text == 119m.ToString("c"));
+        }
+
+        [Fact]
         public void EkvStatusUndNachrichtenWerdenAngezeigtUndGelesen()
         {
             var rezept = NeuesRezept("Leser");

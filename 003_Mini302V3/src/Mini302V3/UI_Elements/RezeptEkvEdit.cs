@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
@@ -57,7 +58,10 @@ namespace Pin.Mini302.UI_Elements
 			var df = new TextEdit { Location = new Point(130, _top), Width = 330, Parent = this };
 			df.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			df.Properties.ReadOnly = true;
-			df.DataBindings.Add(new Binding("EditValue", _bsEkv, feld, true, DataSourceUpdateMode.Never, null, format));
+			// das Format gilt der Anzeige des Editors (EditValue behält den Wert)
+			df.Properties.DisplayFormat.FormatType = FormatType.Custom;
+			df.Properties.DisplayFormat.FormatString = format;
+			df.DataBindings.Add(new Binding("EditValue", _bsEkv, feld, true, DataSourceUpdateMode.Never));
 			_top += 24;
 		}
 
