@@ -56,7 +56,7 @@ namespace Mini302.Tests.Abrechnung
             File.WriteAllText(Path.Combine(KtQuelle, "AO05Q124.ke0"), string.Join("\r\n", "UNA:+.? '",
                 "UNB+UNOC:3+109905003+999999999+240101:1200+00002++AO05Q124'",
                 "UNH+00001+KOTR:02:001:00'", "IDK+108310400+99+AOK Bayern+01000'", "VDT+20240101'", "FKT+01'",
-                "VKG+03+109905003+5+07+1+00++00'", "VKG+02+109905099+5+07+1+00++00'",
+                "VKG+03+109905003+5++07+1+00++00'", "VKG+02+109905099+5++07+1+00++00'",
                 "NAM+01+AOK Bayern+Die Gesundheitskasse'", "ANS+1+80335+München+Carl-Wery-Str. 28'", "UNT+000009+00001'",
                 "UNH+00002+KOTR:02:001:00'", "IDK+109905003+99+DAV Mit+01000'", "VDT+20240101'", "NAM+01+DAV Mit'", "UNT+000005+00002'",
                 "UNH+00003+KOTR:02:001:00'", "IDK+109905099+99+DAV Ohne+01000'", "VDT+20240101'", "NAM+01+DAV Ohne'", "UNT+000005+00003'",

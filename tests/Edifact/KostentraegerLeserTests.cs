@@ -23,7 +23,7 @@ namespace Mini302.Tests.Edifact
                 File.WriteAllText(Path.Combine(pfad, "AO05Q124.ke0"), string.Join("\r\n", "UNA:+.? '",
                     "UNB+UNOC:3+109905003+999999999+240101:1200+00002++AO05Q124'",
                     "UNH+00001+KOTR:02:001:00'", "IDK+108310400+99+AOK Bayern+01000'", "VDT+20240101'", "FKT+01'",
-                    "VKG+02+109905003+5+07+1+++00'", "VDT+20240101+20241231'", "VKG+03+109905099+5+07+1+02++15'",
+                    "VKG+02+109905003+5++07+1+++00'", "VDT+20240101+20241231'", "VKG+03+109905099+5++07+1+02++15'",
                     "NAM+01+AOK Bayern+Die Gesundheitskasse'", "ANS+1+80335+München+Carl-Wery-Str. 28'", "UNT+000010+00001'",
                     "UNH+00002+KOTR:02:001:00'", "IDK+108310999+99+AOK Bayern Karte+01000'", "VDT+20240101'",
                     "VKG+01+108310400+5'", "UNT+000005+00002'", "UNZ+000002+00002'") + "\r\n", ansi);
@@ -50,6 +50,33 @@ namespace Mini302.Tests.Edifact
                 Assert.Null(kt.Verknuepfungen[1].GueltigAb);
 
                 Assert.Equal(108310400, leser.KostentraegerAdressen[1].IkKostentraeger);
+            }
+            finally
+            {
+                Directory.Delete(pfad, true);
+            }
+        }
+
+        [Fact]
+        public void VerknuepfungMitAbrechnungsstelleUndTarifkennzeichenWirdNachDenElementenGelesen()
+        {
+            var pfad = Path.Combine(Path.GetTempPath(), "kt_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(pfad);
+            try
+            {
+                // Anhang 3 Kapitel 10: Art, Partner-IK, LE-Gruppe, IK Abrechnungsstelle, Art der Datenlieferung,
+                // Medium, Bundesland, KV-Bezirk, Abrechnungscode, Tarifkennzeichen
+                File.WriteAllText(Path.Combine(pfad, "BK05Q124.ke0"), string.Join("\r\n", "UNA:+.? '",
+                    "UNB+UNOC:3+109905003+999999999+240101:1200+00001++BK05Q124'", "UNH+00001+KOTR:02:001:00'",
+                    "IDK+103501080+99+BKK Muster+01000'", "VKG+03+109905120+5+330123456+07+1+02+71+15+00000'",
+                    "UNT+000004+00001'", "UNZ+000001+00001'") + "\r\n", Encoding.GetEncoding(1252));
+
+                var leser = new PelnelixKostentraegerLeser();
+                leser.Einlesen(pfad);
+
+                var vkg = leser.KostentraegerAdressen.Single().Verknuepfungen.Single();
+                Assert.Equal(new[] { 109905120, 5, 7, 1, 2, 71, 15 }, new[] { vkg.ZuIkNummer, vkg.LeGruppe, vkg.ArtDatenlieferung,
+                    vkg.Medium, vkg.Bundesland, vkg.KvBezirk, vkg.AbrechnungsCode });
             }
             finally
             {

@@ -7,7 +7,7 @@ namespace Pin.Pelnelix.Edifact.Segmente.P302
         public PelnelixSegmentVkg()
         {
             SegmentKennung = "VKG";
-            AnzahlElemente = 9;
+            AnzahlElemente = 11;
         }
 
         [PelnelixElement(Position = 2, FormatString = "00")]
@@ -19,19 +19,19 @@ namespace Pin.Pelnelix.Edifact.Segmente.P302
         [PelnelixElement(Position = 4, KannFeld = true)]
         public int LeGruppe { get; set; }
 
-        [PelnelixElement(Position = 5, FormatString = "00", KannFeld = true)]
+        [PelnelixElement(Position = 6, FormatString = "00", KannFeld = true)]
         public int ArtDatenlieferung { get; set; }
 
-        [PelnelixElement(Position = 6, KannFeld = true)]
+        [PelnelixElement(Position = 7, KannFeld = true)]
         public int ArtMedium { get; set; }
 
-        [PelnelixElement(Position = 7, FormatString = "00", KannFeld = true)]
+        [PelnelixElement(Position = 8, FormatString = "00", KannFeld = true)]
         public int StandortBundesland { get; set; }
 
-        [PelnelixElement(Position = 8, FormatString = "00", KannFeld = true)]
+        [PelnelixElement(Position = 9, FormatString = "00", KannFeld = true)]
         public int StandortBezirk { get; set; }
 
-        [PelnelixElement(Position = 9, FormatString = "00", KannFeld = true)]
+        [PelnelixElement(Position = 10, FormatString = "00", KannFeld = true)]
         public int AbrechnungsCode { get; set; }
     }
 }
