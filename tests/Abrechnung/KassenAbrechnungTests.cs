@@ -91,6 +91,8 @@ namespace Mini302.Tests.Abrechnung
                 Assert.Contains(segmente, s => s.StartsWith("EHI+15:00000+0899990001+2,00+59,50+"));
                 int nr1 = int.Parse(segmente[0].Split('+')[5]), nr2 = int.Parse(refs[1].Daten.Split('+')[5]);
                 Assert.Equal(nr1 + 1, nr2);
+                Assert.Equal(new[] { nr1, nr2 }, refs.Select(r => r.DateiNummer)); // Begleitschein, Versanddaten
+                Assert.Equal(segmente[0].Split('+')[7], refs[0].DateiNameLogisch);
                 Assert.EndsWith("+1'", segmente[0]); // Testbetrieb, bis die Kasse freigeschaltet ist (Job 29)
                 Assert.Contains("109905099", refs[0].AuftragsDatei);
             }

@@ -85,6 +85,8 @@ namespace Pin.Mini302.Worker
                     Daten = abrechnung,
                     AuftragsDatei = auftragsDatei,
                     DateiNameUebertragung = auftrag.GetUebertragungsDateiName(),
+                    DateiNameLogisch = edifact.LogischerDateiname,
+                    DateiNummer = uebertragungsnummer,
                 };
 
                 con.PelnelixDateiReferenzen.Add(edr);
