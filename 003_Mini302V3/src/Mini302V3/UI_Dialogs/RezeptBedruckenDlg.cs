@@ -49,8 +49,8 @@ namespace Pin.Mini302.UI_Dialogs
 
             pbVorschau.Paint += (sender, e) =>
             {
-                e.Graphics.PageUnit = GraphicsUnit.Millimeter;
-                e.Graphics.PageScale = pbVorschau.Width / 148f / (e.Graphics.DpiX / 25.4f);
+                e.Graphics.PageUnit = GraphicsUnit.Pixel;
+                e.Graphics.ScaleTransform(pbVorschau.Width / 148f, pbVorschau.Width / 148f);
                 Zeichne(e.Graphics, (float)dfLinks.Value, (float)dfOben.Value);
             };
             dfLinks.EditValueChanged += (sender, args) => pbVorschau.Invalidate();
@@ -59,11 +59,12 @@ namespace Pin.Mini302.UI_Dialogs
         }
 
         /// <summary>
-        /// Zeichnet die Taxierung; Einheit der Grafik: Millimeter
+        /// Zeichnet die Taxierung; die Welttransformation der Grafik bildet Millimeter ab (nicht PageUnit: libgdiplus setzt
+        /// Text nur in Geräteeinheiten, daher ist PageUnit die Geräteeinheit: Pixel am Bildschirm, Punkt beim Drucken)
         /// </summary>
         private void Zeichne(Graphics g, float links, float oben)
         {
-            using (var schrift = new Font(FontFamily.GenericMonospace, 10f, GraphicsUnit.Point))
+            using (var schrift = new Font(FontFamily.GenericMonospace, 10f * 25.4f / 72f, GraphicsUnit.World)) // 10 pt
             {
                 void Text(string text, float x, float y) => g.DrawString(text, schrift, Brushes.Black, x + links, y + oben);
                 Text(_daten.IkNummer, IkX, IkY);
@@ -95,7 +96,8 @@ namespace Pin.Mini302.UI_Dialogs
                     dokument.OriginAtMargins = false;
                     dokument.PrintPage += (sender, e) =>
                     {
-                        e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+                        e.Graphics.PageUnit = GraphicsUnit.Point;
+                        e.Graphics.ScaleTransform(72f / 25.4f, 72f / 25.4f);
                         Zeichne(e.Graphics, (float)dfLinks.Value, (float)dfOben.Value);
                         e.HasMorePages = false;
                     };
