@@ -97,6 +97,38 @@ namespace Mini302.Tests.Stammdaten
         }
 
         [Fact]
+        public void VorschauSchliesstUeberIhrenBefehlInDerLeiste()
+        {
+            int id = Rezept("Vorschau");
+            var geschlossen = false;
+            Dialoge.Formular = vorschau =>
+            {
+                // ohne Fenstermanager hat die Vorschau keinen Schließknopf: Mausklick auf ihren Befehl "Vorschau schließen"
+                var zu = false;
+                vorschau.FormClosed += (s, e) => zu = true;
+                var leiste = vorschau.Controls.OfType<ToolStrip>().SingleOrDefault();
+                var befehl = leiste?.Items.Cast<ToolStripItem>().SingleOrDefault(i => i.Text == "Vorschau schließen");
+                if (befehl != null)
+                {
+                    var maus = new MouseEventArgs(MouseButtons.Left, 1, befehl.Bounds.X + befehl.Bounds.Width / 2, befehl.Bounds.Y + befehl.Bounds.Height / 2, 0);
+                    foreach (var ereignis in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" }) Maske.Aufruf(leiste, ereignis, maus);
+                }
+                geschlossen = zu;
+                if (!zu) vorschau.Close();
+            };
+            GespeicherteEinstellungen.DruckVorschau = true;
+            try
+            {
+                PrintWorker.PrintOrShowVorgang(id, FormularWorker.GetEingestelltesFormular(FormularTyp.ZzQuittung));
+            }
+            finally
+            {
+                GespeicherteEinstellungen.DruckVorschau = false;
+            }
+            Assert.True(geschlossen, "die Vorschau hat keinen Befehl, der sie schließt");
+        }
+
+        [Fact]
         public void DemoVersionDrucktMitWasserzeichen()
         {
             int id = Rezept("Demo");

@@ -7,7 +7,8 @@ using System.Windows.Forms;
 namespace DevExpress.XtraPrinting.Native
 {
     // The pages one below the other, drawn as for the printer (Mono's own preview needs an installed printer),
-    // with a button that prints them as the caller prints (printer, or PDF where there is none)
+    // with a tool bar whose "Drucken" prints them as the caller prints (printer, or PDF where there is none) and whose
+    // "Vorschau schließen" closes the window (DevExpress's ClosePreview command; without a window manager the only way out)
     internal sealed class PreviewForm : Form
     {
         public PreviewForm(string titel, List<ReportPage> seiten, Action drucken)
@@ -28,10 +29,11 @@ namespace DevExpress.XtraPrinting.Native
                 }
                 leiste.Controls.Add(new PictureBox { Image = bild, Size = bild.Size, Margin = new Padding(10) });
             }
-            var knopf = new Button { Text = "Drucken", Dock = DockStyle.Top };
-            knopf.Click += (s, e) => drucken();
+            var befehle = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
+            befehle.Items.Add("Drucken", null, (s, e) => drucken());
+            befehle.Items.Add("Vorschau schließen", null, (s, e) => Close());
             Controls.Add(leiste);
-            Controls.Add(knopf);
+            Controls.Add(befehle);
             FormClosed += (s, e) =>
             {
                 foreach (Control c in leiste.Controls) ((PictureBox)c).Image.Dispose();
