@@ -1,10 +1,13 @@
 using System;
 using System.Data.Entity;
 using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Validators;
 using Pin.Mini302.UI_Forms;
+using Pin.Tools;
 using Xunit;
 
 namespace Mini302.Tests.Stammdaten
@@ -41,6 +44,24 @@ namespace Mini302.Tests.Stammdaten
                 Assert.Equal("Erika Musterfrau", p.Hausadresse.Anschrift);
                 Assert.Equal("Hauptstr. 1", p.Hausadresse.Strasse);
                 Assert.Equal("Sehr geehrte Frau Musterfrau,", p.Kontakte[0].BriefAnrede);
+            }
+        }
+
+        [Fact]
+        public void KundeImFensterZeigtTitelUndLeisteUeberDenFeldern()
+        {
+            // Fenstermodus: der Fensterverwalter zeigt die Maske im Hauptfenster und aktiviert sie danach zum ersten Mal
+            var fensterverwalter = new PinWinCtrl();
+            using (var hauptfenster = new Form { Width = 900, Height = 700 })
+            using (var bereiche = new SplitContainerControl { Dock = DockStyle.Fill, Parent = hauptfenster })
+            {
+                fensterverwalter.MaskePanel = bereiche.Panel2;
+                hauptfenster.Show();
+                fensterverwalter.AddOrShowPanel(() => new KundeEditForm(0, 240), 240, 0, IntPtr.Zero, false);
+                var maske = (KundeEditForm)fensterverwalter.GetActiveWindow().Maske;
+                var titel = (Control)Maske.Mitglied(maske, "_lbTitel");
+                var leiste = (Control)Maske.Mitglied(maske, "PanelToolStrip");
+                Assert.True(titel.Bottom <= leiste.Top && leiste.Bottom <= maske.Panel.Top, $"Titel {titel.Bounds}, Leiste {leiste.Bounds}, Felder {maske.Panel.Bounds}");
             }
         }
 

@@ -93,6 +93,7 @@ namespace Pin.Mini302.UI_Forms
             }
             RecordIsDeleted = GetAuditObject()?.IsDeleted ?? false;
             MaskeTitel = _maskeTitel + " - " + RecordText();
+            SortDockedElements();   // der Titel kam nach vorn und läge in einer schon angeordneten Maske unter der Leiste über den Feldern
             SetButtonsEnabled();
         }
 
