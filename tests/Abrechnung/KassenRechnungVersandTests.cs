@@ -11,6 +11,7 @@ using Pin.Mini302.UI_Forms;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.Worker;
 using Pin.Tools;
+using Mini302.Tests.Stammdaten;
 using Xunit;
 
 namespace Mini302.Tests.Abrechnung
@@ -74,6 +75,40 @@ namespace Mini302.Tests.Abrechnung
                 Directory.Delete(postausgang, true);
                 foreach (var datei in Directory.GetFiles(Path.GetTempPath(), "*SOL*").Where(d => File.GetLastWriteTime(d) >= start))
                     File.Delete(datei); // Abrechnungsdaten, Auftragsdatei und ZIP für die Mail
+            }
+        }
+
+        [Fact]
+        public void NeuUebertragenLegtDieKnoepfeDerNeuGeladenenRechnungNichtDoppeltAn()
+        {
+            var postausgang = Path.Combine(Path.GetTempPath(), "mail_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(postausgang);
+            GespeicherteEinstellungen.AbrechnungsVersandziel = 3;
+            GespeicherteEinstellungen.MailServerTestSuccess = true;
+            GespeicherteEinstellungen.MailServerName = postausgang;
+            var start = DateTime.Now;
+            try
+            {
+                var rechnung = AbrechnungsFixture.NeueRechnung();
+                AbrechnungsFixture.AlsAdmin();
+                new PelnelixWorker().CreateAbrechnung(rechnung.KopfId);
+                new PelnelixWorker().SendAbrechnung(rechnung.KopfId);
+                using (new Meldungen(DialogResult.Yes))   // "Wollen Sie die Daten jetzt neu übertragen?"
+                using (var maske = Maske.Oeffnen(new KassenRechnungDisplayForm(rechnung.KopfId, 220)))
+                {
+                    Maske.Klick(maske, "SENDNEW");
+                    var knoepfe = ((ToolStrip)Feld(maske, "PanelToolStrip")).Items.Cast<ToolStripItem>().Select(i => i.Name).Where(n => n != "").ToList();
+                    Assert.Contains("SENDNEW", knoepfe);
+                    Assert.Equal(knoepfe.Distinct(), knoepfe);
+                }
+            }
+            finally
+            {
+                GespeicherteEinstellungen.AbrechnungsVersandziel = 1;
+                GespeicherteEinstellungen.MailServerTestSuccess = false;
+                Directory.Delete(postausgang, true);
+                foreach (var datei in Directory.GetFiles(Path.GetTempPath(), "*SOL*").Where(d => File.GetLastWriteTime(d) >= start))
+                    File.Delete(datei);
             }
         }
 

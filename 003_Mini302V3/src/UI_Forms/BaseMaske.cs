@@ -26,6 +26,7 @@ namespace Pin.Mini302.UI_Forms
         private readonly int _recordId;
         private bool _recordIsReadOnly;
         private string _maskeTitel;
+        private int _standardKnoepfe = -1;
 
         public BaseMaske()
         {
@@ -87,6 +88,9 @@ namespace Pin.Mini302.UI_Forms
         /// </summary>
         protected virtual void MaskeLoaded()
         {
+            // Wird der Datensatz neu geladen ("Neu übertragen"), legt die Maske ihre eigenen Knöpfe wieder an: die bisherigen entfernen
+            if (_standardKnoepfe < 0) _standardKnoepfe = PanelToolStrip.Items.Count;
+            while (PanelToolStrip.Items.Count > _standardKnoepfe) PanelToolStrip.Items.RemoveAt(_standardKnoepfe);
             if (_maskeTitel == null)
             {
                 _maskeTitel = MaskeTitel;
