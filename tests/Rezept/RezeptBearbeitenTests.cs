@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using Mini302.Tests.Datenbank;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
@@ -75,6 +76,21 @@ namespace Mini302.Tests.Rezept
                 Assert.Equal(20m, gespeichert.EigenAnteil);
                 Assert.Equal("Kopieeinlage Leder", gespeichert.Artikeldaten.Bezeichnung);
             }
+        }
+
+        [Fact]
+        public void KlickAufNeuZeigtDieNeuePosition()
+        {
+            var form = NeueMaske(() => new RezeptEditForm(0, NeuesRezept("Reiter"), 110));
+            var reiter = Feld<XtraTabControl>(form, "tabControl");
+            var neu = ((TabControl)reiter).GetTabRect(reiter.TabPages.IndexOf(reiter.TabPages.Single(p => p.Text == "(neu)")));
+            Rufe(reiter, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, neu.X + neu.Width / 2, neu.Y + neu.Height / 2, 0));
+            Application.DoEvents();
+            // die neue Position wird gezeigt, nicht die Felder der ersten unter dem Reiter der neuen
+            Assert.Equal("Pos. 2", reiter.SelectedTabPage.Text);
+            Assert.True(reiter.SelectedTabPage.Visible);
+            Assert.False(reiter.TabPages.Single(p => p.Text == "Pos. 1").Visible);
+            form.Dispose();
         }
 
         [Fact]

@@ -11,6 +11,7 @@ namespace DevExpress.XtraTab
     {
         private XtraTabPage shownPage, wantedPage;
         private object images;
+        private bool changing;
 
         public XtraTabControl()
         {
@@ -42,6 +43,8 @@ namespace DevExpress.XtraTab
             set
             {
                 if (value == null || value.Parent != this) wantedPage = value;
+                // Mono drops a page chosen while it changes pages (a SelectedPageChanging handler's); DevExpress shows it
+                else if (IsHandleCreated && changing) BeginInvoke(new Action(() => SelectedTab = value));
                 else if (IsHandleCreated) SelectedTab = value;
                 else SelectWithoutHandle(value);
             }
@@ -109,7 +112,9 @@ namespace DevExpress.XtraTab
         protected override void OnSelecting(TabControlCancelEventArgs e)
         {
             var args = new TabPageChangingEventArgs(e.TabPage as XtraTabPage);
+            changing = true;
             if (e.TabPage != null && e.TabPage != shownPage) SelectedPageChanging?.Invoke(this, args);
+            changing = false;
             e.Cancel = args.Cancel;
             base.OnSelecting(e);
         }
