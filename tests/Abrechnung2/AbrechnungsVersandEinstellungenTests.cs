@@ -1,11 +1,15 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Mini302.Tests.Abrechnung;
 using Mini302.Tests.Stammdaten;
 using Pin.Mini302.Einstellungen;
+using Pin.Mini302.Helper;
 using Pin.Mini302.UI_Setup;
+using Pin.Tools;
 using Xunit;
 
 namespace Mini302.Tests.Abrechnung2
@@ -62,6 +66,33 @@ namespace Mini302.Tests.Abrechnung2
                 GespeicherteEinstellungen.RechnungSofortDrucken = false;
                 Directory.Delete(postausgang, true);
             }
+        }
+
+        [Fact]
+        public void DialogZeigtAlleFelderBisZurLetztenOption()
+        {
+            AbrechnungsFixture.AlsAdmin();
+            Rectangle feld = Rectangle.Empty, sichtbar = Rectangle.Empty;
+            using (var dialoge = new Meldungen())
+            using (var hauptfenster = new Form { StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(22, 22, 835, 555) })
+            using (var warten = new Timer { Interval = 500 })
+            {
+                hauptfenster.Show();
+                warten.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<DialogForm>().FirstOrDefault(f => f.Visible);
+                    if (dialog == null) return;
+                    warten.Stop();
+                    // die letzte Option "Rezepte sofort bedrucken" im Dialog, wie der Anwender ihn sieht
+                    var option = dialog.Controls.Find("cbRezepteDrucken", true).Single();
+                    feld = dialog.RectangleToClient(option.RectangleToScreen(option.ClientRectangle));
+                    sichtbar = dialog.ClientRectangle;
+                    dialog.Close();
+                };
+                warten.Start();
+                WindowCreator.CreateAndShowDialog(() => new AbrechnungsVersandEinstellungenEdit(370), hauptfenster);
+            }
+            Assert.True(sichtbar.Contains(feld), $"Option {feld} außerhalb des Dialogs {sichtbar}");
         }
     }
 }

@@ -75,7 +75,7 @@ namespace Pin.Mini302.UI_Setup
 			this._panel.Controls.Add(this.rgVersandziel);
 			this._panel.Controls.Add(this.lbVersandziel);
 			this._panel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this._panel.Size = new System.Drawing.Size(520, 490);
+			this._panel.Size = new System.Drawing.Size(520, 540);
 			this._panel.TabIndex = 1;
 			// 
 			// lbVersandziel
@@ -252,7 +252,7 @@ namespace Pin.Mini302.UI_Setup
 			this.Controls.Add(this._panel);
 			this.Controls.Add(this._lbTitel);
 			this.Name = "AbrechnungsVersandEinstellungenEdit";
-			this.Size = new System.Drawing.Size(520, 490);
+			this.Size = new System.Drawing.Size(520, 540);
 			this.Controls.SetChildIndex(this._lbTitel, 0);
 			this.Controls.SetChildIndex(this._panel, 0);
 			((System.ComponentModel.ISupportInitialize)(this._panel)).EndInit();
