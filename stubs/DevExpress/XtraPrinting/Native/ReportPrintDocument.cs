@@ -35,16 +35,17 @@ namespace DevExpress.XtraPrinting.Native
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             base.OnPrintPage(e);
-            DrawPage(e.Graphics, seiten[naechste]);
+            DrawPage(e.Graphics, seiten[naechste], true);
             e.HasMorePages = ++naechste < seiten.Count;
         }
 
         // Also used for the preview's page images
-        internal static void DrawPage(Graphics g, ReportPage seite)
+        internal static void DrawPage(Graphics g, ReportPage seite, bool drucker = false)
         {
-            // points as world units (Mono places texts wrongly with PageUnit = Point); fonts then go in "pixels" = points
-            g.PageUnit = GraphicsUnit.Pixel;
-            g.ScaleTransform(g.DpiX / 72f, g.DpiY / 72f);
+            // points as world units: on a printer PageUnit = Point (libgdiplus draws texts in points there, whatever DpiX
+            // says), on a bitmap pixels scaled to points (Mono places texts wrongly with PageUnit = Point); fonts go in "pixels"
+            g.PageUnit = drucker ? GraphicsUnit.Point : GraphicsUnit.Pixel;
+            if (!drucker) g.ScaleTransform(g.DpiX / 72f, g.DpiY / 72f);
             foreach (var i in seite.Items) Zeichne(g, i);
             var w = seite.Watermark;
             if (w == null || string.IsNullOrEmpty(w.Text)) return;
