@@ -33,8 +33,10 @@ namespace DevExpress.XtraGrid.Export
         {
             base.OnPrintPage(e);
             var g = e.Graphics;
-            // layout units are points: printers draw in 1/100 inch, bitmaps (preview) in pixels
-            float faktor = g.PageUnit == GraphicsUnit.Display ? 100f / 72f : g.DpiX / 72f;
+            // layout units are points: printers draw in points (libgdiplus puts no text into a layout rectangle in its
+            // default 1/100 inch there), bitmaps (preview) in pixels
+            if (!PrintController.IsPreview) g.PageUnit = GraphicsUnit.Point;
+            float faktor = g.PageUnit == GraphicsUnit.Point ? 1f : g.PageUnit == GraphicsUnit.Display ? 100f / 72f : g.DpiX / 72f;
             g.ScaleTransform(faktor, faktor);
             using (var normal = new Font(FontFamily.GenericSansSerif, TableLayout.FontSize, FontStyle.Regular, GraphicsUnit.World))
             using (var fett = new Font(FontFamily.GenericSansSerif, TableLayout.FontSize, FontStyle.Bold, GraphicsUnit.World))
