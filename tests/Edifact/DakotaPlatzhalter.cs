@@ -6,11 +6,19 @@ namespace Mini302.Tests.Edifact
 {
     /// <summary>
     /// Richtet den dakota-Platzhalter (stubs/Dakota) für Tests ein. Immer im selben Verzeichnis, damit die
-    /// Registry-Werte (von Mono je Prozess zwischengespeichert) in allen Tests und Läufen gleich bleiben.
+    /// Registry-Werte (von Mono je Prozess zwischengespeichert) in allen Tests und Läufen gleich bleiben: steht schon
+    /// ein Platzhalter in der Registry (ein früherer Lauf, auch mit anderem TMPDIR), wird dessen Verzeichnis genommen.
     /// </summary>
     internal static class DakotaPlatzhalter
     {
-        internal static readonly string Verzeichnis = Path.Combine(Path.GetTempPath(), "Mini302Dakota");
+        internal static readonly string Verzeichnis = Eingetragen() ?? Path.Combine(Path.GetTempPath(), "Mini302Dakota");
+
+        private static string Eingetragen()
+        {
+            var system = Pin.Pelnelix.Edifact.Dakota.Dakota.GetSystemDir();
+            var verzeichnis = string.IsNullOrEmpty(system) ? null : Path.GetDirectoryName(system);
+            return verzeichnis != null && Path.GetFileName(verzeichnis) == "Mini302Dakota" ? verzeichnis : null;
+        }
 
         internal static void Einrichten(int ik)
         {
