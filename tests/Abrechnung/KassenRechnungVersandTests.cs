@@ -34,13 +34,7 @@ namespace Mini302.Tests.Abrechnung
         [Fact]
         public void Job27_Job34_UebertragenSchicktZipPerMailAnAsBremen()
         {
-            var postausgang = Path.Combine(Path.GetTempPath(), "mail_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(postausgang);
-            GespeicherteEinstellungen.AbrechnungsVersandziel = 3;
-            GespeicherteEinstellungen.MailServerTestSuccess = true;
-            GespeicherteEinstellungen.MailServerName = postausgang;
-            var start = DateTime.Now;
-            try
+            MitMailOrdner((postausgang, start) =>
             {
                 var rechnung = AbrechnungsFixture.NeueRechnung();
                 AbrechnungsFixture.AlsAdmin();
@@ -67,27 +61,13 @@ namespace Mini302.Tests.Abrechnung
                 var begleitschein = AbrechnungsFixture.GedruckterText("Begleitschein", start);
                 Assert.Contains("Begleitschein zur Datenlieferung", begleitschein);
                 Assert.Contains(rechnung.ExtKopfNo, begleitschein);
-            }
-            finally
-            {
-                GespeicherteEinstellungen.AbrechnungsVersandziel = 1;
-                GespeicherteEinstellungen.MailServerTestSuccess = false;
-                Directory.Delete(postausgang, true);
-                foreach (var datei in Directory.GetFiles(Path.GetTempPath(), "*SOL*").Where(d => File.GetLastWriteTime(d) >= start))
-                    File.Delete(datei); // Abrechnungsdaten, Auftragsdatei und ZIP für die Mail
-            }
+            });
         }
 
         [Fact]
         public void NeuUebertragenLegtDieKnoepfeDerNeuGeladenenRechnungNichtDoppeltAn()
         {
-            var postausgang = Path.Combine(Path.GetTempPath(), "mail_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(postausgang);
-            GespeicherteEinstellungen.AbrechnungsVersandziel = 3;
-            GespeicherteEinstellungen.MailServerTestSuccess = true;
-            GespeicherteEinstellungen.MailServerName = postausgang;
-            var start = DateTime.Now;
-            try
+            MitMailOrdner((postausgang, start) =>
             {
                 var rechnung = AbrechnungsFixture.NeueRechnung();
                 AbrechnungsFixture.AlsAdmin();
@@ -101,6 +81,21 @@ namespace Mini302.Tests.Abrechnung
                     Assert.Contains("SENDNEW", knoepfe);
                     Assert.Equal(knoepfe.Distinct(), knoepfe);
                 }
+            });
+        }
+
+        // Abrechnungsversand per Mail in einen Ordner; danach Versandweg zurück und Ordner, Abrechnungsdaten, Auftragsdatei und ZIP gelöscht
+        private static void MitMailOrdner(Action<string, DateTime> test)
+        {
+            var postausgang = Path.Combine(Path.GetTempPath(), "mail_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(postausgang);
+            GespeicherteEinstellungen.AbrechnungsVersandziel = 3;
+            GespeicherteEinstellungen.MailServerTestSuccess = true;
+            GespeicherteEinstellungen.MailServerName = postausgang;
+            var start = DateTime.Now;
+            try
+            {
+                test(postausgang, start);
             }
             finally
             {
