@@ -3,12 +3,15 @@ using System.Linq;
 using System.Windows.Forms;
 using Mini302.Tests.Abrechnung;
 using Mini302.Tests.Stammdaten;
+using DevExpress.XtraEditors;
+using Pin.Mini302.Connect.Licensing;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Einstellungen;
 using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.UI_Dialogs;
+using Pin.Mini302.UI_Elements;
 using Pin.Mini302.UI_Forms;
 using Pin.Mini302.Worker;
 using Xunit;
@@ -86,6 +89,7 @@ namespace Mini302.Tests.Abrechnung2
                 var artikel = (Artikel)Maske.Mitglied(form, "_artikel");
                 artikel.Artikeldaten.ExtArtikelNo = "KP-1";
                 artikel.Artikeldaten.Bezeichnung = "Kompressionsstrumpf";
+                artikel.Artikeldaten.HilfsmittelNummer = "1702010001";
                 Maske.Aufruf(form, "KassenPreisNeu");
                 Maske.Klick(form, "SaveClose");
             }
@@ -94,15 +98,44 @@ namespace Mini302.Tests.Abrechnung2
             {
                 var artikel = con.Artikel.Include("KassenPreise").Single(a => a.Artikeldaten.ExtArtikelNo == "KP-1");
                 Assert.Equal(GlobaleEinstellungen.CurrentMandantId, artikel.KassenPreise.Single().MandantId);
-                var rezept = new Kopf();
-                KopfWorker.InitializeRezept(rezept, 1, 0);
-                rezept.Rezept.IkKasse = AbrechnungsFixture.IkKasse;
-                KopfWorker.SetArtikelToRezeptPos(rezept, artikel, 0);
-                Assert.Equal(42.5m, rezept.Positionen[0].EinzelPreisBrutto);
-                Assert.Equal("1601234", rezept.Positionen[0].LeSchluessel);
                 // bei einer anderen Kasse gilt die Vorgabe nicht
                 Assert.Null(KopfWorker.GetKassenpreis(artikel, AbrechnungsFixture.IkDaMit));
             }
+
+            // im Rezept der Kasse: "Artikel" in der Leiste, den Artikel in der Auswahl mit OK übernehmen
+            var rezept = new Kopf();
+            KopfWorker.InitializeRezept(rezept, 1, 0);
+            rezept.Rezept.IkKasse = AbrechnungsFixture.IkKasse;
+            _dialoge.Formular = dlg =>
+            {
+                var liste = (BindingSource)Maske.Mitglied(dlg, "bsArtikel");
+                liste.Position = liste.List.Cast<Artikel>().ToList().FindIndex(a => a.Artikeldaten.ExtArtikelNo == "KP-1");
+                ((SimpleButton)Maske.Mitglied(dlg, "pbOk")).PerformClick();
+            };
+            var vorher = ProductOptions.ProductType;
+            ProductOptions.ProductType = ProductType.Vollversion;   // mit Artikelstamm
+            try
+            {
+                using (var fenster = new Form { Width = 800, Height = 900 })
+                {
+                    var form = new RezeptEditForm(0, rezept, 110) { Parent = fenster };
+                    fenster.Show();
+                    form.OnFirstActivatePanel();
+                    Maske.Klick(form, "ARTIKEL");
+
+                    // die Position zeigt, was der Artikel und der Kassenpreis vorgeben, vor dem Speichern
+                    Control pos = form.Controls.Find("cmbLegs", true).First().Parent;
+                    while (!(pos is RezeptPosEdit)) pos = pos.Parent;
+                    Assert.Equal("1702010001", pos.Controls.Find("himiNummerDropDown1", true).Single().Text);
+                    Assert.Equal("Kompressionsstrumpf", pos.Controls.Find("textEdit2", true).Single().Text);
+                    Assert.Equal("1601234", pos.Controls.Find("cmbLegs", true).Single().Text);
+                }
+            }
+            finally
+            {
+                ProductOptions.ProductType = vorher;
+            }
+            Assert.Equal(42.5m, rezept.Positionen[0].EinzelPreisBrutto);
         }
     }
 }

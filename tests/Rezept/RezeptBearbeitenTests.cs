@@ -11,7 +11,6 @@ using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Einstellungen;
-using Pin.Mini302.Kartenleser;
 using Pin.Mini302.UI_Dialogs;
 using Pin.Mini302.UI_Elements;
 using Pin.Mini302.UI_Forms;
@@ -183,16 +182,18 @@ namespace Mini302.Tests.Rezept
                     "Versicherten_ID=X110000001", "Vorname=Karl", "Nachname=Kartmann", "Geburtsdatum=02.03.1950", "Strasse=Ringweg",
                     "Hausnummer=5", "Postleitzahl=54321", "Ort=Kartstadt", "Kostentraegerkennung=101234567", "Kostentraeger=Musterkasse", "Versichertenart=3"
                 });
-                var versicherter = new KartenLeserAssistent().KarteLesen();
                 var rezept = NeuesRezept();
-                KopfWorker.MapVersicherterToRezept(rezept, versicherter);
+                var form = NeueMaske(() => new RezeptEditForm(0, rezept, 110));
+                Klick(form, "KVLESEN");
 
-                Assert.Equal("X110000001", rezept.Person.KkMitgliedNr);
+                // die Maske zeigt die Daten der Karte vor dem Speichern
+                Assert.Equal("X110000001", Feld<TextEdit>(form, "dfVersNummer").Text);
+                Assert.Equal("3", Feld<TextEdit>(form, "dfVersStatus").Text);
+                Assert.Equal(new DateTime(1950, 3, 2), Feld<DateEdit>(form, "dateEdit2").EditValue);
+                form.Dispose();
                 Assert.Equal("Kartmann", rezept.Person.Nachname);
-                Assert.Equal(new DateTime(1950, 3, 2), rezept.Person.GeburtsDatum);
                 Assert.Equal("Ringweg 5", rezept.Person.Hausadresse.Strasse);
                 Assert.Equal("54321", rezept.Person.Hausadresse.Plz);
-                Assert.Equal("3", rezept.Person.KkStatus);
                 Assert.Equal(IkKasse, rezept.Rezept.IkKasse);
             }
             finally
@@ -212,13 +213,16 @@ namespace Mini302.Tests.Rezept
             });
             try
             {
-                using (var dlg = NeuesFenster(() => new Icd10SelectDlg()))
-                {
-                    Feld<DevExpress.XtraEditors.SimpleButton>(dlg, "pbOk").PerformClick();
-                    Assert.Equal(DialogResult.OK, dlg.DialogResult);
-                    Assert.Equal("M17.0", dlg.Icd10.Icd10);
-                    Assert.Equal("Primäre Gonarthrose, beidseitig", dlg.Icd10.Diagnose);
-                }
+                // Knopf am Feld ICD-10 in der Maske, den ersten Schlüssel mit OK übernehmen, die eigene Diagnose behalten
+                var rezept = NeuesRezept();
+                var form = NeueMaske(() => new RezeptEditForm(0, rezept, 110));
+                var feld = Feld<ButtonEdit>(form, "selectIcd10");
+                using (new Stammdaten.Meldungen(DialogResult.No) { Formular = dlg => Feld<SimpleButton>(dlg, "pbOk").PerformClick() })
+                    Rufe(feld, "OnClickButton", feld.Properties.Buttons[0]);
+                Assert.Equal("M17.0", feld.Text);
+                Assert.Equal("M17.0", rezept.Icd10);
+                Assert.Equal("Gonarthrose", rezept.Diagnose);
+                form.Dispose();
                 Assert.Equal(2, Icd10Worker.GetDiagnoseKeys().Count);
             }
             finally

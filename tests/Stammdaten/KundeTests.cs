@@ -21,13 +21,15 @@ namespace Mini302.Tests.Stammdaten
             using (var form = Maske.Oeffnen(new KundeEditForm(0, 240)))
             {
                 var person = (Person)Maske.Mitglied(form, "_person");
+                person.Nachname = nachname;          // in der Reihenfolge der Felder
                 person.Vorname = "Erika";
-                person.Geschlecht = "W";
-                person.Nachname = nachname;
                 person.GeburtsDatum = new DateTime(1960, 5, 1);
+                person.Geschlecht = "W";
                 person.Hausadresse.Strasse = "Hauptstr. 1";
                 person.Hausadresse.Plz = "12345";
                 person.Hausadresse.Ort = "Musterstadt";
+                // die Maske zeigt die eingesetzte Briefanrede vor dem Speichern
+                Assert.Equal($"Sehr geehrte Frau {nachname},", form.Controls.Find("dfAnrede", true).Single().Text);
                 Maske.Klick(form, "SaveClose");
                 return person.PersonId;
             }

@@ -24,6 +24,7 @@ namespace Pin.Mini302.Datenbank.Daten
         private string _adrLand;
         private bool _useManuelleRechnungsAdresse;
         private bool _useManuelleBegleitscheinAdresse;
+        private string _icd10;
 
         public int KopfId { get; set; }
         public int MandantId { get; set; }
@@ -62,7 +63,11 @@ namespace Pin.Mini302.Datenbank.Daten
         public string KostenZusageKennzeichen { get; set; }
 
         [MaxLength(50)]
-        public string Icd10 { get; set; }
+        public string Icd10
+        {
+            get => _icd10;
+            set => SetValue(ref _icd10, value);
+        }
 
         [MaxLength(4000)]
         public string Diagnose

@@ -17,6 +17,10 @@ namespace Pin.Mini302.Datenbank.Daten
         private string _nachname;
         private int _ikKasse;
         private bool _zuzahlungsBefreit;
+        private string _geschlecht;
+        private DateTime? _geburtsDatum;
+        private string _kkMitgliedNr;
+        private string _kkStatus;
 
         public int PersonId { get; set; }
         public int MandantId { get; set; }
@@ -45,9 +49,17 @@ namespace Pin.Mini302.Datenbank.Daten
         public string Bezeichnung { get; set; }
 
         [MaxLength(1)]
-        public string Geschlecht { get; set; }
+        public string Geschlecht
+        {
+            get => _geschlecht;
+            set => SetValue(ref _geschlecht, value);
+        }
 
-        public DateTime? GeburtsDatum { get; set; }
+        public DateTime? GeburtsDatum
+        {
+            get => _geburtsDatum;
+            set => SetValue(ref _geburtsDatum, value);
+        }
 
         public int IkKasse
         {
@@ -56,9 +68,17 @@ namespace Pin.Mini302.Datenbank.Daten
         }
 
         [MaxLength(250)]
-        public string KkMitgliedNr { get; set; }
+        public string KkMitgliedNr
+        {
+            get => _kkMitgliedNr;
+            set => SetValue(ref _kkMitgliedNr, value);
+        }
         [MaxLength(250)]
-        public string KkStatus { get; set; }
+        public string KkStatus
+        {
+            get => _kkStatus;
+            set => SetValue(ref _kkStatus, value);
+        }
         public DateTime? AblaufKvKarte { get; set; }
 
         public bool ZuzahlungsBefreit

@@ -32,6 +32,7 @@ namespace Pin.Mini302.Datenbank.Daten
         private DateTime? _versorgungBis;
         private int? _versorgungMonate;
         private bool _verbunden;
+        private string _leSchluessel;
 
         public int PositionId { get; set; }
         public int KopfId { get; set; }
@@ -53,7 +54,11 @@ namespace Pin.Mini302.Datenbank.Daten
         public int? PrivatRechPositionId { get; set; }
 
         [MaxLength(10)]
-        public string LeSchluessel { get; set; }
+        public string LeSchluessel
+        {
+            get => _leSchluessel;
+            set => SetValue(ref _leSchluessel, value);
+        }
 
         [MaxLength(4000)]
         public string Text { get; set; }
