@@ -156,9 +156,12 @@ namespace Mini302.Tests.Rezept
         }
 
         [Fact]
-        public void Job19_Job24_RezeptAusGenehmigtemEkvHatGueltigesGenehmigungskennzeichen()
+        public void Job19_Job24_RezeptAusGenehmigtemEkvHatGueltigesGenehmigungskennzeichenUndDieGesendetenBetraege()
         {
             var rezept = NeuesRezept("Genehmigter");
+            rezept.Positionen[0].KassenBetragBrutto = 49.5m; // je Stück 10,00 Eigenanteil
+            rezept.Positionen[0].EigenAnteil = 10m;
+            rezept.Positionen[0].ZuzahlungsBetrag = 9.9m;
             Speichern(rezept);
             int ekvId = KopfWorker.CreateEkvForRezept(rezept);
             new EkvWorker().VersandStarten();
@@ -167,6 +170,8 @@ namespace Mini302.Tests.Rezept
 
             var neu = new EkvWorker().ImportEkv(egekoNo);
             Assert.Equal(DateTime.Today, neu.KostenZusageDatum);
+            var pos = neu.AktiveRezeptPositionen.Single();
+            Assert.Equal(new[] { 49.5m, 10m, 9.9m }, new[] { pos.KassenBetragBrutto, pos.EigenAnteil, pos.ZuzahlungsBetrag });
             using (var con = new Mini302Context(false))
                 Assert.DoesNotContain(KopfValidator.RezeptWarnings(con, neu, false, false).ValidationErrors,
                     e => e.PropertyName == nameof(Kopf.KostenZusageKennzeichen));

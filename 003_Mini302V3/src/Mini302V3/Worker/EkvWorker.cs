@@ -488,6 +488,9 @@ namespace Pin.Mini302.Worker
                 pos.Menge = kvPos.Menge;
                 pos.MwstProzent = kvPos.MwstSatzProzent;
                 pos.EinzelPreisBrutto = kvPos.EinzelPreisBrutto;
+                pos.KassenBetragBrutto = kvPos.EinzelPreisBrutto - kvPos.EigenAnteilBetrag; // Eigenanteil je Stück, wie gesendet
+                pos.EigenAnteil = kvPos.EigenAnteilBetrag;
+                pos.ZuzahlungsBetrag = kvPos.ZuzahlungBetrag;
                 if (kvPos.VersorgungVon != DateTime.MinValue) pos.VersorgungVon = kvPos.VersorgungVon;
                 if (kvPos.VersorgungBis != DateTime.MinValue) pos.VersorgungBis = kvPos.VersorgungBis;
             }
