@@ -98,6 +98,31 @@ namespace Mini302.Tests.Stammdaten
         }
 
         [Fact]
+        public void Job44_Job45_RechnungAnDenImAuftragEingegebenenKundenNenntIhnAlsEmpfaenger()
+        {
+            GespeicherteEinstellungen.PrivatRechnungSofortDrucken = false;
+            int kundeId;
+            using (var form = Maske.Oeffnen(new AuftragEditForm(0, 0, 140)))
+            {
+                var auftrag = (Kopf)Maske.Mitglied(form, "_auftrag");
+                auftrag.Person.Vorname = "Grete";
+                auftrag.Person.Nachname = "Eingetippt";
+                auftrag.Person.Hausadresse.Ort = "Dorf";
+                auftrag.AktivePositionen[0].Artikeldaten.Bezeichnung = "Rollator";
+                auftrag.AktivePositionen[0].Menge = 1;
+                auftrag.AktivePositionen[0].EinzelPreisBrutto = 99m;
+                Maske.Klick(form, "SaveClose");
+                kundeId = auftrag.PersonId.Value;
+            }
+            using (var dlg = new PrivatRechnungErstellenDlg(kundeId))
+            {
+                Maske.Aufruf(Maske.Mitglied(dlg, "pbAlle"), "OnClick", EventArgs.Empty);
+                Maske.Aufruf(Maske.Mitglied(dlg, "pbErstellen"), "OnClick", EventArgs.Empty);
+            }
+            Assert.StartsWith("Grete Eingetippt", Rechnung(kundeId).AdrPostAnschrift);
+        }
+
+        [Fact]
         public void RechnungBearbeitenUndUeberDenDruckknopfDrucken()
         {
             GespeicherteEinstellungen.PrivatRechnungSofortDrucken = false;

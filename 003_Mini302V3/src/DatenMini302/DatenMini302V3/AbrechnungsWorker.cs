@@ -216,6 +216,9 @@ namespace Pin.Mini302.Worker
 
                     // Adressfelder befüllen
                     KopfWorker.MapAdresseToKopf(person.RechnungsAdresse, rechnung);
+                    // Automatischer Kunde (Auftrag, Rezept ohne Kundenstamm): Empfängerzeile wie im Kundenstamm aus dem Namen
+                    if (string.IsNullOrWhiteSpace(rechnung.AdrAnschrift))
+                        rechnung.AdrAnschrift = PersonWorker.GetAnschrift(person);
 
                     // Textbausteine aus den Einstellungen holen
                     rechnung.Textbaustein1 = GespeicherteEinstellungen.RechnungsTb1;
