@@ -107,6 +107,19 @@ namespace Mini302.Tests.Worker
         }
 
         [Fact]
+        public void AuftragOhneKundennamenWirdAbgewiesen()
+        {
+            using (var con = new Mini302Context(false))
+            {
+                var auftrag = new Kopf();
+                KopfWorker.InitializeAuftrag(auftrag); // mit seinem automatischen, noch namenlosen Kunden
+                Assert.Equal(new[] { "PersonId" }, Felder(KopfValidator.Validate(con, auftrag)));
+                auftrag.Person.Nachname = "Muster";
+                Assert.True(KopfValidator.Validate(con, auftrag).IsValid);
+            }
+        }
+
+        [Fact]
         public void VergebeneNummernWerdenAbgewiesen()
         {
             using (var con = new Mini302Context(false))

@@ -21,7 +21,9 @@ namespace Pin.Mini302.Datenbank.Validators
                 con.Koepfe.Any(k => k.KopfId != kopf.KopfId && k.MandantId == kopf.MandantId && k.Typ == kopf.Typ && k.ExtKopfNo == kopf.ExtKopfNo && k.DlDat == null))
                 errors.Add(new DbValidationError(nameof(kopf.ExtKopfNo), $"Die Nummer {kopf.ExtKopfNo} ist bereits vergeben."));
 
-            if (kopf.Typ == (int)KopfTyp.Auftrag && kopf.Person == null && kopf.PersonId.GetValueOrDefault() == 0)
+            // jeder Auftrag hat seinen automatischen Kunden: angegeben ist ein Kunde erst mit seinem Namen
+            if (kopf.Typ == (int)KopfTyp.Auftrag && (kopf.Person == null ? kopf.PersonId.GetValueOrDefault() == 0
+                                                                          : string.IsNullOrWhiteSpace(kopf.Person.Vorname + kopf.Person.Nachname)))
                 errors.Add(new DbValidationError(nameof(kopf.PersonId), "Es muss ein Kunde angegeben werden."));
 
             foreach (var pos in kopf.AktivePositionen)
