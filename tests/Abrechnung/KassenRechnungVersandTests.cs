@@ -146,11 +146,13 @@ namespace Mini302.Tests.Abrechnung
         }
 
         [Fact]
-        public void Job35_GeaenderteUebertragungsnummerWirdFortgesetzt()
+        public void Job35_UebertragungsnummernNennenDieAnnahmestelleUndDieGeaenderteWirdFortgesetzt()
         {
             new PelnelixWorker().CreateAbrechnung(AbrechnungsFixture.NeueRechnung().KopfId);
             using (var dlg = new UebertragungsNummernEditDlg())
             {
+                var tabelle = (DataGridView)Feld(Feld(dlg, "gcUn"), "Tabelle");
+                Assert.Contains(tabelle.Rows.Cast<DataGridViewRow>(), r => Equals(r.Cells[1].FormattedValue, "DAV Mit")); // Spalte "Annahmestelle"
                 var nummer = ((System.Collections.Generic.List<PelnelixDateiNummer>)((BindingSource)Feld(dlg, "bsUn")).DataSource)
                     .Single(n => n.IkDaMit == AbrechnungsFixture.IkDaMit);
                 nummer.LetzteNummer = 41;

@@ -194,8 +194,11 @@ namespace Pin.Mini302.UI_Dialogs
             _con = new Mini302Context(false);
             var absenderIk = MandantWorker.GetCurrentMandant().EigeneIk;
 
-            bsUn.DataSource = _con.PelnelixDateiNummern
+            var nummern = _con.PelnelixDateiNummern
                                   .Where( e => e.IkAbsender == absenderIk).ToList();
+            foreach (var nummer in nummern)
+                nummer.KostentraegerName = _con.Kostentraeger.Where(k => k.IkNummer == nummer.IkDaMit).Select(k => k.Bezeichnung).FirstOrDefault();
+            bsUn.DataSource = nummern;
 
             this.gvUn.Columns["IkDaMit"].SortIndex = 0;
         }

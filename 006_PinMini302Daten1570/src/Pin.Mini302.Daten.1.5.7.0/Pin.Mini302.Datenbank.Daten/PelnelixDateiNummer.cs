@@ -1,3 +1,5 @@
+using System.ComponentModel.DataAnnotations.Schema;
+
 namespace Pin.Mini302.Datenbank.Daten
 {
     /// <summary>
@@ -9,5 +11,11 @@ namespace Pin.Mini302.Datenbank.Daten
         public int IkAbsender { get; set; }
         public int IkDaMit { get; set; }
         public int LetzteNummer { get; set; }
+
+        /// <summary>
+        /// Name der Datenannahmestelle aus den Kostenträgern (Übertragungsnummern-Dialog)
+        /// </summary>
+        [NotMapped]
+        public string KostentraegerName { get; set; }
     }
 }
