@@ -142,5 +142,19 @@ namespace Mini302.Tests.Abrechnung
                 con.SaveChanges();
             }
         }
+
+        [Fact]
+        public void Job30_GeleertesIkFeldBehaeltDenWert()
+        {
+            AbrechnungsFixture.AlsAdmin();
+            using (var maske = Mini302.Tests.Stammdaten.Maske.Oeffnen(new Pin.Mini302.UI_Forms.AnnahmestellenUeberschreibungEditForm(0, 350)))
+            {
+                var au = (Pin.Mini302.Datenbank.Daten.AnnahmestellenUeberschreibung)Mini302.Tests.Stammdaten.Maske.Mitglied(maske, "_au");
+                var feld = (DevExpress.XtraEditors.TextEdit)Mini302.Tests.Stammdaten.Maske.Mitglied(maske, "dfIkKostentraeger");
+                feld.Text = AbrechnungsFixture.IkKasse.ToString();   // getippt
+                feld.Text = "";                                      // geleert: kein unerwarteter Fehler, die Prüfung beim Speichern gilt
+                Assert.Equal(AbrechnungsFixture.IkKasse, au.IkKostentraeger);
+            }
+        }
     }
 }

@@ -11,8 +11,10 @@ namespace DevExpress.XtraEditors
     // - on validation Mono writes every editor back, changed or not, so that stale values overwrite the record: an editor writes
     //   only a value changed in it since the record's value was shown;
     // - Mono never writes a property bound OnPropertyChanged that has no …Changed event: such a property of the program's own
-    //   editors is written when the editor is left (the stand-in's own properties stand for DevExpress ones, which notify).
-    // An editor keeps a value typed in it and not yet written. (Mono ignores FormattingEnabled: there is no BindingComplete to go by.)
+    //   editors is written when the editor is left (the stand-in's own properties stand for DevExpress ones, which notify);
+    // - Mono's Binding constructor drops formattingEnabled (the program binds its editors with it), and without it Mono throws a value
+    //   it cannot write (an emptied number field) out of the editor's …Changed event: it is set again, so the record keeps its value.
+    // An editor keeps a value typed in it and not yet written.
     internal static class EditorBindings
     {
         public static void Follow(Control editor)
@@ -20,10 +22,11 @@ namespace DevExpress.XtraEditors
             editor.DataBindings.CollectionChanged += (s, e) =>
             {
                 if (e.Action != CollectionChangeAction.Add || !(e.Element is Binding b)) return;
+                b.FormattingEnabled = true;
                 PropertyDescriptor property = null, editorProperty = TypeDescriptor.GetProperties(editor).Find(b.PropertyName, true);
                 object record = null, shown = editorProperty.GetValue(editor);
                 Func<object, bool> typed = value => b.DataSourceUpdateMode == DataSourceUpdateMode.OnValidation && !Same(value, shown);
-                var busy = false;
+                bool busy = false, failed = false;
                 EventHandler show = (o, a) =>
                 {
                     if (busy || editor.IsDisposed || editor.Focused || typed(editorProperty.GetValue(editor))) return;
@@ -50,6 +53,10 @@ namespace DevExpress.XtraEditors
                     shown = a.Value;
                     follow();   // the record shown may be another one
                 };
+                b.BindingComplete += (o, a) =>
+                {
+                    if (a.BindingCompleteContext == BindingCompleteContext.DataSourceUpdate) failed = a.BindingCompleteState != BindingCompleteState.Success;
+                };
                 b.Parse += (o, a) =>
                 {
                     if (b.DataSourceUpdateMode != DataSourceUpdateMode.OnValidation) return;
@@ -65,8 +72,9 @@ namespace DevExpress.XtraEditors
                     && TypeDescriptor.GetEvents(editor).Find(b.PropertyName + "Changed", false) == null)
                     editor.Validating += (o, a) =>
                     {
-                        try { b.WriteValue(); }
-                        catch (Exception) { a.Cancel = true; }   // as Mono's Binding does for a value it cannot write
+                        failed = false;
+                        b.WriteValue();
+                        a.Cancel = failed;   // as the Binding does for a value it cannot write
                     };
             };
         }
