@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using EgekoStandIn;
+using Mini302.Tests.Stammdaten;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Einstellungen;
@@ -101,6 +102,23 @@ namespace Mini302.Tests.Systemfunktionen
             GespeicherteEinstellungen.KundenMandantAbhaengig = true;
             using (var maske = new VorgangsNummernEdit())
                 Assert.Equal("916", Feld<System.Collections.Generic.Dictionary<int, ButtonEdit>>(maske, "_eingabeFelder")[-1].EditValue.ToString());
+        }
+
+        [Fact]
+        public void NummernkreisMitBuchstabenIstNichtNumerisch()
+        {
+            int mandant = GlobaleEinstellungen.CurrentMandantId;
+            ExtNoWorker.SetCurrentExtNo(mandant, "KOPF", (int)KopfTyp.Rezept, 40000000);
+            using (var dialoge = new Meldungen(DialogResult.Yes))
+            using (var fenster = new Form())
+            {
+                var maske = Zeige(fenster, new VorgangsNummernEdit());
+                var rezept = Feld<System.Collections.Generic.Dictionary<int, ButtonEdit>>(maske, "_eingabeFelder")[(int)KopfTyp.Rezept];
+                rezept.Text = "4000x";                          // getippt
+                ((Button)rezept.Controls[0]).PerformClick();    // Pfeil neben dem Feld
+                Assert.Contains(dialoge.Texte, t => t.Contains("Der eingebene Wert muss numerisch sein."));
+            }
+            Assert.Equal(40000000, ExtNoWorker.GetCurrentExtNo(mandant, "KOPF", (int)KopfTyp.Rezept, 0));
         }
 
         [Fact]

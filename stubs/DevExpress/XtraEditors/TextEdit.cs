@@ -107,8 +107,8 @@ namespace DevExpress.XtraEditors
                     return DateTime.TryParse(text, out var t) ? t : editValue;
             }
             var code = Convert.GetTypeCode(editValue);
-            if (code >= TypeCode.SByte && code <= TypeCode.Decimal)   // a number, also as shown ("120,00 €")
-                return decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out var n) ? ChangeType(n) : editValue;
+            if (code >= TypeCode.SByte && code <= TypeCode.Decimal)   // a number, also as shown ("120,00 €"); other text is handed on, as DevExpress does
+                return decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out var n) ? ChangeType(n) : text;
             return editValue == null || editValue is string ? text : ChangeType(text);
         }
 
