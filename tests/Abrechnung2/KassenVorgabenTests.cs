@@ -1,11 +1,13 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Mini302.Tests.Abrechnung;
 using Mini302.Tests.Stammdaten;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Einstellungen;
+using Pin.Mini302.Datenbank.Enums;
 using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.UI_Dialogs;
@@ -35,6 +37,69 @@ namespace Mini302.Tests.Abrechnung2
                 kv.TarifBereich = "01";
                 kv.SonderTarif = sonderTarif;
                 Maske.Klick(form, "SaveClose");
+            }
+        }
+
+        // das Steuerelement, das die Tasten erhält
+        private static Control Fokus()
+        {
+            var xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            return Control.FromHandle((IntPtr)xplat.GetMethod("GetFocus", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+        }
+
+        [Fact]
+        public void KassenVertragFuerVerbandAusDerListe()
+        {
+            using (var fenster = new Form())
+            {
+                var form = new KassenVertragEditForm(0, 340) { Dock = DockStyle.Fill };
+                fenster.Controls.Add(form);
+                fenster.Show();
+                Maske.Oeffnen(form);
+                var kv = (KassenVertrag)Maske.Mitglied(form, "_kv");
+                // Klick in das Feld Kassenverband: die Liste öffnet sich, Enter übernimmt "AOK"
+                Maske.Aufruf(Maske.Mitglied(form, "kassenverbandDropdown1"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                var liste = (ListBox)Fokus();
+                liste.SelectedIndex = liste.FindStringExact("AOK");
+                Maske.Aufruf(liste, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                kv.AbrechnungsCode = "16";
+                kv.TarifBereich = "01";
+                kv.SonderTarif = "234";
+                Maske.Klick(form, "SaveClose");
+            }
+            using (var con = new Mini302Context(false))
+            {
+                var vertrag = con.KassenVertraege.Single(v => v.Verband == (int)KassenVerband.Aok);
+                Assert.Null(vertrag.IkNummer);
+                con.KassenVertraege.Remove(vertrag);
+                con.SaveChanges();
+            }
+        }
+
+        [Fact]
+        public void GeoeffneterKassenVertragBehaeltSeineKasse()
+        {
+            int id;
+            using (var con = new Mini302Context(false))
+            {
+                var neu = new KassenVertrag { MandantId = GlobaleEinstellungen.CurrentMandantId, IkNummer = AbrechnungsFixture.IkDaMit, AbrechnungsCode = "16", TarifBereich = "01", SonderTarif = "236" };
+                con.KassenVertraege.Add(neu);
+                con.SaveChanges();
+                id = neu.KassenVertragId;
+            }
+            // die Liste Kassenverband zeigt "(kein Verband)", ohne es in den Vertrag zu schreiben
+            using (var form = Maske.Oeffnen(new KassenVertragEditForm(id, 340)))
+            {
+                ((KassenVertrag)Maske.Mitglied(form, "_kv")).SonderTarif = "237";
+                Maske.Klick(form, "SaveClose");
+            }
+            using (var con = new Mini302Context(false))
+            {
+                var vertrag = con.KassenVertraege.Find(id);
+                Assert.Equal("237", vertrag.SonderTarif);
+                Assert.Equal(AbrechnungsFixture.IkDaMit, vertrag.IkNummer);
+                con.KassenVertraege.Remove(vertrag);
+                con.SaveChanges();
             }
         }
 

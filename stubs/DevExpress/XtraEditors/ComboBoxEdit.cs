@@ -19,6 +19,8 @@ namespace DevExpress.XtraEditors
 
         public event CancelEventHandler QueryPopUp;
 
+        public event EventHandler SelectedIndexChanged;
+
         public int SelectedIndex
         {
             get => Properties.Items.IndexOf(EditValue);
@@ -29,6 +31,12 @@ namespace DevExpress.XtraEditors
         {
             get => SelectedIndex >= 0 ? EditValue : null;
             set => EditValue = value;
+        }
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected override void OnClickButton(EditorButton button)

@@ -13,7 +13,9 @@ namespace DevExpress.XtraEditors
     // - Mono never writes a property bound OnPropertyChanged that has no …Changed event: such a property of the program's own
     //   editors is written when the editor is left (the stand-in's own properties stand for DevExpress ones, which notify);
     // - Mono's Binding constructor drops formattingEnabled (the program binds its editors with it), and without it Mono throws a value
-    //   it cannot write (an emptied number field) out of the editor's …Changed event: it is set again, so the record keeps its value.
+    //   it cannot write (an emptied number field) out of the editor's …Changed event: it is set again, so the record keeps its value;
+    // - Mono writes back what an editor reports changed while its binding shows the record's value in it (a Kassenverband null shown
+    //   as the first entry would be written as 0): the record keeps its value, as .NET's Binding ignores such a change.
     // An editor keeps a value typed in it and not yet written.
     internal static class EditorBindings
     {
@@ -26,7 +28,7 @@ namespace DevExpress.XtraEditors
                 PropertyDescriptor property = null, editorProperty = TypeDescriptor.GetProperties(editor).Find(b.PropertyName, true);
                 object record = null, shown = editorProperty.GetValue(editor);
                 Func<object, bool> typed = value => b.DataSourceUpdateMode == DataSourceUpdateMode.OnValidation && !Same(value, shown);
-                bool busy = false, failed = false;
+                bool busy = false, pushing = false, failed = false;
                 EventHandler show = (o, a) =>
                 {
                     if (busy || editor.IsDisposed || editor.Focused || typed(editorProperty.GetValue(editor))) return;
@@ -51,21 +53,23 @@ namespace DevExpress.XtraEditors
                 b.Format += (o, a) =>
                 {
                     shown = a.Value;
+                    pushing = true;   // until the editor shows it
                     follow();   // the record shown may be another one
                 };
                 b.BindingComplete += (o, a) =>
                 {
-                    if (a.BindingCompleteContext == BindingCompleteContext.DataSourceUpdate) failed = a.BindingCompleteState != BindingCompleteState.Success;
+                    if (a.BindingCompleteContext == BindingCompleteContext.ControlUpdate) pushing = false;
+                    else failed = a.BindingCompleteState != BindingCompleteState.Success;
                 };
                 b.Parse += (o, a) =>
                 {
-                    if (b.DataSourceUpdateMode != DataSourceUpdateMode.OnValidation) return;
-                    if (typed(a.Value))
+                    if (!pushing && b.DataSourceUpdateMode != DataSourceUpdateMode.OnValidation) return;
+                    if (!pushing && typed(a.Value))
                     {
                         shown = a.Value;   // written: the record holds it
                         return;
                     }
-                    var current = b.BindingManagerBase.Current;   // unchanged in the editor: the record keeps its value
+                    var current = b.BindingManagerBase.Current;   // unchanged in the editor, or changed by showing it: the record keeps its value
                     a.Value = TypeDescriptor.GetProperties(current).Find(b.BindingMemberInfo.BindingField, true).GetValue(current);
                 };
                 if (b.DataSourceUpdateMode == DataSourceUpdateMode.OnPropertyChanged && editorProperty.ComponentType.Assembly != typeof(EditorBindings).Assembly
