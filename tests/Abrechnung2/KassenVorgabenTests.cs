@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using Mini302.Tests.Abrechnung;
 using Mini302.Tests.Stammdaten;
 using Pin.Mini302.Datenbank;
@@ -123,6 +124,25 @@ namespace Mini302.Tests.Abrechnung2
                 Assert.Equal("01234", gruppe.TarifKennzeichen);
                 // ohne Vertrag gilt der Abrechnungscode des Mandanten
                 Assert.Equal("15", PelnelixWorker.GetStandardLeGruppe(con, rechnung, con.Kostentraeger.First(k => k.IkNummer == AbrechnungsFixture.IkDaMit), mandant).AbrechnungsCode);
+            }
+        }
+
+        [Fact]
+        public void NachDerWahlDerKasseGehenDieTastenAnDenDialog()
+        {
+            using (var dlg = new KassenPreisEditDlg(new Mini302Context(false), new KassenPreis()))
+            {
+                dlg.Show();
+                var kasse = (SearchLookUpEdit)Maske.Mitglied(dlg, "dfSelectKt");
+                // Klick in das Feld Kasse: die Liste öffnet sich mit ihrem Suchfeld, Enter übernimmt die gesuchte Kasse
+                Maske.Aufruf(kasse, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                var suche = Fokus();
+                suche.Text = AbrechnungsFixture.IkKasse.ToString();
+                Maske.Aufruf(suche, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                Assert.Equal(AbrechnungsFixture.IkKasse, kasse.EditValue);
+                // Monos Nachrichtenschleife gibt die Tasten dem Steuerelement mit dem Fokus, solange keine Liste sie an sich zieht
+                Assert.Null(typeof(Application).GetProperty("KeyboardCapture", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+                Assert.Same(kasse, Fokus());
             }
         }
 

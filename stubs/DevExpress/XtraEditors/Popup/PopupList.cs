@@ -15,6 +15,7 @@ namespace DevExpress.XtraEditors.Popup
         private readonly TextBox search = new TextBox { Dock = DockStyle.Top };
         private readonly List<KeyValuePair<string, object>> items;
         private readonly Action<object> selected;
+        private TextEdit owner;
 
         public PopupList(IEnumerable<KeyValuePair<string, object>> items, bool withSearch, int width, Action<object> selected)
         {
@@ -51,13 +52,15 @@ namespace DevExpress.XtraEditors.Popup
         private void Choose()
         {
             if (!(list.SelectedItem is Entry e)) return;
-            Close();
+            ProcessDialogKey(Keys.Escape);   // closes as Escape does: after Close() Mono still sends the keys to the list
+            owner.Focus();   // the keys typed next go to the editor, as in DevExpress
             selected(e.Item.Value);
         }
 
         // Opens under its editor at the editor's value, as DevExpress does
         public void ShowBelow(TextEdit owner)
         {
+            this.owner = owner;
             var aktuell = list.Items.Cast<Entry>().ToList().FindIndex(e => owner.EditValue != null && ListSourceReader.SameValue(e.Item.Value, owner.EditValue));
             if (aktuell >= 0) list.SelectedIndex = aktuell;
             Show(owner, new Point(0, owner.Height));
