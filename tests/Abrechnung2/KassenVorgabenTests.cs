@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using Mini302.Tests.Abrechnung;
 using Mini302.Tests.Stammdaten;
 using DevExpress.XtraEditors;
@@ -8,6 +10,7 @@ using Pin.Mini302.Connect.Licensing;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Einstellungen;
+using Pin.Mini302.Datenbank.Enums;
 using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.UI_Dialogs;
@@ -41,6 +44,69 @@ namespace Mini302.Tests.Abrechnung2
             }
         }
 
+        // das Steuerelement, das die Tasten erhält
+        private static Control Fokus()
+        {
+            var xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            return Control.FromHandle((IntPtr)xplat.GetMethod("GetFocus", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+        }
+
+        [Fact]
+        public void KassenVertragFuerVerbandAusDerListe()
+        {
+            using (var fenster = new Form())
+            {
+                var form = new KassenVertragEditForm(0, 340) { Dock = DockStyle.Fill };
+                fenster.Controls.Add(form);
+                fenster.Show();
+                Maske.Oeffnen(form);
+                var kv = (KassenVertrag)Maske.Mitglied(form, "_kv");
+                // Klick in das Feld Kassenverband: die Liste öffnet sich, Enter übernimmt "AOK"
+                Maske.Aufruf(Maske.Mitglied(form, "kassenverbandDropdown1"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                var liste = (ListBox)Fokus();
+                liste.SelectedIndex = liste.FindStringExact("AOK");
+                Maske.Aufruf(liste, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                kv.AbrechnungsCode = "16";
+                kv.TarifBereich = "01";
+                kv.SonderTarif = "234";
+                Maske.Klick(form, "SaveClose");
+            }
+            using (var con = new Mini302Context(false))
+            {
+                var vertrag = con.KassenVertraege.Single(v => v.Verband == (int)KassenVerband.Aok);
+                Assert.Null(vertrag.IkNummer);
+                con.KassenVertraege.Remove(vertrag);
+                con.SaveChanges();
+            }
+        }
+
+        [Fact]
+        public void GeoeffneterKassenVertragBehaeltSeineKasse()
+        {
+            int id;
+            using (var con = new Mini302Context(false))
+            {
+                var neu = new KassenVertrag { MandantId = GlobaleEinstellungen.CurrentMandantId, IkNummer = AbrechnungsFixture.IkDaMit, AbrechnungsCode = "16", TarifBereich = "01", SonderTarif = "236" };
+                con.KassenVertraege.Add(neu);
+                con.SaveChanges();
+                id = neu.KassenVertragId;
+            }
+            // die Liste Kassenverband zeigt "(kein Verband)", ohne es in den Vertrag zu schreiben
+            using (var form = Maske.Oeffnen(new KassenVertragEditForm(id, 340)))
+            {
+                ((KassenVertrag)Maske.Mitglied(form, "_kv")).SonderTarif = "237";
+                Maske.Klick(form, "SaveClose");
+            }
+            using (var con = new Mini302Context(false))
+            {
+                var vertrag = con.KassenVertraege.Find(id);
+                Assert.Equal("237", vertrag.SonderTarif);
+                Assert.Equal(AbrechnungsFixture.IkDaMit, vertrag.IkNummer);
+                con.KassenVertraege.Remove(vertrag);
+                con.SaveChanges();
+            }
+        }
+
         [Fact]
         public void KassenVertragBestimmtLeGruppeDerAbrechnung()
         {
@@ -61,6 +127,25 @@ namespace Mini302.Tests.Abrechnung2
                 Assert.Equal("01234", gruppe.TarifKennzeichen);
                 // ohne Vertrag gilt der Abrechnungscode des Mandanten
                 Assert.Equal("15", PelnelixWorker.GetStandardLeGruppe(con, rechnung, con.Kostentraeger.First(k => k.IkNummer == AbrechnungsFixture.IkDaMit), mandant).AbrechnungsCode);
+            }
+        }
+
+        [Fact]
+        public void NachDerWahlDerKasseGehenDieTastenAnDenDialog()
+        {
+            using (var dlg = new KassenPreisEditDlg(new Mini302Context(false), new KassenPreis()))
+            {
+                dlg.Show();
+                var kasse = (SearchLookUpEdit)Maske.Mitglied(dlg, "dfSelectKt");
+                // Klick in das Feld Kasse: die Liste öffnet sich mit ihrem Suchfeld, Enter übernimmt die gesuchte Kasse
+                Maske.Aufruf(kasse, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                var suche = Fokus();
+                suche.Text = AbrechnungsFixture.IkKasse.ToString();
+                Maske.Aufruf(suche, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                Assert.Equal(AbrechnungsFixture.IkKasse, kasse.EditValue);
+                // Monos Nachrichtenschleife gibt die Tasten dem Steuerelement mit dem Fokus, solange keine Liste sie an sich zieht
+                Assert.Null(typeof(Application).GetProperty("KeyboardCapture", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+                Assert.Same(kasse, Fokus());
             }
         }
 
