@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Mini302.Tests.Abrechnung;
 using Mini302.Tests.Stammdaten;
-using DevExpress.XtraEditors;
 using Pin.Mini302.Connect.Licensing;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
