@@ -205,30 +205,26 @@ namespace Mini302.Tests.Rezept
         [Fact]
         public void Icd10SchluesselWirdGesuchtUndUebernommen()
         {
-            File.WriteAllLines("icd10gm2017alpha_edvtxt_20161005.txt", new[]
+            // Knopf am Feld ICD-10 in der Maske, in der mitgelieferten Schlüsseldatei suchen, den ersten Treffer mit OK
+            // übernehmen, die eigene Diagnose behalten
+            var rezept = NeuesRezept();
+            var form = NeueMaske(() => new RezeptEditForm(0, rezept, 110));
+            var feld = Feld<ButtonEdit>(form, "selectIcd10");
+            using (new Stammdaten.Meldungen(DialogResult.No)
             {
-                "1|12345|0|M17.0|||Primäre Gonarthrose, beidseitig",
-                "1|12346|0|M16.1|||Sonstige primäre Koxarthrose",
-                "0|12347|0||||kein Schlüssel"
-            });
-            try
-            {
-                // Knopf am Feld ICD-10 in der Maske, den ersten Schlüssel mit OK übernehmen, die eigene Diagnose behalten
-                var rezept = NeuesRezept();
-                var form = NeueMaske(() => new RezeptEditForm(0, rezept, 110));
-                var feld = Feld<ButtonEdit>(form, "selectIcd10");
-                using (new Stammdaten.Meldungen(DialogResult.No) { Formular = dlg => Feld<SimpleButton>(dlg, "pbOk").PerformClick() })
-                    Rufe(feld, "OnClickButton", feld.Properties.Buttons[0]);
-                Assert.Equal("M17.0", feld.Text);
-                Assert.Equal("M17.0", rezept.Icd10);
-                Assert.Equal("Gonarthrose", rezept.Diagnose);
-                form.Dispose();
-                Assert.Equal(2, Icd10Worker.GetDiagnoseKeys().Count);
-            }
-            finally
-            {
-                File.Delete("icd10gm2017alpha_edvtxt_20161005.txt");
-            }
+                Formular = dlg =>
+                {
+                    Feld<TextEdit>(dlg, "dfSuche").Text = "gonarthrose";
+                    Feld<SimpleButton>(dlg, "pbOk").PerformClick();
+                    if (dlg.DialogResult != DialogResult.OK) dlg.DialogResult = DialogResult.Cancel;   // ohne Treffer
+                }
+            })
+                Rufe(feld, "OnClickButton", feld.Properties.Buttons[0]);
+            Assert.Equal("M17.0", feld.Text);
+            Assert.Equal("M17.0", rezept.Icd10);
+            Assert.Equal("Gonarthrose", rezept.Diagnose);
+            form.Dispose();
+            Assert.DoesNotContain(Icd10Worker.GetDiagnoseKeys(), k => k.Icd10 == "");
         }
 
         [Fact]
