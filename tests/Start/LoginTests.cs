@@ -6,6 +6,7 @@ using Mini302.Tests.Stammdaten;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Einstellungen;
+using Pin.Mini302.Einstellungen;
 using Pin.Mini302.UI_Dialogs.Login;
 using Pin.Mini302.UI_SelectFields;
 using Pin.Tools.Security;
@@ -38,6 +39,8 @@ namespace Mini302.Tests.Start
                 using (var dlg = new LoginDlg())
                 {
                     Assert.Contains("für 1 Mandanten lizensiert, aber es sind 2 Mandanten angelegt", dialoge.Texte.Single());
+                    // ohne IK in der Befehlszeile ist der Hauptmandant vorgewählt
+                    Assert.Equal(GespeicherteEinstellungen.HauptMandantId, ((MandantDropDown)Maske.Mitglied(dlg, "cmbMandant")).MandantId);
                     ((TextEdit)Maske.Mitglied(dlg, "dfUser")).Text = "anna";
                     ((TextEdit)Maske.Mitglied(dlg, "dfPass")).Text = "falsch";
                     ((MandantDropDown)Maske.Mitglied(dlg, "cmbMandant")).MandantId = filiale;

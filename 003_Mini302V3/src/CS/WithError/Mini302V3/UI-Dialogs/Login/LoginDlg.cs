@@ -120,7 +120,7 @@ namespace Pin.Mini302.UI_Dialogs.Login
         }
       }
 
-      if (initialMandantId >= 0)
+      if (initialMandantId > 0)
       {
         cmbMandant.MandantId = initialMandantId;
       }
