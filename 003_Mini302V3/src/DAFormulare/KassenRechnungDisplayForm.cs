@@ -320,8 +320,11 @@ namespace Pin.Mini302.UI_Forms
             }
 
             // Neue Abrechnung anzeigen
-            RecordLoad(neueRechungsId);
-            MaskeLoaded();
+            if (neueRechungsId > 0)
+            {
+                RecordLoad(neueRechungsId);
+                MaskeLoaded();
+            }
             LoadVersand();
         }
 
