@@ -45,7 +45,8 @@ namespace Pin.Mini302.Worker
             srcConn.DataSource = srcDbFilename;
             srcConn.MaxDatabaseSize = 3500;
             var dstConn = new SqlCeConnectionStringBuilder();
-            dstConn.DataSource = srcDbFilename;
+            var tmpDbFilename = Path.ChangeExtension(srcDbFilename, "tmp");
+            dstConn.DataSource = tmpDbFilename;
             dstConn.MaxDatabaseSize = 3500;
             dstConn.Encrypt = true;
             dstConn.Password = GlobaleEinstellungen.GetPasscode();
@@ -58,8 +59,11 @@ namespace Pin.Mini302.Worker
 
             try
             {
+                File.Delete(tmpDbFilename);
                 using (var engine = new SqlCeEngine(srcConn.ConnectionString))
                     engine.Compact(dstConn.ConnectionString);
+                File.Copy(tmpDbFilename, srcDbFilename, true);
+                File.Delete(tmpDbFilename);
             }
             catch (Exception e)
             {
@@ -100,7 +104,6 @@ namespace Pin.Mini302.Worker
             if (GespeicherteEinstellungen.ArtikelMwstKonvertieren)
             {
                 ConvertArtikelMwst();
-                GespeicherteEinstellungen.ArtikelMwstKonvertieren = false;
             }
         }
 
@@ -132,6 +135,7 @@ namespace Pin.Mini302.Worker
                         $"Artikel-Mwst konvertiert in {updatecount} Artikeldatensätzen. Änderungen werden in die DB geschrieben...");
                     context.SaveChanges();
                     Logger.Info("Artikel-Mwst konvertiert, Änderungen gespeichert");
+                    GespeicherteEinstellungen.ArtikelMwstKonvertieren = false;
                 }
             }
             catch (Exception e)
