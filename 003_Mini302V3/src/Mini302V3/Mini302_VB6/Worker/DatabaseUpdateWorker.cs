@@ -136,7 +136,12 @@ namespace Pin.Mini302.Worker
                     new KostentraegerEinleseWorker().Aktualisieren(true);
                 }
 
+                var previousVersion = dbsVersion;
                 dbsVersion = GetDatabaseVersion();
+                if (dbsVersion == previousVersion)
+                {
+                    break;
+                }
             }
         }
 
@@ -420,17 +425,46 @@ namespace Pin.Mini302.Worker
                     return false;
                 }
             }
-            SetDatabaseVersion(10);
-
-            RunSqlCommand("set IDENTITY_INSERT pinuser on");
-            RunSqlCommand("INSERT INTO PinUser " +
+            if (!RunSqlCommandsOnOneConnection("set IDENTITY_INSERT pinuser on",
+                          "INSERT INTO PinUser " +
                           " ([BenutzerId],[ParentId],[IstGruppe],[IstAdmin],[UseWindowsPassword],[Name],[Loginname],[Kurzzeichen],[Telefon],[Telefax] " +
                           "   ,[Email],[KennwortHash],[AnDat],[ChDat],[DlDat],[AnUserId],[ChUserId],[DlUserId],[Version]) " +
                           " SELECT [BenutzerId],[ParentId],[IstGruppe],[IstAdmin],[UseWindowsPassword],[Name],[Anmeldename],[Kurzzeichen],[Telefon] " +
                           "        ,[Telefax],[Email],[KennwortHash],[AnDat],[ChDat],[DlDat],[AnUserId],[ChUserId],[DlUserId],[Version] " +
-                          " FROM [PinBenutzer] ");
-            RunSqlCommand("set IDENTITY_INSERT pinuser off");
+                          " FROM [PinBenutzer] ",
+                          "set IDENTITY_INSERT pinuser off"))
+            {
+                TordaLia.Logger.Error("Fehler beim Datenbankupdate auf Version 10 (Benutzer kopieren)");
+                return false;
+            }
+            SetDatabaseVersion(10);
 
+            return true;
+        }
+
+        private bool RunSqlCommandsOnOneConnection(params string[] sqlCommands)
+        {
+            using (var context = new Datenbank.Mini302Context(false))
+            {
+                context.Database.Connection.Open();
+                foreach (var sqlCommand in sqlCommands)
+                {
+                    TordaLia.Logger.Info(String.Format("Updatedatabase, SQL-Befehl \"{0}\"", sqlCommand));
+                    using (var cmd = context.Database.Connection.CreateCommand())
+                    {
+                        cmd.CommandText = sqlCommand;
+                        try
+                        {
+                            cmd.ExecuteNonQuery();
+                        }
+                        catch (Exception e)
+                        {
+                            TordaLia.Logger.Error("Fehler beim Ausführen des SQL-Befehls", e);
+                            return false;
+                        }
+                    }
+                }
+            }
             return true;
         }
 
