@@ -92,15 +92,24 @@ namespace Pin.Mini302.UI_Dialogs
 			SplashScreenManager.ShowForm(typeof(WaitKtLesen));
 			SplashScreenManager.Default.SetWaitFormDescription("Lese CSV-Daten");
 
-			CsvImportWorker worker = new CsvImportWorker();
-			List<FeldMapping> mapping = bsMap.DataSource as List<FeldMapping>;
-			if (IstPersonenImport())
+			try
 			{
-				gcPreview.DataSource = worker.Import<Person>(mapping, dfImportPfad.Text, cbFeldNamenVorhanden.Checked, dfFeldTrenn.Text, dfDezTrenn.Text, dfDatumsFormat.Text, (int)rgKey.EditValue, GetSelectedEncoding());
+				CsvImportWorker worker = new CsvImportWorker();
+				List<FeldMapping> mapping = bsMap.DataSource as List<FeldMapping>;
+				if (IstPersonenImport())
+				{
+					gcPreview.DataSource = worker.Import<Person>(mapping, dfImportPfad.Text, cbFeldNamenVorhanden.Checked, dfFeldTrenn.Text, dfDezTrenn.Text, dfDatumsFormat.Text, (int)rgKey.EditValue, GetSelectedEncoding());
+				}
+				else
+				{
+					gcPreview.DataSource = worker.Import<Artikel>(mapping, dfImportPfad.Text, cbFeldNamenVorhanden.Checked, dfFeldTrenn.Text, dfDezTrenn.Text, dfDatumsFormat.Text, (int)rgKey.EditValue, GetSelectedEncoding());
+				}
 			}
-			else
+			catch (System.Exception ex)
 			{
-				gcPreview.DataSource = worker.Import<Artikel>(mapping, dfImportPfad.Text, cbFeldNamenVorhanden.Checked, dfFeldTrenn.Text, dfDezTrenn.Text, dfDatumsFormat.Text, (int)rgKey.EditValue, GetSelectedEncoding());
+				SplashScreenManager.CloseForm();
+				MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 
 			SplashScreenManager.CloseForm();
@@ -119,19 +128,28 @@ namespace Pin.Mini302.UI_Dialogs
 			CsvImportWorker worker = new CsvImportWorker();
 			List<FeldMapping> mapping = bsMap.DataSource as List<FeldMapping>;
 			int anzahl = 0;
-			if (IstPersonenImport())
+			try
 			{
-				List<Person> personen = worker.Import<Person>(mapping, dfImportPfad.Text, cbFeldNamenVorhanden.Checked, dfFeldTrenn.Text, dfDezTrenn.Text, dfDatumsFormat.Text, (int)rgKey.EditValue, GetSelectedEncoding());
-				gcPreview.DataSource = personen;
-				worker.SaveKunden(personen);
-				anzahl = personen.Count;
+				if (IstPersonenImport())
+				{
+					List<Person> personen = worker.Import<Person>(mapping, dfImportPfad.Text, cbFeldNamenVorhanden.Checked, dfFeldTrenn.Text, dfDezTrenn.Text, dfDatumsFormat.Text, (int)rgKey.EditValue, GetSelectedEncoding());
+					gcPreview.DataSource = personen;
+					worker.SaveKunden(personen);
+					anzahl = personen.Count;
+				}
+				else
+				{
+					List<Artikel> artikel = worker.Import<Artikel>(mapping, dfImportPfad.Text, cbFeldNamenVorhanden.Checked, dfFeldTrenn.Text, dfDezTrenn.Text, dfDatumsFormat.Text, (int)rgKey.EditValue, GetSelectedEncoding());
+					gcPreview.DataSource = artikel;
+					worker.SaveArtikel(artikel);
+					anzahl = artikel.Count;
+				}
 			}
-			else
+			catch (System.Exception ex)
 			{
-				List<Artikel> artikel = worker.Import<Artikel>(mapping, dfImportPfad.Text, cbFeldNamenVorhanden.Checked, dfFeldTrenn.Text, dfDezTrenn.Text, dfDatumsFormat.Text, (int)rgKey.EditValue, GetSelectedEncoding());
-				gcPreview.DataSource = artikel;
-				worker.SaveArtikel(artikel);
-				anzahl = artikel.Count;
+				SplashScreenManager.CloseForm();
+				MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 
 			SplashScreenManager.CloseForm();
