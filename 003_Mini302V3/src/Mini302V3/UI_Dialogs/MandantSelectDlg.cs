@@ -91,7 +91,7 @@ namespace Pin.Mini302.UI_Dialogs
         private void LoadData()
         {
             _con.Configuration.AutoDetectChangesEnabled = false;
-            bsMandant.DataSource = _con.Mandanten.Where(m => m.DlDat == null).ToList();
+            bsMandant.DataSource = _con.Mandanten.AsNoTracking().Where(m => m.DlDat == null).ToList();
         }
 
         private int GetCurrentId()
