@@ -352,7 +352,9 @@ namespace Pin.Mini302.UI_Elements
                 {
                     var fileName = fileNames[fileInd];
                     var fileStream = fileStreams[fileInd];
-                    fileName = Path.Combine(Path.GetTempPath(), Path.GetFileName(fileName));
+                    var tempDir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                    Directory.CreateDirectory(tempDir);
+                    fileName = Path.Combine(tempDir, Path.GetFileName(fileName));
                     var fs = File.Create(fileName);
                     fileStream.WriteTo(fs);
                     fs.Close();
@@ -370,6 +372,7 @@ namespace Pin.Mini302.UI_Elements
                 try
                 {
                     File.Delete(temp);
+                    Directory.Delete(Path.GetDirectoryName(temp));
                 }
                 catch
                 {
