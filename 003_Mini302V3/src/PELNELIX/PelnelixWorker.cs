@@ -65,7 +65,7 @@ namespace Pin.Mini302.Worker
                 string abrechnung = "";
                 try
                 {
-                    abrechnung = edifact.AbrechnungsDateiErstellen(MandantWorker.GetCurrentMandant().EigeneIk, "", decodedKt.IkNummer, uebertragungsnummer, testbetrieb, datum, new List<AbrechnungKopf> { kopf });
+                    abrechnung = edifact.AbrechnungsDateiErstellen(mandant.EigeneIk, "", decodedKt.IkNummer, uebertragungsnummer, testbetrieb, datum, new List<AbrechnungKopf> { kopf });
                 }
                 catch (PelnelixGeneralException ex)
                 {
@@ -73,7 +73,7 @@ namespace Pin.Mini302.Worker
                     throw;
                 }
 
-                var auftrag = new AuftragsDatei(302, MandantWorker.GetCurrentMandant().EigeneIk, decodedKt.IkNummer, codedKt.IkNummer, uebertragungsnummer, edifact.LogischerDateiname, datum, abrechnung.Length, testbetrieb);
+                var auftrag = new AuftragsDatei(302, mandant.EigeneIk, decodedKt.IkNummer, codedKt.IkNummer, uebertragungsnummer, edifact.LogischerDateiname, datum, abrechnung.Length, testbetrieb);
                 var auftragsDatei = auftrag.GetAuftragsDatei();
 
                 var edr = new PelnelixDateiReferenz
@@ -111,9 +111,9 @@ namespace Pin.Mini302.Worker
             {
                 var kassenVerband = (int)MiniDaten.KassenVerbandFromKtKurzzeichen(ktRechnung.Kassenart);
 
-                var vertrag = con.KassenVertraege.FirstOrDefault(v =>
+                var vertrag = con.KassenVertraege.Where(v =>
                     v.MandantId == rechnung.MandantId && (v.IkNummer == ktRechnung.IkKostentraeger || v.Verband == kassenVerband)
-                );
+                ).OrderByDescending(v => v.IkNummer == ktRechnung.IkKostentraeger).FirstOrDefault();
 
                 if (vertrag != null)
                 {
