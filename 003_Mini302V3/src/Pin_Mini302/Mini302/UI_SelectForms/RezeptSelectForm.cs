@@ -34,6 +34,7 @@ namespace Pin.Mini302.UI_SelectForms
 
         private void EfbRezeptOnGetQueryable(object sender, DevExpress.Data.Linq.GetQueryableEventArgs e) {
             var _c = new Mini302Context(false);
+            e.Tag = _c;
 
             e.QueryableSource =
                 RezeptView.GetAlleRezepte(_c, GespeicherteEinstellungen.TabelleShowDeletedData);
