@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Einstellungen;
@@ -32,7 +33,7 @@ namespace Mini302.Tests.Stammdaten
             }
             var datei = Path.GetTempFileName();
             File.WriteAllText(datei, "KundeNr;Vorname;Nachname;Geburtsdatum;Ort\nK-1;Anna;Doppelt;01.02.1950;A-Stadt\nK-2;Bernd;Import;03.04.1960;B-Dorf\n");
-            try
+            void Importieren(int schluessel)
             {
                 Dialoge.Antwort = DialogResult.Yes;
                 using (var dlg = new CsvImportDlg())
@@ -41,21 +42,36 @@ namespace Mini302.Tests.Stammdaten
                     Maske.Aufruf(dlg, "ResetMapping");                       // wie nach der Dateiauswahl
                     foreach (var m in (List<FeldMapping>)((BindingSource)Maske.Mitglied(dlg, "bsMap")).DataSource)
                         m.CsvFeldName = m.Mini302FeldName;                   // Zuordnung in der Tabelle
+                    ((RadioGroup)Maske.Mitglied(dlg, "rgKey")).EditValue = schluessel;
                     Maske.Aufruf(Maske.Mitglied(dlg, "pbStart"), "OnClick", EventArgs.Empty);
+                }
+            }
+            try
+            {
+                Importieren(1);
+                Assert.Contains(Dialoge.Texte, t => t.Contains("2 Datensätze importiert"));
+                using (var con = new Mini302Context(false))
+                {
+                    Assert.False(con.Personen.Any(p => p.Nachname == "Doppelt"));
+                    var neu = con.Personen.Single(p => p.Nachname == "Import");
+                    Assert.Equal("K-2", neu.ExtPersonNo);
+                    Assert.Equal(new DateTime(1960, 4, 3), neu.GeburtsDatum);
+                    Assert.Equal("B-Dorf", neu.Hausadresse.Ort);
+                }
+
+                // "Mini302-Daten ersetzen": der vorhandene Kunde K-1 bekommt die Daten der Datei
+                Importieren(2);
+                using (var con = new Mini302Context(false))
+                {
+                    var ersetzt = con.Personen.Single(p => p.ExtPersonNo == "K-1");
+                    Assert.Equal("Doppelt", ersetzt.Nachname);
+                    Assert.Equal("A-Stadt", ersetzt.Hausadresse.Ort);
+                    Assert.Single(con.Personen.Where(p => p.ExtPersonNo == "K-2").ToList());
                 }
             }
             finally
             {
                 File.Delete(datei);
-            }
-            Assert.Contains(Dialoge.Texte, t => t.Contains("2 Datensätze importiert"));
-            using (var con = new Mini302Context(false))
-            {
-                Assert.False(con.Personen.Any(p => p.Nachname == "Doppelt"));
-                var neu = con.Personen.Single(p => p.Nachname == "Import");
-                Assert.Equal("K-2", neu.ExtPersonNo);
-                Assert.Equal(new DateTime(1960, 4, 3), neu.GeburtsDatum);
-                Assert.Equal("B-Dorf", neu.Hausadresse.Ort);
             }
         }
 

@@ -237,7 +237,20 @@ namespace Pin.Mini302.CsvImport
                         }
                         else
                         {
+                            Person importKunde = kunde;
                             kunde = context.Personen.Where(k => k.DlDat == null & k.ExtPersonNo.Equals(kunde.ExtPersonNo, StringComparison.CurrentCultureIgnoreCase)).FirstOrDefault();
+                            kunde.Vorname = importKunde.Vorname;
+                            kunde.Nachname = importKunde.Nachname;
+                            kunde.Hausadresse.Strasse = importKunde.Hausadresse.Strasse;
+                            kunde.Hausadresse.Plz = importKunde.Hausadresse.Plz;
+                            kunde.Hausadresse.Ort = importKunde.Hausadresse.Ort;
+                            kunde.Hausadresse.Land = importKunde.Hausadresse.Land;
+                            if (kunde.AktiveKontakte.Count > 0 && importKunde.AktiveKontakte.Count > 0)
+                                kunde.AktiveKontakte[0].Email = importKunde.AktiveKontakte[0].Email;
+                            kunde.GeburtsDatum = importKunde.GeburtsDatum;
+                            kunde.IkKasse = importKunde.IkKasse;
+                            kunde.KkMitgliedNr = importKunde.KkMitgliedNr;
+                            kunde.KkStatus = importKunde.KkStatus;
                             wasDeleted = true;
                         }
                     }
@@ -274,7 +287,14 @@ namespace Pin.Mini302.CsvImport
                         }
                         else
                         {
+                            Artikel importArtikel = artikel;
                             artikel = context.Artikel.Where(k => k.DlDat == null & k.Artikeldaten.ExtArtikelNo.Equals(artikel.Artikeldaten.ExtArtikelNo, StringComparison.CurrentCultureIgnoreCase)).FirstOrDefault();
+                            artikel.Artikeldaten.Bezeichnung = importArtikel.Artikeldaten.Bezeichnung;
+                            artikel.Artikeldaten.Beschreibung = importArtikel.Artikeldaten.Beschreibung;
+                            artikel.Artikeldaten.HilfsmittelNummer = importArtikel.Artikeldaten.HilfsmittelNummer;
+                            artikel.Artikeldaten.StandardPreisBrutto = importArtikel.Artikeldaten.StandardPreisBrutto;
+                            if (importArtikel.MwstSatzId.HasValue)
+                                artikel.MwstSatzId = importArtikel.MwstSatzId;
                             wasDeleted = true;
                         }
                     }
