@@ -819,7 +819,8 @@ namespace Pin.Mini302.UI_Forms
 
 		private void FillInfoElementIkNummer()
 		{
-			string ikNummer = MandantWorker.GetCurrentMandant().EigeneIk.ToString();
+			int eigeneIk = MandantWorker.GetCurrentMandant().EigeneIk;
+			string ikNummer = eigeneIk == 0 ? "" : eigeneIk.ToString();
 			string infoText = "";
 			if ( string.IsNullOrWhiteSpace( ikNummer ) )
 			{
