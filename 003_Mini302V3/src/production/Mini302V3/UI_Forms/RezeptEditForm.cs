@@ -147,7 +147,7 @@ namespace Pin.Mini302.UI_Forms
                 dfEkvMail.Visible = false;
             }
 
-            if (_showEkv) tabControl.SelectedTabPageIndex = _ekvPage.TabIndex;
+            if (_showEkv) tabControl.SelectedTabPage = _ekvPage;
 
             if (_rezept.IsCopy)
             {
