@@ -45,5 +45,20 @@ namespace Mini302.Tests.Edifact
             Assert.Equal("UNT+000012+00002'", segmente[19]);
             Assert.Equal("UNZ+000002+00042'", segmente[20]);
         }
+
+        [Fact]
+        public void KrankentransportMeldetImZukDieZuzahlungAllerPositionen()
+        {
+            var kopf = KleineRechnung();
+            var zweite = KleineRechnung().Positionen[0];
+            zweite.PreisBruttoGesamt = 30m;
+            zweite.ZuzahlungGesamt = 5m;
+            kopf.Positionen.Add(zweite);
+
+            var datei = new EdifactDateiRechnung302().AbrechnungsDateiErstellen(330123456, "E", 109905003, 42, false,
+                new DateTime(2024, 3, 6, 14, 30, 0), new List<AbrechnungKopf> { kopf });
+
+            Assert.Contains("ZUK+1+80,00++15,00'", datei.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+        }
     }
 }

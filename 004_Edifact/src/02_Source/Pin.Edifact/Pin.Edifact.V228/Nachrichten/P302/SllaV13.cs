@@ -261,7 +261,7 @@ namespace Pin.Pelnelix.Edifact.Nachrichten.P302
                 Identifikationsnummer = hilIdent,
                 BruttoBetrag = hilPositionen.Sum(p => p.PreisBruttoGesamt),
                 Zuzahlungsart = hilPositionen[0].ZuzahlungsArt,
-                ZzBetrag = hilPositionen[0].ZuzahlungGesamt
+                ZzBetrag = hilPositionen.Sum(p => p.ZuzahlungGesamt)
             };
         }
 
