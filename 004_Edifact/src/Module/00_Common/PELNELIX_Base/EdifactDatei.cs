@@ -84,6 +84,8 @@ namespace Pin.Pelnelix.Edifact
                     inf.SetValue(seg, v, null);
                 if (inf.PropertyType == typeof(Int32) || inf.PropertyType == typeof(Int32?)) 
                     inf.SetValue(seg, Convert.ToInt32(v), null);
+                if (inf.PropertyType == typeof(decimal) || inf.PropertyType == typeof(decimal?))
+                    inf.SetValue(seg, decimal.Parse(v.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture), null);
                 if (inf.PropertyType == typeof(DateTime) || inf.PropertyType == typeof(DateTime?))
                 {
                     DateTime dt = DateTime.ParseExact(v, form, null);
