@@ -25,6 +25,12 @@ namespace Mini302.Tests.Edifact
             string text = PelnelixConverter.ConvertPelnelixSegment(ehi, "+", ":", "'", "?");
 
             Assert.Equal("EHI+15:00A01+1234567890+2,50+10,00+20240305+00++A?+B?'C'", text);
+
+            // die Höchstlänge zählt ein maskiertes Zeichen einmal, ein maskiertes + am Ende bleibt stehen
+            ehi.ProduktBesonderheiten = "Größe 43,5";
+            Assert.Equal("EHI+15:00A01+1234567890+2,50+10,00+20240305+00++Größe 43?,5'", PelnelixConverter.ConvertPelnelixSegment(ehi, "+", ":", "'", "?"));
+            ehi.ProduktBesonderheiten = "Gr. L+";
+            Assert.Equal("EHI+15:00A01+1234567890+2,50+10,00+20240305+00++Gr. L?+'", PelnelixConverter.ConvertPelnelixSegment(ehi, "+", ":", "'", "?"));
         }
     }
 }

@@ -50,12 +50,12 @@ namespace Pin.Pelnelix.Edifact.Utilities
                 if (!string.IsNullOrWhiteSpace(teil) | !element.KannFeld)
                 {
                     if (element.MaxLaenge > 0 && teil.Length > element.MaxLaenge)
-                        teil = teil.Substring(0, element.MaxLaenge);
+                        teil = KuerzeMaskiert(teil, element.MaxLaenge, escape);
                     sb.Append(teil);
                 }
             }
             string result = sb.ToString();
-            while (result.LastIndexOf(trennerSeg) == result.Length - 1)
+            while (result.LastIndexOf(trennerSeg) == result.Length - 1 && !IstMaskiert(result, result.Length - 1, escape))
                 result = result.Substring(0, result.Length - 1);
 
             return result + ende;
@@ -96,6 +96,24 @@ namespace Pin.Pelnelix.Edifact.Utilities
                 sb.Append(teil);
             }
             return sb.ToString();
+        }
+
+        private static string KuerzeMaskiert(string text, int maxLaenge, string escape)
+        {
+            int i = 0, anzahl = 0;
+            while (i < text.Length && anzahl < maxLaenge)
+            {
+                i += (string.CompareOrdinal(text, i, escape, 0, escape.Length) == 0 && i + escape.Length < text.Length) ? escape.Length + 1 : 1;
+                anzahl++;
+            }
+            return text.Substring(0, i);
+        }
+
+        private static bool IstMaskiert(string text, int index, string escape)
+        {
+            int anzahl = 0;
+            while (index - anzahl > 0 && text[index - anzahl - 1] == escape[0]) anzahl++;
+            return anzahl % 2 == 1;
         }
 
         private static bool IstLeeresKannFeld(PelnelixElementAttribute att)
