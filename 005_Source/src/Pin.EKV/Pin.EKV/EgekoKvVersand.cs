@@ -417,7 +417,7 @@ namespace Pin.EKV
                     log.Debug("WorkQueue, Antwort auf KVA ist KVA");
                     _xmlService.ReadDocumentTemplate(antwort,kva);
                 }
-                kva.XmlText = antwort.ToString();
+                kva.XmlText = antwort?.ToString();
                 kva.VersandStatus.LetzteAktion = egekoOperation;
                 kva.VersandStatus.LetzteAktionDatum = DateTime.Now;
 
