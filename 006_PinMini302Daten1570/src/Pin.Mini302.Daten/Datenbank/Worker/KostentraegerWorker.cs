@@ -576,6 +576,12 @@ namespace Pin.Mini302.Datenbank.Worker
                 else
                 {
                     var annahme = con.Kostentraeger.AsNoTracking().FirstOrDefault(k => k.IkNummer == ktAdded.IkKostentraeger);
+                    if (annahme == null)
+                    {
+                        result.Success = false;
+                        result.Message = string.Format("Der zur IK-Nummer {0} gehörende Kostenträger wurde in der Kostenträgerdatei nicht gefunden.", ikNummer);
+                        return result;
+                    }
                     result.KtsToAdd.Add(annahme);
                     if (annahme.IkNummer == ikNummer)
                     {
@@ -588,7 +594,8 @@ namespace Pin.Mini302.Datenbank.Worker
                 }
                 foreach (var ktToAdd in result.KtsToAdd)
                 {
-                    if (!con.KostentraegerNormalbetriebe.Any(n => n.IkNummer == ktToAdd.IkNummer && n.IkMandant == ikMandant))
+                    if (!con.KostentraegerNormalbetriebe.Any(n => n.IkNummer == ktToAdd.IkNummer && n.IkMandant == ikMandant)
+                        && !con.KostentraegerNormalbetriebe.Local.Any(n => n.IkNummer == ktToAdd.IkNummer && n.IkMandant == ikMandant))
                     {
                         con.KostentraegerNormalbetriebe.Add(new KostentraegerNormalbetrieb() { IkNummer = ktToAdd.IkNummer, IkMandant = ikMandant, Seit = DateTime.Now });
                     }
