@@ -130,6 +130,27 @@ namespace Mini302.Tests.Abrechnung2
         }
 
         [Fact]
+        public void HilfsmittelnummerDesKassenpreisesGehtInDiePositionNichtInDenArtikel()
+        {
+            var artikel = new Artikel();
+            artikel.Artikeldaten.HilfsmittelNummer = "1702010001";
+            artikel.KassenPreise.Add(new KassenPreis { IkNummer = AbrechnungsFixture.IkKasse, PreisVorgabeBrutto = 42.5m, HimiNummerVorgabe = "1702010002" });
+            var rezept = new Kopf();
+            KopfWorker.InitializeRezept(rezept, 1, 0);
+            rezept.Rezept.IkKasse = AbrechnungsFixture.IkKasse;
+            var pos = new Position { ArtikelId = 1, Artikel = artikel, Menge = 1, KassenBetragBrutto = 42.5m };
+            pos.Artikeldaten.HilfsmittelNummer = "1702010001";
+            rezept.Positionen.Add(pos);
+            _dialoge.Antwort = DialogResult.Yes;   // "Hilfsmittelnummer aus dem Vertrag in die Position übernehmen?"
+
+            KopfWorker.RezeptCheckArtikelPreis(rezept);
+
+            Assert.Contains(_dialoge.Texte, t => t.Contains("Hilfsmittelnummer 1702010002"));
+            Assert.Equal("1702010002", pos.Artikeldaten.HilfsmittelNummer);
+            Assert.Equal("1702010001", artikel.Artikeldaten.HilfsmittelNummer);
+        }
+
+        [Fact]
         public void NachDerWahlDerKasseGehenDieTastenAnDenDialog()
         {
             using (var dlg = new KassenPreisEditDlg(new Mini302Context(false), new KassenPreis()))

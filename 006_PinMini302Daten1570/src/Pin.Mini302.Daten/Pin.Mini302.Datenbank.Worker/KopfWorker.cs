@@ -630,7 +630,7 @@ namespace Pin.Mini302.Datenbank.Worker
                 }
 
                 var preisVorgabe = preis.PreisVorgabeBrutto;
-                var nummerVorgabe = string.IsNullOrWhiteSpace(preis.HimiNummerVorgabe) ? pos.Artikel.Artikeldaten.HilfsmittelNummer : preis.HimiNummerVorgabe;
+                var nummerVorgabe = string.IsNullOrWhiteSpace(preis.HimiNummerVorgabe) ? pos.Artikeldaten.HilfsmittelNummer : preis.HimiNummerVorgabe;
                 var legsVorgabe = string.IsNullOrWhiteSpace(preis.Legs) ? pos.LeSchluessel : preis.Legs;
 
                 if(preisVorgabe != pos.KassenBetragBrutto)
@@ -650,7 +650,7 @@ namespace Pin.Mini302.Datenbank.Worker
 
                 }
 
-                if (nummerVorgabe != pos.Artikel.Artikeldaten.HilfsmittelNummer)
+                if (nummerVorgabe != pos.Artikeldaten.HilfsmittelNummer)
                 {
                     StringBuilder msg = new StringBuilder();
                     msg.AppendFormat("Für den Artikel in Position {0} ist im Kassenvertrag die Hilfsmittelnummer {1} angegeben.", pos.PositionsNummer, nummerVorgabe);
@@ -658,7 +658,7 @@ namespace Pin.Mini302.Datenbank.Worker
                     msg.Append("Wollen Sie die Hilfsmittelnummer aus dem Vertrag in die Position übernehmen?");
                     
                     if (MessageBox.Show(msg.ToString(), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                        pos.Artikel.Artikeldaten.HilfsmittelNummer = nummerVorgabe;
+                        pos.Artikeldaten.HilfsmittelNummer = nummerVorgabe;
                 }
 
                 if (legsVorgabe != pos.LeSchluessel)
