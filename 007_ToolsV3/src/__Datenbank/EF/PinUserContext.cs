@@ -14,11 +14,11 @@ namespace Pin.Tools.Database.EF
             this.Ignore(b => b.Text);
 
             HasOptional(b => b.Parent)
-                .WithMany()
+                .WithMany(b => b.Children)
                 .HasForeignKey(b => b.ParentId);
 
             HasMany(b => b.Children)
-                .WithOptional()
+                .WithOptional(b => b.Parent)
                 .HasForeignKey(b => b.ParentId);
 
             HasMany(b => b.Rechte)
