@@ -101,6 +101,9 @@ namespace Pin.Tools.Security.UI
 
       if (node2 == null || node2 == node1)
         return;
+      for (PinUser p = node1.Parent; p != null; p = p.Parent)
+        if (p == node2)
+          return;
 
       if (node2.Parent != null)
         node2.Parent.Children.Remove(node2);
@@ -387,11 +390,16 @@ namespace Pin.Tools.Security.UI
       else
       {
         if (!selectedUserOrGroup.IstGruppe & selectedUserOrGroup.Parent != null)
-          selectedUserOrGroup.Parent.Children.Add(pinBenutzergruppe);
+          pinBenutzergruppe.Parent = selectedUserOrGroup.Parent;
         else if (asSubGroup)
-          selectedUserOrGroup.Children.Add(pinBenutzergruppe);
+          pinBenutzergruppe.Parent = selectedUserOrGroup;
         else if (selectedUserOrGroup.Parent != null)
-          selectedUserOrGroup.Parent.Children.Add(pinBenutzergruppe);
+          pinBenutzergruppe.Parent = selectedUserOrGroup.Parent;
+        if (pinBenutzergruppe.Parent != null)
+        {
+          pinBenutzergruppe.Parent.Children.Add(pinBenutzergruppe);
+          pinBenutzergruppe.ParentId = pinBenutzergruppe.Parent.BenutzerId;
+        }
         this._benutzer.Add(pinBenutzergruppe);
       }
 
