@@ -62,6 +62,8 @@ namespace Pin.Tools.Anwendung
         {
             foreach (System.Xml.XmlNode node in nodes)
             {
+                if (node.NodeType != System.Xml.XmlNodeType.Element)
+                    continue;
                 PinAnwendung anw = new PinAnwendung();
                 anw.KurzText = node.Attributes["Kurztext"].InnerText;
                 anw.KurzText = anw.KurzText.Replace("_", "&");
