@@ -15,6 +15,7 @@ namespace Mini302.Tests.WinForms
             public Maske() : base(110) { }
             public ToolStripButton Knopf(string but) => AddStandardToolbarButton((PinMaskeButtons)Enum.Parse(typeof(PinMaskeButtons), but));
             public void Klick(string name) => PanelToolStripClicked(new ToolStripItemClickedEventArgs(PanelToolStrip.Items[name]));
+            public bool Taste(Keys taste) { var nachricht = new Message(); return ProcessCmdKey(ref nachricht, taste); }
         }
 
         private static Maske MaskeMitRecht(PermissionType recht)
@@ -32,6 +33,10 @@ namespace Mini302.Tests.WinForms
             {
                 Assert.False(lesen.Knopf("Save").Enabled);
                 Assert.True(lesen.Knopf("Cancel").Enabled);
+                // Strg+S löst den gesperrten Knopf nicht aus
+                lesen.ShowToolBar = true;
+                lesen.Knopf("SaveClose");
+                Assert.False(lesen.Taste(Keys.Control | Keys.S));
             }
             using (Maske bearbeiten = MaskeMitRecht(PermissionType.Edit))
             {

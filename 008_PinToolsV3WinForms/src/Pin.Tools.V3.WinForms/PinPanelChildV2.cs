@@ -537,7 +537,7 @@ namespace Pin.Tools
                     break;
                 }
 
-                if (butName != string.Empty && _toolStrip.Items.ContainsKey(butName))
+                if (butName != string.Empty && _toolStrip.Items.ContainsKey(butName) && _toolStrip.Items[butName].Enabled)
                 {
                     PanelToolStripClicked(new ToolStripItemClickedEventArgs(_toolStrip.Items[butName]));
                     return true;
