@@ -185,7 +185,7 @@ namespace Pin.Tools
                 CancelExecution(TordaLiaStrings.errorGeneral + " (InitializePermissionManagement)", e);
             }
 
-            if (config.UseIpServer)
+            if (config.UseIpServer && ipClient != null)
             {
                 progWin.BeginMessage(string.Format(TordaLiaStrings.connectIpServer, ipClient.ServerAddress));
                 try
@@ -268,6 +268,7 @@ namespace Pin.Tools
                 cfg.Sections.Add("PinConfig", config);
                 config.SectionInformation.ForceSave = true; // fehlende Einstellungen nachtragen
                 cfg.Save(ConfigurationSaveMode.Full);
+                ConfigurationManager.RefreshSection("PinConfig");
             }
             AppendProgressMessage(" - Ok");
 
