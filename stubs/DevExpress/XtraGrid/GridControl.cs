@@ -89,6 +89,15 @@ namespace DevExpress.XtraGrid
             using (var dokument = CreatePrintDocument()) dokument.Print();
         }
 
+        // Lets the user choose the printer (none installed: the PDF goes into the temp folder as with Print)
+        public void PrintDialog()
+        {
+            if (PrinterSettings.InstalledPrinters.Count == 0) { PdfOhneDrucker(false); return; }
+            using (var dokument = CreatePrintDocument())
+            using (var dialog = new System.Windows.Forms.PrintDialog { Document = dokument, UseEXDialog = true })
+                if (dialog.ShowDialog(FindForm()) == DialogResult.OK) dokument.Print();
+        }
+
         // Where no printer is installed (System.Drawing cannot preview then) the PDF is written and opened instead
         public void ShowPrintPreview()
         {

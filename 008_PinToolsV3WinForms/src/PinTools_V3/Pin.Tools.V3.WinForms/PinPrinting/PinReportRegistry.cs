@@ -93,7 +93,7 @@ namespace Pin.Tools.PinPrinting
                 }
                 if (printOption == PinPrintOptions.ChoosePrinter)
                 {
-                    grid.Print();
+                    grid.PrintDialog();
                     return;
                 }
                 if (printOption == PinPrintOptions.PrintPdf)
