@@ -650,7 +650,7 @@ namespace SellaRen
             }
         }
 
-        private async void BoundaryWorker(System.Drawing.Bitmap tmpMap, int widthPixels,  RectBoundary boundary,
+        private void BoundaryWorker(System.Drawing.Bitmap tmpMap, int widthPixels,  RectBoundary boundary,
             int smallestX, int trueXOffset, int heightPixels, int smallestY, int trueYOffset, OcrWebService webService)
         {
             for (int i = 0; i < tmpMap.Width; i++)
@@ -680,7 +680,7 @@ namespace SellaRen
                 boundary.Text = webService.RequestTextFromImage(tmpMap, boundary.Name.ToString(), boundary.possibleContentChars).GetAwaiter().GetResult();
             }
 
-            await Dispatcher.InvokeAsync(async () =>
+            Dispatcher.Invoke(() =>
             {
                 boundary.partImage.Source = ConvertToBitmap(tmpMap);
             });
@@ -802,53 +802,59 @@ namespace SellaRen
                 allStructTuples.Add(startTuple);
             }
 
-            List<Tuple<int, int>> tmpNeighbors = new List<Tuple<int, int>>();
-
-            for (int i = -2; i <= 2; i++)
+            var pendingTuples = new Stack<Tuple<int, int>>();
+            pendingTuples.Push(startTuple);
+            while (pendingTuples.Count > 0)
             {
-                for (int j = -2; j <= 2; j++)
+                startTuple = pendingTuples.Pop();
+                List<Tuple<int, int>> tmpNeighbors = new List<Tuple<int, int>>();
+
+                for (int i = -2; i <= 2; i++)
                 {
-                    if (i == 0 && j == 0)
+                    for (int j = -2; j <= 2; j++)
                     {
-                        continue;
-                    }
-                    var tmpNeighbor = new Tuple<int, int>(startTuple.Item1 + i, startTuple.Item2 + j);
-                    if (Enumerable.Range(0, bitMap.Width).Contains(tmpNeighbor.Item1) && Enumerable.Range(0, bitMap.Height).Contains(tmpNeighbor.Item2))
-                    {
-                        var tmpColor = bitMap.GetPixel(tmpNeighbor.Item1, tmpNeighbor.Item2);
-                        if (tmpColor.R < 100 && tmpColor.G < 100 && tmpColor.B < 100)
+                        if (i == 0 && j == 0)
                         {
-                            var tmpNeighborIndex = new Tuple<int, int>(tmpNeighbor.Item1, tmpNeighbor.Item2);
-                            if (!allStructTuples.Contains(tmpNeighborIndex) && pixelArray[tmpNeighborIndex.Item1, tmpNeighborIndex.Item2] == 0)
+                            continue;
+                        }
+                        var tmpNeighbor = new Tuple<int, int>(startTuple.Item1 + i, startTuple.Item2 + j);
+                        if (Enumerable.Range(0, bitMap.Width).Contains(tmpNeighbor.Item1) && Enumerable.Range(0, bitMap.Height).Contains(tmpNeighbor.Item2))
+                        {
+                            var tmpColor = bitMap.GetPixel(tmpNeighbor.Item1, tmpNeighbor.Item2);
+                            if (tmpColor.R < 100 && tmpColor.G < 100 && tmpColor.B < 100)
                             {
-                                pixelArray[tmpNeighborIndex.Item1, tmpNeighborIndex.Item2] = structCounter;
-                                tmpNeighbors.Add(tmpNeighborIndex);
-                                allStructTuples.Add(tmpNeighborIndex);
+                                var tmpNeighborIndex = new Tuple<int, int>(tmpNeighbor.Item1, tmpNeighbor.Item2);
+                                if (!allStructTuples.Contains(tmpNeighborIndex) && pixelArray[tmpNeighborIndex.Item1, tmpNeighborIndex.Item2] == 0)
+                                {
+                                    pixelArray[tmpNeighborIndex.Item1, tmpNeighborIndex.Item2] = structCounter;
+                                    tmpNeighbors.Add(tmpNeighborIndex);
+                                    allStructTuples.Add(tmpNeighborIndex);
+                                }
+                            }
+                            else
+                            {
+                                pixelArray[tmpNeighbor.Item1, tmpNeighbor.Item2] = -1;
                             }
                         }
-                        else
-                        {
-                            pixelArray[tmpNeighbor.Item1, tmpNeighbor.Item2] = -1;
-                        }
                     }
                 }
-            }
 
-            if (tmpNeighbors.Count > 0)
-            {
-                foreach (Tuple<int, int> tmp in tmpNeighbors)
+                if (tmpNeighbors.Count > 0)
                 {
-                    followNeighbors(tmp, bitMap, pixelArray, structCounter, allStructTuples, boundaryName);
-                }
-            }
-            else
-            {
-                if (allStructTuples.Count < 12)
-                {
-                    foreach (Tuple<int, int> tmp in allStructTuples)
+                    for (int n = tmpNeighbors.Count - 1; n >= 0; n--)
                     {
-                        bitMap.SetPixel(tmp.Item1, tmp.Item2, System.Drawing.Color.White);
-                        pixelArray[tmp.Item1, tmp.Item2] = -1;
+                        pendingTuples.Push(tmpNeighbors[n]);
+                    }
+                }
+                else
+                {
+                    if (allStructTuples.Count < 12)
+                    {
+                        foreach (Tuple<int, int> tmp in allStructTuples)
+                        {
+                            bitMap.SetPixel(tmp.Item1, tmp.Item2, System.Drawing.Color.White);
+                            pixelArray[tmp.Item1, tmp.Item2] = -1;
+                        }
                     }
                 }
             }
