@@ -67,7 +67,7 @@ namespace Pin.Tools
                 ListViewItem l = new ListViewItem(w.ToString());
                 l.ToolTipText = w.ToString();
                 Items.Add(l);
-                if ((object)w == (object)winControl.GetActiveWindow())
+                if (w == winControl.GetActiveWindow())
                 {
                     activeIndex = i;
                 }

@@ -39,7 +39,7 @@ namespace Pin.Tools.Security.UI
       this.CreateStandardButtons = false;
       this._userTree = new PinBenutzerTreeView();
       this._userTree.Dock = DockStyle.Fill;
-      this._userTree.Parent = (Control) this._panel;
+      this._userTree.Parent = this._panel;
       this.MenueId = menueId;
       this.Disposed +=
         new EventHandler(this.PinBenutzerEditForm_Disposed);
@@ -56,16 +56,16 @@ namespace Pin.Tools.Security.UI
         PinMaskeButtons.Trennstrich);
       ToolStripButton button =
         new ToolStripButton("Neuer Benutzer",
-          (Image) PinStandardIcons.User,
-          (EventHandler) null,
+          PinStandardIcons.User,
+          null,
           "UsrAdd");
-      this.PanelToolStrip.Items.Add((ToolStripItem) button);
+      this.PanelToolStrip.Items.Add(button);
       button =
         new ToolStripButton("Neue Gruppe",
-          (Image) PinStandardIcons.Group,
-          (EventHandler) null,
+          PinStandardIcons.Group,
+          null,
           "GrpAdd");
-      this.PanelToolStrip.Items.Add((ToolStripItem) button);
+      this.PanelToolStrip.Items.Add(button);
       this.AddStandardToolbarButton(
         PinMaskeButtons.Trennstrich);
       this.AddStandardToolbarButton(

@@ -138,20 +138,20 @@ namespace Pin.Tools.Security.UI
         new ToolStripItem[5]
       {
         new ToolStripMenuItem("Benutzer hinzufügen",
-                              (Image) PinStandardIcons.User,
+                              PinStandardIcons.User,
                               new EventHandler(this.ContextMenu_Click),
                               "UsrAdd"),
         new ToolStripMenuItem("Benutzer bearbeiten",
-                              (Image) PinStandardIcons.open_edit,
+                              PinStandardIcons.open_edit,
                               new EventHandler(this.ContextMenu_Click),
                               "UsrEdt"),
         new ToolStripMenuItem("Kennwort zurücksetzen",
-                              (Image) PinStandardIcons.arrow_refresh,
+                              PinStandardIcons.arrow_refresh,
                               new EventHandler(this.ContextMenu_Click),
                               "UsrPass"),
         new ToolStripSeparator(),
         new ToolStripMenuItem("Benutzer löschen",
-                              (Image) PinStandardIcons.cross,
+                              PinStandardIcons.cross,
                               new EventHandler(this.ContextMenu_Click),
                               "UsrDel")
       });
@@ -159,24 +159,24 @@ namespace Pin.Tools.Security.UI
         new ToolStripItem[6]
       {
         new ToolStripMenuItem("Benutzer zur Gruppe hinzufügen",
-                              (Image) PinStandardIcons.User,
+                              PinStandardIcons.User,
                               new EventHandler(this.ContextMenu_Click),
                               "UsrAdd"),
         new ToolStripMenuItem("Gruppe hinzufügen (selbe Ebene)",
-                              (Image) PinStandardIcons.Group,
+                              PinStandardIcons.Group,
                               new EventHandler(this.ContextMenu_Click),
                               "GrpAdd"),
         new ToolStripMenuItem("Gruppe hinzufügen (Ebene darunter)",
-                              (Image) PinStandardIcons.Group,
+                              PinStandardIcons.Group,
                               new EventHandler(this.ContextMenu_Click),
                               "GrpAddBelow"),
         new ToolStripMenuItem("Gruppe bearbeiten",
-                              (Image) PinStandardIcons.open_edit,
+                              PinStandardIcons.open_edit,
                               new EventHandler(this.ContextMenu_Click),
                               "GrpEdt"),
         new ToolStripSeparator(),
         new ToolStripMenuItem("Gruppe löschen",
-                              (Image) PinStandardIcons.cross,
+                              PinStandardIcons.cross,
                               new EventHandler(this.ContextMenu_Click),
                               "GrpDel")
       });
@@ -199,8 +199,6 @@ namespace Pin.Tools.Security.UI
       this.AddNodes(
         null,
         this._benutzer.Where<PinUser>(
-          (
-            System.Func<PinUser, bool>)
           (b => b.Parent == null & !b.IsDeleted()))
           .ToList<PinUser>());
       this.ExpandAll();
@@ -220,14 +218,12 @@ namespace Pin.Tools.Security.UI
           continue;
         if (
           child.Children.Where<PinUser>(
-            (System.Func<PinUser, bool>)
             (c => !c.IsDeleted()))
             .Count<PinUser>() <= 0)
           continue;
         AddNodes(
           node,
           child.Children.Where<PinUser>(
-            (System.Func<PinUser, bool>)
             (c =>
           !c.IsDeleted())).ToList<PinUser>());
       }
@@ -294,8 +290,6 @@ namespace Pin.Tools.Security.UI
         return;
       if (
         tag.Children.Where<PinUser>(
-          (
-            System.Func<PinUser, bool>)
           (c => !c.MarkDeleted)).Count<PinUser>() >
           0)
       {
@@ -336,7 +330,7 @@ namespace Pin.Tools.Security.UI
 
     public void AddUser()
     {
-      PinUser tag = (PinUser) null;
+      PinUser tag = null;
       if (this.SelectedNode != null)
       {
         tag = this.SelectedNode.Tag as PinUser;
@@ -366,7 +360,7 @@ namespace Pin.Tools.Security.UI
 
     public void AddGroup(bool asSubGroup)
     {
-      PinUser selectedUserOrGroup = (PinUser) null;
+      PinUser selectedUserOrGroup = null;
       if (this.SelectedNode != null)
       {
         selectedUserOrGroup = this.SelectedNode.Tag as PinUser;
