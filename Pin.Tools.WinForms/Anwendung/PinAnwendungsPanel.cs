@@ -51,7 +51,6 @@ namespace Pin.Tools.Anwendung
                 // Panel fr Untermens
                 else if (!pAnwendung.MaskeErzeugen && pAnwendung.ImMenueZeigen)
                 {
-                    List<PinAnwendung> childNodes = new List<PinAnwendung>();
                     if (PinAnwendungen.GetChildNodes(pAnwendung.MenueID) != null)
                     {
                         SubCreateButtonMap(PinAnwendungen.GetChildNodes(pAnwendung.MenueID), CreateFlowPanel(parentPanel, pAnwendung.KurzText, depth), depth + 1);

@@ -101,8 +101,7 @@ namespace Pin.Tools.Security.UI
         if (array[index].BenutzerId == 0)
         {
           int? parentId = array[index].ParentId;
-          int num = 0;
-          if (parentId.GetValueOrDefault() == num &
+          if (parentId.GetValueOrDefault() == 0 &
               parentId.HasValue)
             array[index].ParentId = new int?();
           this._con.Users.Add(array[index]);
