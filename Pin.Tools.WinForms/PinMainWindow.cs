@@ -117,7 +117,7 @@ namespace Pin.Tools
         /// </summary>
         protected virtual void ShowLogin()
         {
-            bool abc = TordaLia.AccessController.RunAsAdmin;
+            bool runAsAdmin = TordaLia.AccessController.RunAsAdmin;
         }
 
         /// <summary>

@@ -318,10 +318,10 @@ namespace Pin.Tools
             if (!config.UseIpServer) return; // Abbruch!
 
             Logger.Debug(string.Format("Verbinde zu IP-Server {0}", ipClient.ServerAddress));
-            bool isConnected = true;
+            bool tryConnect = true;
             int ctr = 0;
 
-            while (isConnected)
+            while (tryConnect)
             {
                 string dbName = "";
 
@@ -333,13 +333,13 @@ namespace Pin.Tools
 
                 if (ipClient.Connect(Environment.MachineName, _accessController.CurrentUser.LoginName, dbName))
                 {
-                    isConnected = false;
+                    tryConnect = false;
                 }
                 else
                 {
                     ctr++;
                     Logger.Warn(string.Format(TordaLiaStrings.IpServerNoConnectionRetry, ipClient.ServerAddress, ctr.ToString()));
-                    isConnected = MessageBox.Show(TordaLiaStrings.ipServerRetry, config.AppName, MessageBoxButtons.YesNo) == DialogResult.Yes;
+                    tryConnect = MessageBox.Show(TordaLiaStrings.ipServerRetry, config.AppName, MessageBoxButtons.YesNo) == DialogResult.Yes;
                 }
             }
 

@@ -67,12 +67,12 @@ namespace Pin.Tools.Anwendung
             {
                 if (MenueIdSelected != null)
                 {
-                    PinAnwendung X = PinAnwendungen.FindByMenueId(MenueId);
-                    if (X != null)
+                    PinAnwendung anw = PinAnwendungen.FindByMenueId(MenueId);
+                    if (anw != null)
                     {
-                        if (X.MaskeErzeugen)
+                        if (anw.MaskeErzeugen)
                         {
-                            MenueIdSelected(this, new PinMenueIdEventArgs(X));
+                            MenueIdSelected(this, new PinMenueIdEventArgs(anw));
                         }
                     }
                 }

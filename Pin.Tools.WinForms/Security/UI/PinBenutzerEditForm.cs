@@ -94,17 +94,17 @@ namespace Pin.Tools.Security.UI
     private void SaveUsers()
     {
       // now save all users
-      PinUser[] array =
+      PinUser[] users =
         this._users.ToArray();
-      for (int index = 0; index < array.Length; ++index)
+      for (int index = 0; index < users.Length; ++index)
       {
-        if (array[index].BenutzerId == 0)
+        if (users[index].BenutzerId == 0)
         {
-          int? parentId = array[index].ParentId;
+          int? parentId = users[index].ParentId;
           if (parentId.GetValueOrDefault() == 0 &
               parentId.HasValue)
-            array[index].ParentId = new int?();
-          this._con.Users.Add(array[index]);
+            users[index].ParentId = new int?();
+          this._con.Users.Add(users[index]);
         }
       }
 

@@ -73,11 +73,11 @@ namespace Pin.Tools.Security.UI
       Point point =
         this.PointToClient(new Point(e.X, e.Y));
       // Get the node at the current mouse pointer location.
-      PinUser node1 = null;
-      PinUser node2 = null;
+      PinUser target = null;
+      PinUser dragged = null;
       try
       {
-        node1 =
+        target =
           this.GetNodeAt(point)
             .Tag as PinUser;
       }
@@ -85,31 +85,31 @@ namespace Pin.Tools.Security.UI
       {
       }
 
-      if (node1 == null)
+      if (target == null)
         return;
-      if (!node1.IstGruppe)
+      if (!target.IstGruppe)
         return;
 
       try
       {
-        node2 =
+        dragged =
           ((TreeNode) e.Data.GetData("System.Windows.Forms.TreeNode")).Tag as PinUser;
       }
       catch
       {
       }
 
-      if (node2 == null || node2 == node1)
+      if (dragged == null || dragged == target)
         return;
-      for (PinUser p = node1.Parent; p != null; p = p.Parent)
-        if (p == node2)
+      for (PinUser p = target.Parent; p != null; p = p.Parent)
+        if (p == dragged)
           return;
 
-      if (node2.Parent != null)
-        node2.Parent.Children.Remove(node2);
-      node1.Children.Add(node2);
-      node2.Parent = node1;
-      node2.ParentId = node1.BenutzerId;
+      if (dragged.Parent != null)
+        dragged.Parent.Children.Remove(dragged);
+      target.Children.Add(dragged);
+      dragged.Parent = target;
+      dragged.ParentId = target.BenutzerId;
       this.PopulateTree();
     }
 
@@ -285,11 +285,11 @@ namespace Pin.Tools.Security.UI
     {
       if (this.SelectedNode == null || this.ReadOnly)
         return;
-      PinUser tag = this.SelectedNode.Tag as PinUser;
-      if (tag == null)
+      PinUser selectedUserOrGroup = this.SelectedNode.Tag as PinUser;
+      if (selectedUserOrGroup == null)
         return;
       if (
-        tag.Children.Where<PinUser>(
+        selectedUserOrGroup.Children.Where<PinUser>(
           (c => !c.MarkDeleted)).Count<PinUser>() >
           0)
       {
@@ -301,13 +301,13 @@ namespace Pin.Tools.Security.UI
       else if (
         MessageBox.Show(
           string.Format("Soll {0} \"{1}\" wirklich gelöscht werden?",
-            tag.IstGruppe ? "die Gruppe" : "der Benutzer",
-            tag.IstGruppe ? tag.LoginName : tag.Name),
+            selectedUserOrGroup.IstGruppe ? "die Gruppe" : "der Benutzer",
+            selectedUserOrGroup.IstGruppe ? selectedUserOrGroup.LoginName : selectedUserOrGroup.Name),
           Application.ProductName,
           MessageBoxButtons.YesNo,
           MessageBoxIcon.Question) != DialogResult.No)
       {
-        tag.MarkDeleted = true;
+        selectedUserOrGroup.MarkDeleted = true;
         PopulateTree();
       }
     }
@@ -316,12 +316,12 @@ namespace Pin.Tools.Security.UI
     {
       if (this.SelectedNode == null || this.ReadOnly)
         return;
-      PinUser tag = this.SelectedNode.Tag as PinUser;
-      if (tag == null)
+      PinUser selectedUserOrGroup = this.SelectedNode.Tag as PinUser;
+      if (selectedUserOrGroup == null)
         return;
 
       using (PinBenutzerEditDlg userEditDlg =
-        new PinBenutzerEditDlg(tag))
+        new PinBenutzerEditDlg(selectedUserOrGroup))
       {
         if (userEditDlg.ShowDialog() == DialogResult.OK)
           this.PopulateTree();
@@ -330,11 +330,11 @@ namespace Pin.Tools.Security.UI
 
     public void AddUser()
     {
-      PinUser tag = null;
+      PinUser selectedUserOrGroup = null;
       if (this.SelectedNode != null)
       {
-        tag = this.SelectedNode.Tag as PinUser;
-        if (tag == null)
+        selectedUserOrGroup = this.SelectedNode.Tag as PinUser;
+        if (selectedUserOrGroup == null)
           return;
       }
 
@@ -347,12 +347,12 @@ namespace Pin.Tools.Security.UI
           return;
       }
 
-      if (tag == null)
+      if (selectedUserOrGroup == null)
         this._benutzer.Add(user);
-      else if (tag.IstGruppe)
-        tag.Children.Add(user);
-      else if (tag.Parent != null)
-        tag.Parent.Children.Add(user);
+      else if (selectedUserOrGroup.IstGruppe)
+        selectedUserOrGroup.Children.Add(user);
+      else if (selectedUserOrGroup.Parent != null)
+        selectedUserOrGroup.Parent.Children.Add(user);
       else
         this._benutzer.Add(user);
       this.PopulateTree();
