@@ -51,7 +51,6 @@ namespace Pin.Tools.Anwendung
                 // Panel fr Untermens
                 else if (!pAnwendung.MaskeErzeugen && pAnwendung.ImMenueZeigen)
                 {
-                    List<PinAnwendung> childNodes = new List<PinAnwendung>();
                     if (PinAnwendungen.GetChildNodes(pAnwendung.MenueID) != null)
                     {
                         SubCreateButtonMap(PinAnwendungen.GetChildNodes(pAnwendung.MenueID), CreateFlowPanel(parentPanel, pAnwendung.KurzText, depth), depth + 1);
@@ -68,12 +67,12 @@ namespace Pin.Tools.Anwendung
             {
                 if (MenueIdSelected != null)
                 {
-                    PinAnwendung X = PinAnwendungen.FindByMenueId(MenueId);
-                    if (X != null)
+                    PinAnwendung anw = PinAnwendungen.FindByMenueId(MenueId);
+                    if (anw != null)
                     {
-                        if (X.MaskeErzeugen)
+                        if (anw.MaskeErzeugen)
                         {
-                            MenueIdSelected(this, new PinMenueIdEventArgs(X));
+                            MenueIdSelected(this, new PinMenueIdEventArgs(anw));
                         }
                     }
                 }

@@ -39,7 +39,7 @@ namespace Pin.Tools.Security.UI
       this.CreateStandardButtons = false;
       this._userTree = new PinBenutzerTreeView();
       this._userTree.Dock = DockStyle.Fill;
-      this._userTree.Parent = (Control) this._panel;
+      this._userTree.Parent = this._panel;
       this.MenueId = menueId;
       this.Disposed +=
         new EventHandler(this.PinBenutzerEditForm_Disposed);
@@ -56,16 +56,16 @@ namespace Pin.Tools.Security.UI
         PinMaskeButtons.Trennstrich);
       ToolStripButton button =
         new ToolStripButton("Neuer Benutzer",
-          (Image) PinStandardIcons.User,
-          (EventHandler) null,
+          PinStandardIcons.User,
+          null,
           "UsrAdd");
-      this.PanelToolStrip.Items.Add((ToolStripItem) button);
+      this.PanelToolStrip.Items.Add(button);
       button =
         new ToolStripButton("Neue Gruppe",
-          (Image) PinStandardIcons.Group,
-          (EventHandler) null,
+          PinStandardIcons.Group,
+          null,
           "GrpAdd");
-      this.PanelToolStrip.Items.Add((ToolStripItem) button);
+      this.PanelToolStrip.Items.Add(button);
       this.AddStandardToolbarButton(
         PinMaskeButtons.Trennstrich);
       this.AddStandardToolbarButton(
@@ -94,18 +94,17 @@ namespace Pin.Tools.Security.UI
     private void SaveUsers()
     {
       // now save all users
-      PinUser[] array =
+      PinUser[] users =
         this._users.ToArray();
-      for (int index = 0; index < array.Length; ++index)
+      for (int index = 0; index < users.Length; ++index)
       {
-        if (array[index].BenutzerId == 0)
+        if (users[index].BenutzerId == 0)
         {
-          int? parentId = array[index].ParentId;
-          int num = 0;
-          if (parentId.GetValueOrDefault() == num &
+          int? parentId = users[index].ParentId;
+          if (parentId.GetValueOrDefault() == 0 &
               parentId.HasValue)
-            array[index].ParentId = new int?();
-          this._con.Users.Add(array[index]);
+            users[index].ParentId = new int?();
+          this._con.Users.Add(users[index]);
         }
       }
 
