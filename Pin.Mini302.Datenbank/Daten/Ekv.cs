@@ -182,7 +182,7 @@ namespace Pin.Mini302.Datenbank.Daten
         {
             get
             {
-                return NaechsteAktion != (int)EgekoKvOps.KT_ABGESCHLOSSEN & // egeko und Kostenträger haben die Bearbeitung abgeschlossen
+                return NaechsteAktion != EgekoKvOps.KT_ABGESCHLOSSEN & // egeko und Kostenträger haben die Bearbeitung abgeschlossen
                        !string.IsNullOrEmpty(EgekoNummer);
             }
         }
@@ -194,7 +194,7 @@ namespace Pin.Mini302.Datenbank.Daten
         {
             get
             {
-                return NaechsteAktion == (int)EgekoKvOps.KT_ABGESCHLOSSEN &
+                return NaechsteAktion == EgekoKvOps.KT_ABGESCHLOSSEN &
                        !string.IsNullOrEmpty(EgekoNummer);
             }
         }
@@ -206,10 +206,10 @@ namespace Pin.Mini302.Datenbank.Daten
         /// </summary>
         private string EgekeOpToString(int aktion)
         {
-            if (aktion == (int)EgekoKvOps.SENDEN) return "versenden";
-            if (aktion == (int)EgekoKvOps.ERNEUT_SENDEN) return "erneut versenden";
-            if (aktion == (int)EgekoKvOps.ABHOLEN) return "abholen";
-            if (aktion == (int)EgekoKvOps.STORNO) return "stornieren";
+            if (aktion == EgekoKvOps.SENDEN) return "versenden";
+            if (aktion == EgekoKvOps.ERNEUT_SENDEN) return "erneut versenden";
+            if (aktion == EgekoKvOps.ABHOLEN) return "abholen";
+            if (aktion == EgekoKvOps.STORNO) return "stornieren";
             return "(keine Aktion)";
         }
 
@@ -227,7 +227,7 @@ namespace Pin.Mini302.Datenbank.Daten
             get
             {
                 if(HatFehler) return "Fehler";
-                if (EgekoStatus == 0 && NaechsteAktion == (int)EgekoKvOps.SENDEN) return "vers.bereit";
+                if (EgekoStatus == 0 && NaechsteAktion == EgekoKvOps.SENDEN) return "vers.bereit";
                 if (EgekoStatus == 0 && !string.IsNullOrWhiteSpace(EgekoNummer)) return "versandt";
                 return ((EgekoKvStatus) EgekoStatus).ToString();
             }
@@ -273,10 +273,10 @@ namespace Pin.Mini302.Datenbank.Daten
                 return sb.ToString();
             }
 
-            if (NaechsteAktion >= (int) EgekoKvOps.ABHOLEN & NaechsteAktion < (int) EgekoKvOps.KT_ABGESCHLOSSEN)
+            if (NaechsteAktion >= EgekoKvOps.ABHOLEN & NaechsteAktion < EgekoKvOps.KT_ABGESCHLOSSEN)
                 sb.AppendLine("Der eKV wurde an egeko übertragen und wird von der Kasse bearbeitet.");
 
-            if (NaechsteAktion == (int)EgekoKvOps.KT_ABGESCHLOSSEN)
+            if (NaechsteAktion == EgekoKvOps.KT_ABGESCHLOSSEN)
                 sb.AppendLine("Die Bearbeitung des eKVs ist abgeschlossen.");
 
             if(HatFehler)
