@@ -227,8 +227,8 @@ namespace Pin.Mini302.Datenbank.Daten
             get
             {
                 if(HatFehler) return "Fehler";
-                if (EgekoStatus == 0 && NaechsteAktion == EgekoKvOps.SENDEN) return "vers.bereit";
-                if (EgekoStatus == 0 && !string.IsNullOrWhiteSpace(EgekoNummer)) return "versandt";
+                if (EgekoStatus == (int)EgekoKvStatus.Offen && NaechsteAktion == EgekoKvOps.SENDEN) return "vers.bereit";
+                if (EgekoStatus == (int)EgekoKvStatus.Offen && !string.IsNullOrWhiteSpace(EgekoNummer)) return "versandt";
                 return ((EgekoKvStatus) EgekoStatus).ToString();
             }
         }

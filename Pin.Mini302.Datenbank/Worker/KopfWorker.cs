@@ -195,7 +195,7 @@ namespace Pin.Mini302.Datenbank.Worker
         {
             InitializeKopf(auftrag);
             auftrag.Typ = (int)KopfTyp.Auftrag;
-            auftrag.SubTyp = 1;
+            auftrag.SubTyp = (int)KopfSubTyp.PrivatRechnung;
         }
 
         #endregion
@@ -311,7 +311,7 @@ namespace Pin.Mini302.Datenbank.Worker
                 Pin.Mini302.Datenbank.Daten.Ekv newEkv = new Pin.Mini302.Datenbank.Daten.Ekv();
                 newEkv.RezeptId = rezept.KopfId;
                 newEkv.DatumErstellung = DateTime.Now;
-                newEkv.NaechsteAktion = 1;
+                newEkv.NaechsteAktion = Pin.EKV.EgekoKvOps.SENDEN;
                 newEkv.LetzteAktion = -1;
                 newEkv.Versenden = true;
                 con.Ekvs.Add(newEkv);
