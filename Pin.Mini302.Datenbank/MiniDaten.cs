@@ -15,17 +15,15 @@ namespace Pin.Mini302.Datenbank
         /// </summary>
         public static List<string> GetKassenVerbandsKurzzeichen()
         {
-            var ktList = new List<string>()
+            return new List<string>()
             {
                 "AO", "BN", "BK", "EK", "IK", "LK", "SE"
             };
-
-            return ktList;
         }
 
         public static List<HimiKennzeichen> GetAlleHimiKennzeichen()
         {
-            var l = new List<HimiKennzeichen>()
+            return new List<HimiKennzeichen>()
             {
                 new HimiKennzeichen(0,"Neulieferung"),
                 new HimiKennzeichen(1,"Reparatur"),
@@ -49,8 +47,6 @@ namespace Pin.Mini302.Datenbank
                 new HimiKennzeichen(19,"Abbruch"),
                 new HimiKennzeichen(20,"Erprobung")
             };
-
-            return l;
         }
 
         public static string HimiTyp(HimiTyp typ)

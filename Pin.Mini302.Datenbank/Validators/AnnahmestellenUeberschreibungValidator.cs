@@ -45,8 +45,7 @@ namespace Pin.Mini302.Datenbank.Validators
                     errors.Add(new DbValidationError("", "Für die Annahmestelle ohne Entschlüsselungsbefugnis konnte kein dakota-Zertifikat gefunden werden."));
             }
 
-            var res = new DbEntityValidationResult(con.Entry(au), errors);
-            return res;
+            return new DbEntityValidationResult(con.Entry(au), errors);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace Pin.Mini302.Datenbank.Views
 
         public static IQueryable<PrivatVorgangView> GetView(Mini302Context con, KopfTyp kopfTyp, bool showDeletedData)
         {
-            var q = from vorgang in con.Koepfe
+            return from vorgang in con.Koepfe
                 where (vorgang.DlDat == null || showDeletedData) &&
                       vorgang.Typ == (int)kopfTyp && vorgang.SubTyp == (int)KopfSubTyp.PrivatRechnung &&
                       vorgang.MandantId == GlobaleEinstellungen.CurrentMandantId
@@ -33,8 +33,6 @@ namespace Pin.Mini302.Datenbank.Views
                     Plz = vorgang.AdrPlz,
                     IsDeleted = vorgang.DlDat != null,
                 };
-
-            return q;
         }
 
         public bool IsDeleted { get; set; }

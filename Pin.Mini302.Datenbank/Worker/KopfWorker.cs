@@ -732,9 +732,8 @@ namespace Pin.Mini302.Datenbank.Worker
             {
                 return 0;
             }
-            using (var db = new Mini302Context(false))
+            using (var con = new Mini302Context(false))
             {
-                var con = db;
                 var mwst = con.MwstSaetze.Find(mwstId);
                 if (mwst != null)
                 {

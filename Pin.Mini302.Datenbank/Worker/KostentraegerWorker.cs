@@ -508,8 +508,7 @@ namespace Pin.Mini302.Datenbank.Worker
                         }
                     }
                     int ersteIk = verweiseList.First().ZuIkNummer;
-                    var kt = con.Kostentraeger.FirstOrDefault(x => x.IkNummer == ersteIk && x.Kassenart == kassenArt);
-                    return kt;
+                    return con.Kostentraeger.FirstOrDefault(x => x.IkNummer == ersteIk && x.Kassenart == kassenArt);
                 }
             }
             return null;
