@@ -91,12 +91,12 @@ namespace Pin.Mini302.Datenbank.Worker
         {
             if (result == null)
                 return null;
-            Kopf result1 = new Kopf();
+            Kopf rezept = new Kopf();
 
-            KopfWorker.InitializeRezept(result1, 3, mwstStandardId);
-            result1.Person = PersonWorker.ParseKundeFromOcrResult(result);
-            result1.Person.KkMitgliedNr = result.VersichertenNummer.RemoveBlanks();
-            result1.Person.KkStatus = result.StatusNummer.RemoveBlanks();
+            KopfWorker.InitializeRezept(rezept, 3, mwstStandardId);
+            rezept.Person = PersonWorker.ParseKundeFromOcrResult(result);
+            rezept.Person.KkMitgliedNr = result.VersichertenNummer.RemoveBlanks();
+            rezept.Person.KkStatus = result.StatusNummer.RemoveBlanks();
 
             string ikKasse = result.KassenNummer.GetNumbersOnly();
             if (!ikKasse.StartsWith("10"))
@@ -108,18 +108,18 @@ namespace Pin.Mini302.Datenbank.Worker
                 Kostentraeger kostentraeger = KostentraegerWorker.LoadFromIk(intIkKasse);
                 if (kostentraeger != null)
                 {
-                    result1.Rezept.IkKasse = kostentraeger.IkNummer;
+                    rezept.Rezept.IkKasse = kostentraeger.IkNummer;
                 }
             }
 
             if (DateTime.TryParse(result.Datum, out DateTime datum))
             {
-                result1.Datum = datum;
+                rezept.Datum = datum;
             }
-            result1.Rezept.VertragsArztNummer = result.ArztNummer.GetNumbersOnly();
-            result1.Rezept.BetriebsStaetteNummer = result.BetriebsstaetteNummer.GetNumbersOnly();
+            rezept.Rezept.VertragsArztNummer = result.ArztNummer.GetNumbersOnly();
+            rezept.Rezept.BetriebsStaetteNummer = result.BetriebsstaetteNummer.GetNumbersOnly();
 
-            return result1;
+            return rezept;
         }
 
         /// <summary>
