@@ -1,6 +1,7 @@
 using Pin.Pelnelix.Edifact.Abrechnung;
 using Pin.Pelnelix.Edifact.Segmente;
 using Pin.Pelnelix.Edifact.Segmente.P302;
+using Pin.Pelnelix.Edifact.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,7 +32,7 @@ namespace Pin.Pelnelix.Edifact.Nachrichten.P302
             PelnelixSegmentRec302 rec = GetRecSegment302(rechnungsArt, abrechnung);
             segments.Add(rec);
 
-            if (abrechnung.IkKostentraeger == 999999999)
+            if (abrechnung.IkKostentraeger == PelnelixUtilities.PseudoIk)
             {
                 PelnelixSegmentXkt xkt = GetPseudoSegmentXkt(abrechnung);
                 segments.Add(xkt);
