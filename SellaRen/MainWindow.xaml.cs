@@ -192,8 +192,8 @@ namespace SellaRen
                 var heightPixels = bm0.Height;
 
          
-                this.Height = (double)heightPixels;
-                this.Width = (double)widthPixels;            
+                this.Height = heightPixels;
+                this.Width = widthPixels;            
 
                 for (int i = 0; i < widthPixels; i++)
                 {
@@ -203,13 +203,13 @@ namespace SellaRen
                 
                         if(tmpPixel.R < 210 && tmpPixel.G < 220 && tmpPixel.B < 220 )
                         {
-                            if((int)tmpPixel.R - ((int)tmpPixel.G + (int)tmpPixel.B ) / 2 < 30 )
+                            if(tmpPixel.R - (tmpPixel.G + tmpPixel.B ) / 2 < 30 )
                             {
                                 bm0.SetPixel(i, j, System.Drawing.Color.Black);
                             } else if(tmpPixel.R < 180 && tmpPixel.G < 140 && tmpPixel.B < 140)
                             {
                                 bm0.SetPixel(i, j, System.Drawing.Color.Black);
-                            } else if ((int)tmpPixel.R - ((int)tmpPixel.G + (int)tmpPixel.B) / 2 > 50)
+                            } else if (tmpPixel.R - (tmpPixel.G + tmpPixel.B) / 2 > 50)
                             {
                                 bm0.SetPixel(i, j, System.Drawing.Color.White);                            
                             } else
@@ -659,7 +659,7 @@ namespace SellaRen
                 {
                     var tmpPixel = tmpMap.GetPixel(i, j);
 
-                    if ((int)tmpPixel.R < 200 && (int)tmpPixel.G < 200 && (int)tmpPixel.B < 200)
+                    if (tmpPixel.R < 200 && tmpPixel.G < 200 && tmpPixel.B < 200)
                     {
                         tmpMap.SetPixel(i, j, System.Drawing.Color.Black);
                     }
@@ -994,7 +994,7 @@ namespace SellaRen
 
         public BitmapImage ConvertToBitmap(System.Drawing.Bitmap src) {
             MemoryStream ms = new MemoryStream();
-            ((System.Drawing.Bitmap)src).Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+            src.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
             var image = new BitmapImage();
             image.BeginInit();
             ms.Seek(0, SeekOrigin.Begin);
