@@ -185,9 +185,7 @@ namespace SellaRen
 
                 };                                                  
 
-                var path = ImageFile;
-
-                var bm0 = new System.Drawing.Bitmap(path);
+                var bm0 = new System.Drawing.Bitmap(ImageFile);
                 var widthPixels = bm0.Width;
                 var heightPixels = bm0.Height;
 
@@ -232,7 +230,7 @@ namespace SellaRen
                 rotationFilter.FillColor = System.Drawing.Color.White;
                 Bitmap rotatedText = rotationFilter.Apply(bm0);
 
-                var bm1 = new System.Drawing.Bitmap(path);
+                var bm1 = new System.Drawing.Bitmap(ImageFile);
 
                 //Get size of original image                
                 widthPixels = bm1.Width;
@@ -246,10 +244,7 @@ namespace SellaRen
                         
                         if (tmpPixel.GetBrightness() > 0.9)
                         {
-                            var r = tmpPixel.R;
-                            var g = tmpPixel.G;
-                            var b = tmpPixel.B;
-                            if ( r > 230 && g > 230 && b > 230 ){
+                            if ( tmpPixel.R > 230 && tmpPixel.G > 230 && tmpPixel.B > 230 ){
                                 bm1.SetPixel(i, j, System.Drawing.Color.White);
                             } else
                             {
@@ -319,7 +314,7 @@ namespace SellaRen
                     }
                 }
 
-                var colorMap = new System.Drawing.Bitmap(path);
+                var colorMap = new System.Drawing.Bitmap(ImageFile);
                 colorMap = rotationFilter.Apply(colorMap);
 
                 System.Windows.Controls.Image savedImage = new System.Windows.Controls.Image();
@@ -970,9 +965,7 @@ namespace SellaRen
             biImg.StreamSource = ms;
             biImg.EndInit();
 
-            ImageSource imgSrc = biImg as ImageSource;
-
-            return imgSrc;
+            return biImg;
         }
 
         protected override void OnRender(System.Windows.Media.DrawingContext drawingContext)
