@@ -818,12 +818,11 @@ namespace SellaRen
                             var tmpColor = bitMap.GetPixel(tmpNeighbor.Item1, tmpNeighbor.Item2);
                             if (tmpColor.R < 100 && tmpColor.G < 100 && tmpColor.B < 100)
                             {
-                                var tmpNeighborIndex = new Tuple<int, int>(tmpNeighbor.Item1, tmpNeighbor.Item2);
-                                if (!allStructTuples.Contains(tmpNeighborIndex) && pixelArray[tmpNeighborIndex.Item1, tmpNeighborIndex.Item2] == 0)
+                                if (!allStructTuples.Contains(tmpNeighbor) && pixelArray[tmpNeighbor.Item1, tmpNeighbor.Item2] == 0)
                                 {
-                                    pixelArray[tmpNeighborIndex.Item1, tmpNeighborIndex.Item2] = structCounter;
-                                    tmpNeighbors.Add(tmpNeighborIndex);
-                                    allStructTuples.Add(tmpNeighborIndex);
+                                    pixelArray[tmpNeighbor.Item1, tmpNeighbor.Item2] = structCounter;
+                                    tmpNeighbors.Add(tmpNeighbor);
+                                    allStructTuples.Add(tmpNeighbor);
                                 }
                             }
                             else
