@@ -602,11 +602,11 @@ namespace SellaRen
                     Canvas.SetTop(tmpViewRect, heightPixels * rectBoundary.HeightBoundary.Item1 + smallestY + trueYOffset);
                     rectBoundary.rectView = tmpViewRect;
 
-                    System.Windows.Controls.Image test1234 = new System.Windows.Controls.Image();
-                    canvas.Children.Add(test1234);
-                    Canvas.SetLeft(test1234, widthPixels * rectBoundary.WidthBoundary.Item1 + smallestX + trueXOffset);
-                    Canvas.SetTop(test1234, heightPixels * rectBoundary.HeightBoundary.Item1 + smallestY + trueYOffset);
-                    rectBoundary.partImage = test1234;
+                    System.Windows.Controls.Image partImage = new System.Windows.Controls.Image();
+                    canvas.Children.Add(partImage);
+                    Canvas.SetLeft(partImage, widthPixels * rectBoundary.WidthBoundary.Item1 + smallestX + trueXOffset);
+                    Canvas.SetTop(partImage, heightPixels * rectBoundary.HeightBoundary.Item1 + smallestY + trueYOffset);
+                    rectBoundary.partImage = partImage;
                 }                
 
                 var tmpTaskList = new List<Task>();
