@@ -291,10 +291,10 @@ namespace SellaRen
                     {
                         graphics.DrawPolygon(new System.Drawing.Pen(System.Drawing.Color.Red, 2), ToPointsArray(corners));
 
-                        List<IntPoint> leftEdge;
-                        List<IntPoint> rightEdge;
+                        List<IntPoint> topEdge;
+                        List<IntPoint> bottomEdge;
 
-                       blobCounter.GetBlobsTopAndBottomEdges(blobs[i], out leftEdge, out rightEdge);
+                       blobCounter.GetBlobsTopAndBottomEdges(blobs[i], out topEdge, out bottomEdge);
 
                         foreach (IntPoint currentCorner in corners)
                         {
