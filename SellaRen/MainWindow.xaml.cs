@@ -185,15 +185,13 @@ namespace SellaRen
 
                 };                                                  
 
-                var path = ImageFile;
-
-                var bm0 = new System.Drawing.Bitmap(path);
+                var bm0 = new System.Drawing.Bitmap(ImageFile);
                 var widthPixels = bm0.Width;
                 var heightPixels = bm0.Height;
 
          
-                this.Height = (double)heightPixels;
-                this.Width = (double)widthPixels;            
+                this.Height = heightPixels;
+                this.Width = widthPixels;            
 
                 for (int i = 0; i < widthPixels; i++)
                 {
@@ -203,13 +201,13 @@ namespace SellaRen
                 
                         if(tmpPixel.R < 210 && tmpPixel.G < 220 && tmpPixel.B < 220 )
                         {
-                            if((int)tmpPixel.R - ((int)tmpPixel.G + (int)tmpPixel.B ) / 2 < 30 )
+                            if(tmpPixel.R - (tmpPixel.G + tmpPixel.B ) / 2 < 30 )
                             {
                                 bm0.SetPixel(i, j, System.Drawing.Color.Black);
                             } else if(tmpPixel.R < 180 && tmpPixel.G < 140 && tmpPixel.B < 140)
                             {
                                 bm0.SetPixel(i, j, System.Drawing.Color.Black);
-                            } else if ((int)tmpPixel.R - ((int)tmpPixel.G + (int)tmpPixel.B) / 2 > 50)
+                            } else if (tmpPixel.R - (tmpPixel.G + tmpPixel.B) / 2 > 50)
                             {
                                 bm0.SetPixel(i, j, System.Drawing.Color.White);                            
                             } else
@@ -232,7 +230,7 @@ namespace SellaRen
                 rotationFilter.FillColor = System.Drawing.Color.White;
                 Bitmap rotatedText = rotationFilter.Apply(bm0);
 
-                var bm1 = new System.Drawing.Bitmap(path);
+                var bm1 = new System.Drawing.Bitmap(ImageFile);
 
                 //Get size of original image                
                 widthPixels = bm1.Width;
@@ -246,10 +244,7 @@ namespace SellaRen
                         
                         if (tmpPixel.GetBrightness() > 0.9)
                         {
-                            var r = tmpPixel.R;
-                            var g = tmpPixel.G;
-                            var b = tmpPixel.B;
-                            if ( r > 230 && g > 230 && b > 230 ){
+                            if ( tmpPixel.R > 230 && tmpPixel.G > 230 && tmpPixel.B > 230 ){
                                 bm1.SetPixel(i, j, System.Drawing.Color.White);
                             } else
                             {
@@ -296,10 +291,10 @@ namespace SellaRen
                     {
                         graphics.DrawPolygon(new System.Drawing.Pen(System.Drawing.Color.Red, 2), ToPointsArray(corners));
 
-                        List<IntPoint> leftEdge;
-                        List<IntPoint> rightEdge;
+                        List<IntPoint> topEdge;
+                        List<IntPoint> bottomEdge;
 
-                       blobCounter.GetBlobsTopAndBottomEdges(blobs[i], out leftEdge, out rightEdge);
+                       blobCounter.GetBlobsTopAndBottomEdges(blobs[i], out topEdge, out bottomEdge);
 
                         foreach (IntPoint currentCorner in corners)
                         {
@@ -319,7 +314,7 @@ namespace SellaRen
                     }
                 }
 
-                var colorMap = new System.Drawing.Bitmap(path);
+                var colorMap = new System.Drawing.Bitmap(ImageFile);
                 colorMap = rotationFilter.Apply(colorMap);
 
                 System.Windows.Controls.Image savedImage = new System.Windows.Controls.Image();
@@ -607,11 +602,11 @@ namespace SellaRen
                     Canvas.SetTop(tmpViewRect, heightPixels * rectBoundary.HeightBoundary.Item1 + smallestY + trueYOffset);
                     rectBoundary.rectView = tmpViewRect;
 
-                    System.Windows.Controls.Image test1234 = new System.Windows.Controls.Image();
-                    canvas.Children.Add(test1234);
-                    Canvas.SetLeft(test1234, widthPixels * rectBoundary.WidthBoundary.Item1 + smallestX + trueXOffset);
-                    Canvas.SetTop(test1234, heightPixels * rectBoundary.HeightBoundary.Item1 + smallestY + trueYOffset);
-                    rectBoundary.partImage = test1234;
+                    System.Windows.Controls.Image partImage = new System.Windows.Controls.Image();
+                    canvas.Children.Add(partImage);
+                    Canvas.SetLeft(partImage, widthPixels * rectBoundary.WidthBoundary.Item1 + smallestX + trueXOffset);
+                    Canvas.SetTop(partImage, heightPixels * rectBoundary.HeightBoundary.Item1 + smallestY + trueYOffset);
+                    rectBoundary.partImage = partImage;
                 }                
 
                 var tmpTaskList = new List<Task>();
@@ -659,7 +654,7 @@ namespace SellaRen
                 {
                     var tmpPixel = tmpMap.GetPixel(i, j);
 
-                    if ((int)tmpPixel.R < 200 && (int)tmpPixel.G < 200 && (int)tmpPixel.B < 200)
+                    if (tmpPixel.R < 200 && tmpPixel.G < 200 && tmpPixel.B < 200)
                     {
                         tmpMap.SetPixel(i, j, System.Drawing.Color.Black);
                     }
@@ -823,12 +818,11 @@ namespace SellaRen
                             var tmpColor = bitMap.GetPixel(tmpNeighbor.Item1, tmpNeighbor.Item2);
                             if (tmpColor.R < 100 && tmpColor.G < 100 && tmpColor.B < 100)
                             {
-                                var tmpNeighborIndex = new Tuple<int, int>(tmpNeighbor.Item1, tmpNeighbor.Item2);
-                                if (!allStructTuples.Contains(tmpNeighborIndex) && pixelArray[tmpNeighborIndex.Item1, tmpNeighborIndex.Item2] == 0)
+                                if (!allStructTuples.Contains(tmpNeighbor) && pixelArray[tmpNeighbor.Item1, tmpNeighbor.Item2] == 0)
                                 {
-                                    pixelArray[tmpNeighborIndex.Item1, tmpNeighborIndex.Item2] = structCounter;
-                                    tmpNeighbors.Add(tmpNeighborIndex);
-                                    allStructTuples.Add(tmpNeighborIndex);
+                                    pixelArray[tmpNeighbor.Item1, tmpNeighbor.Item2] = structCounter;
+                                    tmpNeighbors.Add(tmpNeighbor);
+                                    allStructTuples.Add(tmpNeighbor);
                                 }
                             }
                             else
@@ -970,9 +964,7 @@ namespace SellaRen
             biImg.StreamSource = ms;
             biImg.EndInit();
 
-            ImageSource imgSrc = biImg as ImageSource;
-
-            return imgSrc;
+            return biImg;
         }
 
         protected override void OnRender(System.Windows.Media.DrawingContext drawingContext)
@@ -994,7 +986,7 @@ namespace SellaRen
 
         public BitmapImage ConvertToBitmap(System.Drawing.Bitmap src) {
             MemoryStream ms = new MemoryStream();
-            ((System.Drawing.Bitmap)src).Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+            src.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
             var image = new BitmapImage();
             image.BeginInit();
             ms.Seek(0, SeekOrigin.Begin);
