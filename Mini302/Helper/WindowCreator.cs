@@ -2,6 +2,7 @@ using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Einstellungen;
 using Pin.Mini302.Datenbank.Worker;
+using Pin.Mini302.Menue;
 using Pin.Mini302.UI_Forms;
 using Pin.Mini302.UI_Setup;
 using Pin.Tools;
@@ -27,7 +28,7 @@ namespace Pin.Mini302.Helper
             AddPanelDelegate panelDelegate = null;
             #region
 
-            if (menue == 110)
+            if (menue == (int)M302Menue.Rezept_Edit)
             {
                 if (startObject == null && additionalId is null)
                 {
@@ -43,7 +44,7 @@ namespace Pin.Mini302.Helper
                     panelDelegate = () => new RezeptEditForm(0, startObject as Kopf, menue);
                 }
             }
-            else if (menue == 140)
+            else if (menue == (int)M302Menue.Auftrag_Edit)
             {
                 if (additionalId is null)
                 {
@@ -54,84 +55,84 @@ namespace Pin.Mini302.Helper
                     panelDelegate = () => new AuftragEditForm(0, additionalId.Value, menue);
                 }
             }
-            else if (menue == 150)
+            else if (menue == (int)M302Menue.Nummernkreise_Edit)
             {
                 panelDelegate = () => new VorgangsNummernEdit();
             }
-            else if (menue == 130)
+            else if (menue == (int)M302Menue.Programmeinstellungen)
             {
                 panelDelegate = () => new ProgrammEinstellungenEdit();
             }
-            else if (menue == 190)
+            else if (menue == (int)M302Menue.Zugangsdaten_Ekv)
             {
                 panelDelegate = () => new EkvZugangEdit();
             }
-            else if (menue == 370)
+            else if (menue == (int)M302Menue.Abrechnungsversand)
             {
                 panelDelegate = () => new AbrechnungsVersandEinstellungenEdit();
             }
-            else if (menue == 210)
+            else if (menue == (int)M302Menue.Ekv_Edit)
             {
                 int rezeptId = KopfWorker.GetRezeptIdFromEkvId(recordId);
-                panelDelegate = () => new RezeptEditForm(rezeptId, 110, true);
+                panelDelegate = () => new RezeptEditForm(rezeptId, (int)M302Menue.Rezept_Edit, true);
             }
-            else if (menue == 220)
+            else if (menue == (int)M302Menue.Kassenrechnung_Edit)
             {
                 panelDelegate = () => new KassenRechnungDisplayForm(recordId, menue);
             }
-            else if (menue == 230)
+            else if (menue == (int)M302Menue.Privatrechnung_Edit)
             {
                 panelDelegate = () => new PrivatRechnungEditForm(recordId, menue);
             }
-            else if (menue == 170)
+            else if (menue == (int)M302Menue.Textbausteine_Edit)
             {
                 panelDelegate = () => new TextbausteinEditForm(menue);
             }
-            else if (menue == 300)
+            else if (menue == (int)M302Menue.Artikelgruppen_Edit)
             {
                 panelDelegate = () => new ArtikelGruppeEditForm(menue);
             }
-            else if (menue == 250)
+            else if (menue == (int)M302Menue.Artikel_Edit)
             {
                 panelDelegate = () => new ArtikelEditForm(recordId, menue);
             }
-            else if (menue == 240)
+            else if (menue == (int)M302Menue.Kunde_Edit)
             {
                 panelDelegate = () => new KundeEditForm(recordId, menue);
             }
-            else if (menue == 340)
+            else if (menue == (int)M302Menue.Kassenvertraege_Edit)
             {
                 panelDelegate = () => new KassenVertragEditForm(recordId, menue);
             }
-            else if (menue == 380)
+            else if (menue == (int)M302Menue.Mandanten_Edit)
             {
                 panelDelegate = () => new MandantEditForm(recordId, menue);
             }
-            else if (menue == 350)
+            else if (menue == (int)M302Menue.Annahmestellen_ueberschreiben_Edit)
             {
                 panelDelegate = () => new AnnahmestellenUeberschreibungEditForm(recordId, menue);
             }
-            else if (menue == 420)
+            else if (menue == (int)M302Menue.Textbausteine_PrivRech_Edit)
             {
                 panelDelegate = () => new RechnungTextbausteinEditForm(menue);
             }
-            else if (menue == 280)
+            else if (menue == (int)M302Menue.Formulare_Select)
             {
                 panelDelegate = () => new FormularEdit(menue);
             }
-            else if (menue == 390)
+            else if (menue == (int)M302Menue.Programmbenutzer_Edit)
             {
                 panelDelegate = () => new PinBenutzerEditForm(menue, "Mini302Context");
             }
-            else if (menue == 410)
+            else if (menue == (int)M302Menue.Dokumente_Komprimieren)
             {
                 panelDelegate = () => new DokumenteKomprimieren(menue);
             }
-            else if (menue == 490)
+            else if (menue == (int)M302Menue.Mwst_Edit)
             {
                 panelDelegate = () => new MwstEditForm(menue);
             }
-            else if (menue == 500)
+            else if (menue == (int)M302Menue.Word_Vorlagen_Edit)
             {
                 panelDelegate = () => new WordVorlagenEdit(menue);
             }
@@ -172,15 +173,15 @@ namespace Pin.Mini302.Helper
 
                 int menueId = 0;
                 if (kopf.Typ == 18)
-                    menueId = 110;
+                    menueId = (int)M302Menue.Rezept_Edit;
                 else if (kopf.Typ == 6)
-                    menueId = 140;
+                    menueId = (int)M302Menue.Auftrag_Edit;
                 else if (kopf.Typ == 12)
                 {
                     if (kopf.SubTyp == 0)
-                        menueId = 220;
+                        menueId = (int)M302Menue.Kassenrechnung_Edit;
                     else
-                        menueId = 230;
+                        menueId = (int)M302Menue.Privatrechnung_Edit;
                 }
                 if (menueId > 0)
                     WindowCreator.CreateWindow(menueId, recordId: kopfId, additionalId: null, startObject: null, owner: owner);

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Pin.Mini302.Helper;
+using Pin.Mini302.Menue;
 using Pin.Mini302.Resources;
 using Pin.Mini302.UI_Elements;
 using Pin.Mini302.UI_SelectForms;
@@ -41,7 +42,7 @@ namespace Pin.Mini302.UI_Dialogs
 
         private void CreateNew(object sender, EventArgs eventArgs)
         {
-            WindowCreator.CreateWindow(350, 0, this);
+            WindowCreator.CreateWindow((int)M302Menue.Annahmestellen_ueberschreiben_Edit, 0, this);
             _selectForm.Pop();
         }
 

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Pin.Mini302.Helper;
+using Pin.Mini302.Menue;
 using Pin.Mini302.UI_Elements;
 using Pin.Mini302.UI_SelectForms;
 using Pin.Tools.Resources;
@@ -51,7 +52,7 @@ namespace Pin.Mini302.UI_Dialogs
 
         private void CreateNewKv(object sender, EventArgs eventArgs)
         {
-            WindowCreator.CreateWindow(340, 0, this);
+            WindowCreator.CreateWindow((int)M302Menue.Kassenvertraege_Edit, 0, this);
             _kassenVertragSelectForm.Pop();
 
         }

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Pin.Mini302.Helper;
+using Pin.Mini302.Menue;
 using Pin.Mini302.Resources;
 using Pin.Mini302.UI_Elements;
 using Pin.Mini302.UI_SelectForms;
@@ -42,7 +43,7 @@ namespace Pin.Mini302.UI_Dialogs
 
         private void CreateNewKunde(object sender, EventArgs eventArgs)
         {
-            WindowCreator.CreateWindow(240, 0, this);
+            WindowCreator.CreateWindow((int)M302Menue.Kunde_Edit, 0, this);
             _kundeSelectForm.Pop();
         }
 

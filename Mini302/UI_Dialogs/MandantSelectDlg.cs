@@ -8,6 +8,7 @@ using DevExpress.XtraGrid.Views.Base;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Helper;
+using Pin.Mini302.Menue;
 using Pin.Mini302.UI_Elements;
 using Pin.Mini302.Worker;
 using Pin.Tools.Resources;
@@ -51,13 +52,13 @@ namespace Pin.Mini302.UI_Dialogs
         {
             var m = bsMandant.Current as Mandant;
             if (m == null) return;
-            WindowCreator.CreateWindow(380, m.MandantId, this);
+            WindowCreator.CreateWindow((int)M302Menue.Mandanten_Edit, m.MandantId, this);
             LoadData();
         }
 
         private void CreateNewMandant(object sender, EventArgs e)
         {
-            WindowCreator.CreateWindow(380, 0, this);
+            WindowCreator.CreateWindow((int)M302Menue.Mandanten_Edit, 0, this);
             LoadData();
         }
 

@@ -11,6 +11,7 @@ using Pin.Mini302.Datenbank.Enums;
 using Pin.Mini302.Datenbank.Views;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.Helper;
+using Pin.Mini302.Menue;
 using Pin.Mini302.Resources;
 using Pin.Mini302.UI_Elements;
 using Pin.Mini302.Worker;
@@ -66,7 +67,7 @@ namespace Pin.Mini302.UI_Dialogs
         private void RezeptOeffnen()
         {
             if (!(bsRezepte.Current is RezeptView r)) return;
-            WindowCreator.CreateWindow(110, r.KopfId, this);
+            WindowCreator.CreateWindow((int)M302Menue.Rezept_Edit, r.KopfId, this);
             LoadData();
         }
 

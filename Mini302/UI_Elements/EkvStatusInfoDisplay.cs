@@ -7,6 +7,7 @@ using Pin.Mini302.Connect.Licensing;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Helper;
+using Pin.Mini302.Menue;
 using Pin.Mini302.Worker;
 
 namespace Pin.Mini302.UI_Elements
@@ -25,7 +26,7 @@ namespace Pin.Mini302.UI_Elements
             lbEgekoNr.Text = ProductOptions.ProductBrand == ProductBrand.Optipharm ? "AS-eKV-Nr." : "Egeko-Nr.";
 
             LoadData();
-            pbOpen.Click += (sender, args) => { WindowCreator.CreateWindow(110, _ekvStatusInfo.KopfId, this); };
+            pbOpen.Click += (sender, args) => { WindowCreator.CreateWindow((int)M302Menue.Rezept_Edit, _ekvStatusInfo.KopfId, this); };
         }
 
         private void LoadData()

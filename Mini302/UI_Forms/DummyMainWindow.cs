@@ -148,77 +148,77 @@ namespace Pin.Mini302.UI_Forms
 		}
 		public override void CreateWindows(PinMenueIdEventArgs e, int intNo)
 		{
-			if (e.Anwendung.MenueID == 180)
+			if (e.Anwendung.MenueID == (int)M302Menue.Kostentraeger_aktualisieren)
 			{
 				KtLesen();
 				return;
 			}
-			if (e.Anwendung.MenueID == 440)
+			if (e.Anwendung.MenueID == (int)M302Menue.HimiKatalog_aktualisieren)
 			{
 				HimiKatalogLesen();
 				return;
 			}
-			if (e.Anwendung.MenueID == 260)
+			if (e.Anwendung.MenueID == (int)M302Menue.Kostentraeger_freischalten)
 			{
 				KtFreischalten();
 				return;
 			}
-			if (e.Anwendung.MenueID == 200)
+			if (e.Anwendung.MenueID == (int)M302Menue.Ekv_Senden)
 			{
 				_mainMenu.EkvSendenEmpfangen();
 				return;
 			}
-			if (e.Anwendung.MenueID == 120)
+			if (e.Anwendung.MenueID == (int)M302Menue.Rezepte_Abrechnen)
 			{
 				_mainMenu.RezepteAbrechnen();
 				return;
 			}
-			if (e.Anwendung.MenueID == 310)
+			if (e.Anwendung.MenueID == (int)M302Menue.Privatrechnungen_erstellen)
 			{
 				_mainMenu.PrivatRechnungenErstellen();
 				return;
 			}
-			if (e.Anwendung.MenueID == 270)
+			if (e.Anwendung.MenueID == (int)M302Menue.Kassenvertraege_Select)
 			{
 				_mainMenu.KassenVetraegeBearbeiten();
 				return;
 			}
-			if (e.Anwendung.MenueID == 400)
+			if (e.Anwendung.MenueID == (int)M302Menue.Mandanten_Select)
 			{
 				_mainMenu.MandantenBearbeiten();
 				return;
 			}
-			if (e.Anwendung.MenueID == 330)
+			if (e.Anwendung.MenueID == (int)M302Menue.Annahmestellen_ueberschreiben_Select)
 			{
 				_mainMenu.AnnahemstellenBearbeiten();
 				return;
 			}
-			if (e.Anwendung.MenueID == 160)
+			if (e.Anwendung.MenueID == (int)M302Menue.Uebertragungsnummern_Edit)
 			{
 				_mainMenu.UebertragunsNummernBearbeiten();
 				return;
 			}
-			if (e.Anwendung.MenueID == 480)
+			if (e.Anwendung.MenueID == (int)M302Menue.Rezept_kopieren)
 			{
 				_mainMenu.RezeptKopieren();
 				return;
 			}
-			if (e.Anwendung.MenueID == 460)
+			if (e.Anwendung.MenueID == (int)M302Menue.Datenbank_sichern)
 			{
 				DatenbankSichern();
 				return;
 			}
-			if (e.Anwendung.MenueID == 470)
+			if (e.Anwendung.MenueID == (int)M302Menue.Datenbank_wiederherstellen)
 			{
 				DatenbankWiederherstellen();
 				return;
 			}
-			if (e.Anwendung.MenueID == 430)
+			if (e.Anwendung.MenueID == (int)M302Menue.CSV_Import)
 			{
 				this.CsvImport();
 				return;
 			}
-			if (e.Anwendung.MenueID == 450)
+			if (e.Anwendung.MenueID == (int)M302Menue.Rezept_aus_eKV_importieren)
 			{
 				RezeptImport();
 				return;
@@ -237,7 +237,7 @@ namespace Pin.Mini302.UI_Forms
 								MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
-			WindowCreator.CreateWindow(110, expliziteRezeptMitEkv, _mainMenu);
+			WindowCreator.CreateWindow((int)M302Menue.Rezept_Edit, expliziteRezeptMitEkv, _mainMenu);
 		}
 
 		private void CsvImport()

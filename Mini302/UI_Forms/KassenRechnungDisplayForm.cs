@@ -6,6 +6,7 @@ using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Helper;
+using Pin.Mini302.Menue;
 using Pin.Mini302.Resources;
 using Pin.Mini302.UI_Dialogs;
 using Pin.Mini302.UI_Elements;
@@ -70,7 +71,7 @@ namespace Pin.Mini302.UI_Forms
             var rezeptId = KopfWorker.GetRezeptIdFromRechPosId(currentPosition.PositionId);
             if (rezeptId > 0)
             {
-                WindowCreator.CreateWindow(110, rezeptId, this); // Rezept-Maske öffnen.
+                WindowCreator.CreateWindow((int)M302Menue.Rezept_Edit, rezeptId, this); // Rezept-Maske öffnen.
 
                 var rechnungsId = KopfWorker.GetRechnungIdFromRezeptId(rezeptId);
                 if (rechnungsId > 0 && rechnungsId != _rechnung.KopfId)
@@ -365,7 +366,7 @@ namespace Pin.Mini302.UI_Forms
                     return false;
                 }
 
-                WindowCreator.CreateWindow(370, 0, null, null, this, true);
+                WindowCreator.CreateWindow((int)M302Menue.Abrechnungsversand, 0, null, null, this, true);
                 return UebertragungsBereit();
             }
             return true;

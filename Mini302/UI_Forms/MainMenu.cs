@@ -17,6 +17,7 @@ using Pin.Mini302.Datenbank.Enums;
 using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.Helper;
+using Pin.Mini302.Menue;
 using Pin.Mini302.Resources;
 using Pin.Mini302.UI_Dialogs;
 using Pin.Mini302.UI_Elements;
@@ -681,7 +682,7 @@ namespace Pin.Mini302.UI_Forms
 					{
 						_databaseSizeInfo = new MainInfoElement( string.Format( "Maximale Dateigröße fast erreicht. ({0:f1} von 3.5 GB)", size/1024.0 ), 2, "Dokument- und Datenbank-Komprimierung starten." );
 						AddInfoElement( _databaseSizeInfo );
-						_databaseSizeInfo.InfoClicked += ( sender, args ) => WindowCreator.CreateWindow( 410, 0, this );
+						_databaseSizeInfo.InfoClicked += ( sender, args ) => WindowCreator.CreateWindow( (int)M302Menue.Dokumente_Komprimieren, 0, this );
 					}
 				}
 			}
@@ -715,7 +716,7 @@ namespace Pin.Mini302.UI_Forms
 		{
 			if ( sender == _ikNummerInfo )
 			{
-				WindowCreator.CreateWindow( 130, 0, this ); return;
+				WindowCreator.CreateWindow( (int)M302Menue.Programmeinstellungen, 0, this ); return;
 			}
 			if ( sender == _dakotaInfo )
 			{
@@ -1046,7 +1047,7 @@ namespace Pin.Mini302.UI_Forms
 			int newWindowFormular = 0;
 			if ( tag.Name == "REZEPT" || tag.Name == "REZEPTCOPY" )
 			{
-				newWindowFormular = 110;
+				newWindowFormular = (int)M302Menue.Rezept_Edit;
 			}
 			else if ( tag.Name == "EKVSEND" )
 			{
@@ -1054,7 +1055,7 @@ namespace Pin.Mini302.UI_Forms
 			}
 			else if ( tag.Name == "AUFTRAG" )
 			{
-				newWindowFormular = 140;
+				newWindowFormular = (int)M302Menue.Auftrag_Edit;
 			}
 			else if ( tag.Name == "RECHNUNGKASSE" )
 			{
@@ -1066,16 +1067,16 @@ namespace Pin.Mini302.UI_Forms
 			}
 			else if ( tag.Name == "KUNDE" )
 			{
-				newWindowFormular = 240;
+				newWindowFormular = (int)M302Menue.Kunde_Edit;
 			}
 			else if ( tag.Name == "ARTIKEL" )
 			{
-				newWindowFormular = 250;
+				newWindowFormular = (int)M302Menue.Artikel_Edit;
 			}
-			if ( ( tabCtlUebersicht.SelectedTabPage == tabKunden ) & ( newWindowFormular == 110 | newWindowFormular == 140 ) )
+			if ( ( tabCtlUebersicht.SelectedTabPage == tabKunden ) & ( newWindowFormular == (int)M302Menue.Rezept_Edit | newWindowFormular == (int)M302Menue.Auftrag_Edit ) )
 			{
 				Person person = _kundeSelectForm.GetSelectedKunde();
-				string neu = ( newWindowFormular == 110 ) ? "das neue Rezept" : "der neue Auftrag";
+				string neu = ( newWindowFormular == (int)M302Menue.Rezept_Edit ) ? "das neue Rezept" : "der neue Auftrag";
 				if ( person != null && DialogResult.Yes == MessageBox.Show( $"Soll {neu} für den Kunden \r\n{person} \r\nangelegt werden?\r\nWenn Sie auf \"Nein\" klicken, werden in der Maske keine Kundendaten vorbelegt.", Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question ) )
 				{
 					WindowCreator.CreateNewWindowWithInitializerId( newWindowFormular, person.PersonId, this );
@@ -1109,7 +1110,7 @@ namespace Pin.Mini302.UI_Forms
 			{
 				var copyGenNumber = MessageBox.Show( "Sollen Genehmigungsnummer und -datum kopiert werden?", Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question );
 				var newKopf = KopfWorker.CreateRezeptFromCopy( rezeptView.KopfId, 3, copyGenNumber == DialogResult.Yes );
-				WindowCreator.CreateWindow( 110, newKopf, this );
+				WindowCreator.CreateWindow( (int)M302Menue.Rezept_Edit, newKopf, this );
 				return true;
 			}
 			return false;
@@ -1163,7 +1164,7 @@ namespace Pin.Mini302.UI_Forms
 				newKopf.AddImportFile( ocrRezept.SourceFile, "Rezept" );
 
 				if ( ShowOcrErgebnis( newKopf ) )
-					WindowCreator.CreateWindow( 110, newKopf, this );
+					WindowCreator.CreateWindow( (int)M302Menue.Rezept_Edit, newKopf, this );
 			}
 			else
 			{

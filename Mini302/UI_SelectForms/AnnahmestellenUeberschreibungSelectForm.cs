@@ -3,6 +3,7 @@ using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Einstellungen;
 using Pin.Mini302.Helper;
+using Pin.Mini302.Menue;
 using Pin.Mini302.Worker;
 using System.Linq;
 using System.Windows.Forms;
@@ -64,7 +65,7 @@ namespace Pin.Mini302.UI_SelectForms
 			if ( !(bsAu.Current is AnnahmestellenUeberschreibung pu) )
 				return;
 
-			WindowCreator.CreateWindow( 350, pu.AnnahmestellenUeberschreibungId, this );
+			WindowCreator.CreateWindow( (int)M302Menue.Annahmestellen_ueberschreiben_Edit, pu.AnnahmestellenUeberschreibungId, this );
 
 			if ( GlobaleEinstellungen.DialogModus )
 				Pop();

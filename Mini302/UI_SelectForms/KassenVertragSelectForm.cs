@@ -8,6 +8,7 @@ using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Helper;
 using Pin.Mini302.Datenbank.Einstellungen;
+using Pin.Mini302.Menue;
 
 namespace Pin.Mini302.UI_SelectForms
 {
@@ -44,7 +45,7 @@ namespace Pin.Mini302.UI_SelectForms
             var rec = bsKassenVertrag.Current as KassenVertrag;
             if (rec != null)
             {
-                WindowCreator.CreateWindow(340, rec.KassenVertragId, this);
+                WindowCreator.CreateWindow((int)M302Menue.Kassenvertraege_Edit, rec.KassenVertragId, this);
                 if (GlobaleEinstellungen.DialogModus)
                 {
                     Pop();

@@ -4,6 +4,7 @@ using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Einstellungen;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.Helper;
+using Pin.Mini302.Menue;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -295,7 +296,7 @@ namespace Pin.Mini302.UI_SelectForms
             var cur = bsKunde.Current as Person;
             if (cur != null)
             {
-                WindowCreator.CreateWindow(240, cur.PersonId, this);
+                WindowCreator.CreateWindow((int)M302Menue.Kunde_Edit, cur.PersonId, this);
 
                 if (GlobaleEinstellungen.DialogModus)
                 {

@@ -7,6 +7,7 @@ using Pin.Mini302.Datenbank.Einstellungen;
 using Pin.Mini302.Datenbank.Views;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.Helper;
+using Pin.Mini302.Menue;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -206,7 +207,7 @@ namespace Pin.Mini302.UI_SelectForms
             var cur = bsKassenRechnung.Current as KassenRechnungView;
             if (cur != null)
             {
-                WindowCreator.CreateWindow(220, cur.KopfId, this);
+                WindowCreator.CreateWindow((int)M302Menue.Kassenrechnung_Edit, cur.KopfId, this);
 
                 if (GlobaleEinstellungen.DialogModus)
                 {

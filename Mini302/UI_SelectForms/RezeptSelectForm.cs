@@ -12,6 +12,7 @@ using Pin.Mini302.Datenbank.Einstellungen;
 using Pin.Mini302.Datenbank.Views;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.Helper;
+using Pin.Mini302.Menue;
 
 namespace Pin.Mini302.UI_SelectForms
 {
@@ -53,7 +54,7 @@ namespace Pin.Mini302.UI_SelectForms
             var _id = GetCurrentId();
 
             if (_id > 0) {
-                WindowCreator.CreateWindow(110, _id, this);
+                WindowCreator.CreateWindow((int)M302Menue.Rezept_Edit, _id, this);
                 if(GlobaleEinstellungen.DialogModus) Pop();
             }
         }

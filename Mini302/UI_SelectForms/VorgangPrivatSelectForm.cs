@@ -9,6 +9,7 @@ using Pin.Mini302.Datenbank.Enums;
 using Pin.Mini302.Datenbank.Views;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.Helper;
+using Pin.Mini302.Menue;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -198,7 +199,7 @@ namespace Pin.Mini302.UI_SelectForms
             var cur = bsPrivat.Current as PrivatVorgangView;
             if (cur != null)
             {
-                WindowCreator.CreateWindow(_vorgangsTyp == KopfTyp.PrivatRechnung ? 230 : 140, cur.KopfId, this);
+                WindowCreator.CreateWindow(_vorgangsTyp == KopfTyp.PrivatRechnung ? (int)M302Menue.Privatrechnung_Edit : (int)M302Menue.Auftrag_Edit, cur.KopfId, this);
 
                 if (GlobaleEinstellungen.DialogModus)
                 {
