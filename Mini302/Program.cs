@@ -9,6 +9,7 @@ using Pin.Mini302.UI_Forms;
 using Pin.Mini302.Worker;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Einstellungen;
+using Pin.Mini302.Datenbank.Enums;
 using Pin.Mini302.Resources;
 using Pin.Tools;
 using Pin.Tools.Database.EF;
@@ -145,7 +146,7 @@ namespace Pin.Mini302
 
       if (ProductOptions.Dakota)
       {
-        if (GespeicherteEinstellungen.AbrechnungsVersandziel == 3)
+        if (GespeicherteEinstellungen.AbrechnungsVersandziel == (int)VersandZiel.AsBremenMail)
         {
           TordaLia.Logger.Info(@"Programmversion für Selbstabrechner, aber Versand an AS eingestellt.");
         }

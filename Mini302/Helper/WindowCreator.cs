@@ -1,6 +1,7 @@
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
 using Pin.Mini302.Datenbank.Einstellungen;
+using Pin.Mini302.Datenbank.Enums;
 using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Menue;
 using Pin.Mini302.UI_Forms;
@@ -172,13 +173,13 @@ namespace Pin.Mini302.Helper
                     return;
 
                 int menueId = 0;
-                if (kopf.Typ == 18)
+                if (kopf.Typ == (int)KopfTyp.Rezept)
                     menueId = (int)M302Menue.Rezept_Edit;
-                else if (kopf.Typ == 6)
+                else if (kopf.Typ == (int)KopfTyp.Auftrag)
                     menueId = (int)M302Menue.Auftrag_Edit;
-                else if (kopf.Typ == 12)
+                else if (kopf.Typ == (int)KopfTyp.Rechnung)
                 {
-                    if (kopf.SubTyp == 0)
+                    if (kopf.SubTyp == (int)KopfSubTyp.Kasse)
                         menueId = (int)M302Menue.Kassenrechnung_Edit;
                     else
                         menueId = (int)M302Menue.Privatrechnung_Edit;

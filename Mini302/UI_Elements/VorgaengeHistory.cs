@@ -10,6 +10,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
+using Pin.Mini302.Datenbank.Enums;
 using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Helper;
 
@@ -57,7 +58,7 @@ namespace Pin.Mini302.UI_Elements
 						p.DlDat == null &&
 						p.Kopf.DlDat == null &&
 						p.Menge > 0 &&
-						(p.Kopf.Typ == 18 || p.Kopf.Typ == 6) &&
+						(p.Kopf.Typ == (int)KopfTyp.Rezept || p.Kopf.Typ == (int)KopfTyp.Auftrag) &&
 						p.Kopf.Datum != null &&
 						p.Kopf.PersonId == personId).ToList();
 				_artikelData = new List<ArtikelData>(positionen.Count);

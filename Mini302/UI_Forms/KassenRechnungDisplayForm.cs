@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
+using Pin.Mini302.Datenbank.Enums;
 using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Helper;
 using Pin.Mini302.Menue;
@@ -124,7 +125,7 @@ namespace Pin.Mini302.UI_Forms
             cbRechAdrManuell.CheckedChanged += (s, e) => LockUnlockAdressFelder(s);
             cbScheinAdrManuell.CheckedChanged += (s, e) => LockUnlockAdressFelder(s);
 
-            if (GespeicherteEinstellungen.AbrechnungsVersandziel == 3) // Dakota-MailServer
+            if (GespeicherteEinstellungen.AbrechnungsVersandziel == (int)VersandZiel.AsBremenMail) // Dakota-MailServer
             {
                 cbScheinAdrManuell.Visible = false; // Laut fachlicher Anforderung bei Dakota nicht sinnvoll
                 dfScheinAdr.Visible = false;
@@ -358,7 +359,7 @@ namespace Pin.Mini302.UI_Forms
 
         private bool UebertragungsBereit()
         {
-            if (GespeicherteEinstellungen.AbrechnungsVersandziel == 1)  // Keinen Versand angegeben
+            if (GespeicherteEinstellungen.AbrechnungsVersandziel == (int)VersandZiel.KeinVersand)  // Keinen Versand angegeben
             {
                 if (MessageBox.Show("Der Abrechnungsversand steht aktuell auf \"Kein Versand\".\nWollen Sie diese Einstellung jetzt ändern?",
                     Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)

@@ -13,6 +13,7 @@ using Pin.Pelnelix.Edifact.Utilities;
 using Pin.Mini302.Connect.Licensing;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
+using Pin.Mini302.Datenbank.Enums;
 using Pin.Mini302.Datenbank.Worker;
 using Pin.Mini302.Einstellungen;
 using Pin.Mini302.Helper;
@@ -199,7 +200,7 @@ namespace Pin.Mini302.Worker
                 GenehmigungsDatum = rezept.KostenZusageDatum,
                 GenehmigungsKennzeichen = rezept.KostenZusageKennzeichen,
                 HilfsmittelNummer = rechPos.Artikeldaten.HilfsmittelNummer,
-                HilfsmittelZumVerbrauch = rechPos.Artikeldaten.HilfsmittelTyp != 1,
+                HilfsmittelZumVerbrauch = rechPos.Artikeldaten.HilfsmittelTyp != (int)HimiTyp.Hilfsmittel,
                 KennzeichenHilfsmittel = rechPos.Artikeldaten.HilfsmittelKennzeichen,
                 LebenslangeArztNummer = rezept.Rezept.VertragsArztNummer,
                 Menge = rechPos.Menge,
@@ -365,7 +366,7 @@ namespace Pin.Mini302.Worker
                 }
 
                 var success = false;
-                if (GespeicherteEinstellungen.AbrechnungsVersandziel == 2)
+                if (GespeicherteEinstellungen.AbrechnungsVersandziel == (int)VersandZiel.KasseDakota)
                 {
                     success = SendAbrechnungWithDakota(edr);
                 }

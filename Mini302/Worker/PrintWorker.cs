@@ -316,11 +316,11 @@ namespace Pin.Mini302.Worker
                     report = new MeBasis(con, kopf);
                     break;
                 case FormularTyp.KvAnhang:
-                    if (kopf.Typ == 18)
+                    if (kopf.Typ == (int)KopfTyp.Rezept)
                     {
                         BedruckeRezept(kopf.KopfId);
                     }
-                    else if (kopf.Typ == 12 && kopf.SubTyp == 0)
+                    else if (kopf.Typ == (int)KopfTyp.Rechnung && kopf.SubTyp == (int)KopfSubTyp.Kasse)
                     {
                         BedruckeRezepteForRechnung(kopf.KopfId);
                     }

@@ -1,4 +1,5 @@
 using Pin.Mini302.Datenbank.Daten;
+using Pin.Mini302.Datenbank.Enums;
 using Pin.Mini302.Datenbank.Worker;
 
 namespace Pin.Mini302.Worker
@@ -31,7 +32,7 @@ namespace Pin.Mini302.Worker
                     HilfsmittelKennzeichen = "00",
                     HilfsmittelNummer = "12.34.56.7899",
                     Bezeichnung = "Testartikel",
-                    HilfsmittelTyp = 1,
+                    HilfsmittelTyp = (int)HimiTyp.Hilfsmittel,
                 }
             };
         }
