@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using Pin.EKV;
 using Pin.Mini302.Connect.Licensing;
 using Pin.Mini302.Datenbank;
 using Pin.Mini302.Datenbank.Daten;
@@ -60,15 +61,15 @@ namespace Pin.Mini302.UI_Elements
                 {
                     pictureStatus.BackColor = Color.Red;
                 }
-                else if (ekv.EgekoStatus == 3)
+                else if (ekv.EgekoStatus == (int)EgekoKvStatus.Rueckfrage)
                 {
                     pictureStatus.BackColor = Color.Yellow;
                 }
-                else if (ekv.EgekoStatus == 2)
+                else if (ekv.EgekoStatus == (int)EgekoKvStatus.Teilgenehmigt)
                 {
                     pictureStatus.BackColor = Color.LightGreen;
                 }
-                else if (ekv.EgekoStatus == 5)
+                else if (ekv.EgekoStatus == (int)EgekoKvStatus.Abgelehnt)
                 {
                     pictureStatus.BackColor = Color.Orange;
                 }

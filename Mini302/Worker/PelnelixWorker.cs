@@ -370,7 +370,7 @@ namespace Pin.Mini302.Worker
                 {
                     success = SendAbrechnungWithDakota(edr);
                 }
-                else if (GespeicherteEinstellungen.AbrechnungsVersandziel == 3)
+                else if (GespeicherteEinstellungen.AbrechnungsVersandziel == (int)VersandZiel.AsBremenMail)
                 {
                     success = SendAbrechnungToAsBremen(edr);
                 }
