@@ -77,8 +77,7 @@ namespace Pin.Mini302.CsvImport
 
                 if (firstRowHasFieldNames)
                 {
-                    List<string> names = new List<string>(importFields.ToList());
-                    return names;
+                    return new List<string>(importFields.ToList());
                 }
                 else
                 {

@@ -90,10 +90,10 @@ namespace Pin.Mini302.UI_Forms
 		}
 		private void RemoveMenueItems()
 		{
-			ToolStripMenuItem mnuNeu = ((Form)TordaLia.MainWindow).MainMenuStrip.Items[M302Menue.Neu.ToString()] as ToolStripMenuItem;
-			ToolStripMenuItem mnuDaten = ((Form)TordaLia.MainWindow).MainMenuStrip.Items[M302Menue.Daten.ToString()] as ToolStripMenuItem;
-			ToolStripMenuItem abrechnungMenu = ((Form)TordaLia.MainWindow).MainMenuStrip.Items[M302Menue.Abrechnung.ToString()] as ToolStripMenuItem;
-			ToolStripMenuItem mnuEinstellungen = ((Form)TordaLia.MainWindow).MainMenuStrip.Items[M302Menue.Einstellungen.ToString()] as ToolStripMenuItem;
+			ToolStripMenuItem mnuNeu = TordaLia.MainWindow.MainMenuStrip.Items[M302Menue.Neu.ToString()] as ToolStripMenuItem;
+			ToolStripMenuItem mnuDaten = TordaLia.MainWindow.MainMenuStrip.Items[M302Menue.Daten.ToString()] as ToolStripMenuItem;
+			ToolStripMenuItem abrechnungMenu = TordaLia.MainWindow.MainMenuStrip.Items[M302Menue.Abrechnung.ToString()] as ToolStripMenuItem;
+			ToolStripMenuItem mnuEinstellungen = TordaLia.MainWindow.MainMenuStrip.Items[M302Menue.Einstellungen.ToString()] as ToolStripMenuItem;
 
 			if (!Pin.Mini302.Connect.Licensing.ProductOptions.ArtikelStamm | Pin.Mini302.Einstellungen.GespeicherteEinstellungen.LockArtikelStamm)
 			{

@@ -272,7 +272,7 @@ namespace Pin.Mini302.UI_Forms
 
 		private int GetSelectedIdOnCurrentTab()
 		{
-			var selectForm = ( ( XtraTabPage )tabCtlUebersicht.SelectedTabPage ).Controls.OfType<BaseSelectForm>().FirstOrDefault();
+			var selectForm = tabCtlUebersicht.SelectedTabPage.Controls.OfType<BaseSelectForm>().FirstOrDefault();
 			if ( selectForm is null ) return 0;
 
 			return selectForm.GetCurrentId();
@@ -461,14 +461,12 @@ namespace Pin.Mini302.UI_Forms
 		private static string GetQuicksupportFilePath()
 		{
 			string quicksupportFolder = ProductOptions.ProductBrand == ProductBrand.Mini302 ? "Mini302 Quicksupport" : "astax Quicksupport";
-			string fullPath = System.IO.Path.Combine( Application.StartupPath, quicksupportFolder, "TeamViewerQS_de.exe" );
-			return fullPath;
+			return System.IO.Path.Combine( Application.StartupPath, quicksupportFolder, "TeamViewerQS_de.exe" );
 		}
 
 		private static string GetLogFileSenderFilePath()
 		{
-			string fullPath = System.IO.Path.Combine( Application.StartupPath, "MiniLogFileSender.exe" );
-			return fullPath;
+			return System.IO.Path.Combine( Application.StartupPath, "MiniLogFileSender.exe" );
 		}
 
 		private void StartQuickSupport( object sender, EventArgs e )
@@ -501,7 +499,7 @@ namespace Pin.Mini302.UI_Forms
 
 		private void TablePrint_Click( object sender, EventArgs eventArgs )
 		{
-			var selectForm = ( ( XtraTabPage )tabCtlUebersicht.SelectedTabPage ).Controls.OfType<BaseSelectForm>().FirstOrDefault();
+			var selectForm = tabCtlUebersicht.SelectedTabPage.Controls.OfType<BaseSelectForm>().FirstOrDefault();
 			if ( selectForm is null ) return;
 
 			selectForm.Drucken();
@@ -509,7 +507,7 @@ namespace Pin.Mini302.UI_Forms
 
 		private void ExcelExport_Click( object sender, EventArgs eventArgs )
 		{
-			var selectForm = ( ( XtraTabPage )tabCtlUebersicht.SelectedTabPage ).Controls.OfType<BaseSelectForm>().FirstOrDefault();
+			var selectForm = tabCtlUebersicht.SelectedTabPage.Controls.OfType<BaseSelectForm>().FirstOrDefault();
 			if ( selectForm is null ) return;
 
 			selectForm.ExcelExport();
@@ -528,7 +526,7 @@ namespace Pin.Mini302.UI_Forms
 			SaveAndSetOptionsTabelle();
 			if ( sender == _menuTabelleShowDeleted )
 			{
-				var selectForm = ( ( XtraTabPage )tabCtlUebersicht.SelectedTabPage ).Controls.OfType<BaseSelectForm>().FirstOrDefault();
+				var selectForm = tabCtlUebersicht.SelectedTabPage.Controls.OfType<BaseSelectForm>().FirstOrDefault();
 				if ( selectForm is null ) return;
 
 				selectForm.Pop();
@@ -543,7 +541,7 @@ namespace Pin.Mini302.UI_Forms
 			GespeicherteEinstellungen.TabelleShowDeletedData = _menuTabelleShowDeleted.Checked;
 			GespeicherteEinstellungen.TabelleLayoutSpeichern = _menuTabelleSaveLayout.Checked;
 
-			var selectForm = ( ( XtraTabPage )tabCtlUebersicht.SelectedTabPage ).Controls.OfType<BaseSelectForm>().FirstOrDefault();
+			var selectForm = tabCtlUebersicht.SelectedTabPage.Controls.OfType<BaseSelectForm>().FirstOrDefault();
 			if ( selectForm is null ) return;
 
 			selectForm.SetOptionsTabelle();

@@ -266,7 +266,7 @@ namespace Pin.Mini302.UI_Forms
                     if (antwort == DialogResult.Cancel) return false;
                     if (antwort == DialogResult.No) return base.MaskeBeforeDelete();
 
-                    ekv.NaechsteAktion = (int) Pin.EKV.EgekoKvOps.STORNO;
+                    ekv.NaechsteAktion = Pin.EKV.EgekoKvOps.STORNO;
                     ekv.HatFehler = false;
                     workCon.SaveChanges();
                     var result = new EkvWorker().VersandStarten();
