@@ -433,8 +433,8 @@ namespace Pin.Mini302.UI_Forms
 				return;
 
 			FormularWorker.LoadFormularLayout(formular);
-			var pmini = FormularWorker.GetReportFromFormularTyp((FormularTyp)formular.Typ);
-			pmini.SaveLayoutToXml(@"c:\m302test.xml");
+			var report = FormularWorker.GetReportFromFormularTyp((FormularTyp)formular.Typ);
+			report.SaveLayoutToXml(@"c:\m302test.xml");
 		}
 
 		/// <summary>

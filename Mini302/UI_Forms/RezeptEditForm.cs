@@ -483,9 +483,9 @@ namespace Pin.Mini302.UI_Forms
 
             PanelToolStrip.Items.Add(new ToolStripSeparator());
 
-            var tBink = AddTextBausteinToolbutton();
-            tBink.Text = "Textbaustein";
-            tBink.ToolTipText = "Textbaustein einfügen";
+            var textbausteinButton = AddTextBausteinToolbutton();
+            textbausteinButton.Text = "Textbaustein";
+            textbausteinButton.ToolTipText = "Textbaustein einfügen";
 
 
             PanelToolStrip.Items[

@@ -17,10 +17,10 @@ namespace Pin.Mini302.Worker
             if (!ZeigeWarnhinweis()) return false;
 
             string filename;
-            using (var gRifofo = new GetRezeptImageForOcrDlg())
+            using (var dlg = new GetRezeptImageForOcrDlg())
             {
-                if (gRifofo.ShowDialog() == DialogResult.Cancel) return false;
-                filename = gRifofo.ImageFilename;
+                if (dlg.ShowDialog() == DialogResult.Cancel) return false;
+                filename = dlg.ImageFilename;
             }
 
             if (string.IsNullOrEmpty(filename)) return false;
