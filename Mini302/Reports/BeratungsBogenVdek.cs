@@ -10,9 +10,11 @@ namespace Pin.Mini302.Reports
     /// </summary>
     public class BeratungsBogenVdek : XtraReport
     {
-        public BeratungsBogenVdek(Person person)
+        public BeratungsBogenVdek(Person person, bool mitBvzLogo)
         {
             InitializeComponent();
+            // Menüpunkt "mit BVZ-Logo": das Zeichen des Zweithaar-Verbands oben rechts
+            if (mitBvzLogo) Bands[0].Controls.Add(Beschriftung("BVZ", 560, 40, 90, Titel));
             var quelle = new BeratungsBogenDatenQuelle();
             quelle.Init(person);
             DataSource = quelle;

@@ -396,7 +396,7 @@ namespace Pin.Mini302.Worker
                 Person person = con.Personen.Find(personId);
                 if (person == null) return;
 
-                PrintOrShow(new BeratungsBogenVdek(person));
+                PrintOrShow(new BeratungsBogenVdek(person, printBvzLogo));
             }
         }
         #endregion

@@ -172,7 +172,13 @@ namespace Mini302.Tests.Stammdaten
                 personId = con.Koepfe.Find(Rezept("Haarkundin")).PersonId.Value;
             var seit = DateTime.Now.AddSeconds(-1);
             PrintWorker.PrintOrShowBeratungsBogen(personId, true);
-            Assert.Contains("Haarkundin", Assert.Single(Druck.PdfTexte(seit)));
+            var mitLogo = Assert.Single(Druck.PdfTexte(seit));
+            Assert.Contains("Haarkundin", mitLogo);
+            Assert.Contains("BVZ", mitLogo);
+
+            // "ohne Logo" druckt denselben Bogen ohne das Verbandszeichen
+            PrintWorker.PrintOrShowBeratungsBogen(personId, false);
+            Assert.DoesNotContain("BVZ", Assert.Single(Druck.PdfTexte(seit)));
         }
     }
 }
