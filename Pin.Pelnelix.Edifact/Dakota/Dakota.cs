@@ -152,8 +152,9 @@ namespace Pin.Pelnelix.Edifact.Dakota
                         if (annahmestelle.IkNummer > 0)
                         {
                             annahmestellen.Add(annahmestelle);
-                            annahmestelle = new DakotaAnnahmestelle();
                         }
+                        // jeder Abschnitt beginnt einen neuen Satz, auch nach einem Abschnitt der anderen Verschlüsselung
+                        annahmestelle = new DakotaAnnahmestelle();
                         if (line.StartsWith(bereichName))
                         {
                             int iIkNr = line.LastIndexOf("IK");

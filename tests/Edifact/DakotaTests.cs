@@ -31,5 +31,27 @@ namespace Mini302.Tests.Edifact
             Assert.Equal(daten, File.ReadAllText(Path.Combine(DakotaProgramm.GetVersandDir(), "109905099", "TSOL0007"), System.Text.Encoding.GetEncoding(1252)));
             Assert.True(DakotaProgramm.GetProtocolInfo("TSOL0999", 109905099).KeinEintrag);
         }
+
+        [Fact]
+        public void AnnahmestelleUebernimmtNichtsAusDemAbschnittDerAnderenVerschluesselung()
+        {
+            DakotaPlatzhalter.Einrichten(330123456);
+            var ini = Path.Combine(DakotaProgramm.GetSystemDir(), "annahmest.Ini");
+            var vorher = File.ReadAllBytes(ini);
+            try
+            {
+                File.WriteAllLines(ini, new[] { "[PEM_IK109905001]", "NAME=PEM-Stelle", "EMAIL=pem@example.invalid", "[PKCS_IK109905003]", "PLZ=10115" },
+                    System.Text.Encoding.GetEncoding(1252));
+                var stelle = Assert.Single(DakotaProgramm.GetAnnahmestellen());
+                Assert.Equal(109905003, stelle.IkNummer);
+                Assert.Equal("10115", stelle.Plz);
+                Assert.Null(stelle.Name);
+                Assert.Null(stelle.Email);
+            }
+            finally
+            {
+                File.WriteAllBytes(ini, vorher);
+            }
+        }
     }
 }
