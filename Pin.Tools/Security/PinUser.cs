@@ -61,19 +61,36 @@ namespace Pin.Tools.Security
 
         public void SetKennwort(string kennwort)
         {
-            KennwortHash = string.IsNullOrEmpty(kennwort) ? null : HashKennwort(kennwort);
+            KennwortHash = string.IsNullOrEmpty(kennwort) ? null : HashKennwort(kennwort, NeuesSalz());
         }
 
         public bool CheckKennwort(string kennwort)
         {
             if (string.IsNullOrEmpty(KennwortHash)) return string.IsNullOrEmpty(kennwort);
-            return KennwortHash == HashKennwort(kennwort ?? "");
+            // "Salz:Hash"; ein Hash ohne Salz stammt aus älteren Versionen und gilt, bis das Kennwort neu gesetzt wird
+            int trenner = KennwortHash.IndexOf(':');
+            if (trenner < 0) return KennwortHash == HashKennwort(kennwort ?? "");
+            return KennwortHash == HashKennwort(kennwort ?? "", Convert.FromBase64String(KennwortHash.Substring(0, trenner)));
         }
 
         private static string HashKennwort(string kennwort)
         {
             using (var sha = SHA256.Create())
                 return Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes(kennwort)));
+        }
+
+        private static string HashKennwort(string kennwort, byte[] salz)
+        {
+            using (var kdf = new Rfc2898DeriveBytes(kennwort, salz, 100000, HashAlgorithmName.SHA256))
+                return Convert.ToBase64String(salz) + ":" + Convert.ToBase64String(kdf.GetBytes(32));
+        }
+
+        private static byte[] NeuesSalz()
+        {
+            var salz = new byte[16];
+            using (var rng = RandomNumberGenerator.Create())
+                rng.GetBytes(salz);
+            return salz;
         }
 
         public override string ToString()

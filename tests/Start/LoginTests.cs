@@ -28,6 +28,9 @@ namespace Mini302.Tests.Start
                 con.Mandanten.Add(m);
                 var anna = new PinUser { LoginName = "ANNA", Name = "Anna", IstAdmin = true };
                 anna.SetKennwort("geheim");
+                var gleichesKennwort = new PinUser();
+                gleichesKennwort.SetKennwort("geheim");
+                Assert.NotEqual(anna.KennwortHash, gleichesKennwort.KennwortHash);   // gesalzen: gleiche Kennwörter, verschiedene Hashes
                 con.Benutzer.Add(anna);
                 con.SaveChanges();
                 filiale = m.MandantId;
